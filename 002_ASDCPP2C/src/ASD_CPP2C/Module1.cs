@@ -1,0 +1,1592 @@
+using System;
+using System.Runtime.InteropServices;
+using asdIpVec;
+
+namespace ASD_CPP2C
+{
+    internal partial class Module1
+    {
+        internal unsafe static void ahk(std._Ref_count_base* self)
+        {
+        }
+
+        /// <summary>
+        /// Builds an input-array wrapper around a single Mat: the kind/flags word is 0x01010000 and
+        /// the object pointer is stored at int offset 1, with the size fields zeroed.
+        /// </summary>
+        internal unsafe static cv._InputArray* ahm(cv._InputArray* self, cv.Mat* mat)
+        {
+            *((int*)self + 2) = 0;
+            *((int*)self + 3) = 0;
+            *((int*)self + 0) = 16842752;
+            *((int*)self + 1) = (int)mat;
+            return self;
+        }
+
+        internal unsafe static void ahn(cv._InputArray* self)
+        {
+        }
+
+        internal unsafe static void ahp(cv._OutputArray* self)
+        {
+        }
+
+        /// <summary>
+        /// Releases the owned pointer at int offset 1 when it is set; a null pointer is left alone.
+        /// </summary>
+        internal unsafe static void aht(cv.ck* self)
+        {
+            uint ptr;
+            ptr = *((uint*)self + 1);
+            if (ptr != 0)
+            {
+                ahl(ptr);
+            }
+        }
+
+        internal unsafe static void ahw(CARP* self)
+        {
+            bxr((cv.Mat*)((byte*)self + 60));
+        }
+
+        internal unsafe static int aia(CARP* self)
+        {
+            int result;
+            result = aib(self);
+            return result;
+        }
+
+        internal unsafe static void aid(cv.co* self)
+        {
+            uint ptr;
+            ptr = *((uint*)self + 1);
+            if (ptr != 0)
+            {
+                ahl(ptr);
+            }
+        }
+
+        internal unsafe static void aie(cv.cp* self)
+        {
+            uint ptr;
+            ptr = *((uint*)self + 1);
+            if (ptr != 0)
+            {
+                ahl(ptr);
+            }
+        }
+
+        internal unsafe static void aif(cv._InputOutputArray* self)
+        {
+        }
+
+        internal unsafe static void aim(@std.ct* self)
+        {
+            ajz(self);
+        }
+
+        /// <summary>
+        /// Reserve for a 16-byte element vector: this does nothing unless the request exceeds
+        /// current capacity ((end - first) &gt;&gt; 4), and a request above the 16-byte element
+        /// limit goes to aka before any reallocation.
+        /// </summary>
+        internal unsafe static void ain(@std.cq* self, uint _Newcapacity)
+        {
+            int first;
+            first = *((int*)self + 0);
+            if (_Newcapacity > (uint)(*((int*)self + 2) - first >> 4))
+            {
+                if (_Newcapacity > 268435455)
+                {
+                    aka();
+                }
+                akc(self, _Newcapacity);
+            }
+        }
+
+        internal unsafe static void aio(@std.cq* self)
+        {
+            akb(self);
+        }
+
+        /// <summary>
+        /// Same reserve rule for 8-byte elements.
+        /// </summary>
+        internal unsafe static void aip(@std.cu* self, uint _Newcapacity)
+        {
+            int first;
+            first = *((int*)self + 0);
+            if (_Newcapacity > (uint)(*((int*)self + 2) - first >> 3))
+            {
+                if (_Newcapacity > 536870911)
+                {
+                    akd();
+                }
+                akf(self, _Newcapacity);
+            }
+        }
+
+        internal unsafe static void aiq(@std.cu* self)
+        {
+            ake(self);
+        }
+
+        internal unsafe static void air(@std.cw* self)
+        {
+            akg(self);
+        }
+
+        internal unsafe static void ais(@std.cy* self)
+        {
+            aki(self);
+        }
+
+        /// <summary>
+        /// Push-back: when last != end there is spare capacity and aiv constructs in place; when
+        /// the vector is full, amz reallocates and inserts at last.
+        /// </summary>
+        internal unsafe static void aiu(@std.cz* self, @std.cg* value)
+        {
+            uint last;
+            last = (uint)*((int*)self + 1);
+            if ((int)last != *((int*)self + 2))
+            {
+                aiv(self, value);
+            }
+            else
+            {
+                amz(self, last, value);
+            }
+        }
+
+        internal unsafe static void aiw(@std.cz* self)
+        {
+            akj(self);
+        }
+
+        /// <summary>
+        /// Puts one character back into the stream buffer. This succeeds only when a current
+        /// pointer exists and lies past the start, and either _Meta is -1 (EOF, meaning just step
+        /// back), _Meta matches the previous character, or flag bit 2 at int offset 15 is clear,
+        /// which permits overwriting. Any other case returns -1.
+        /// </summary>
+        internal unsafe static int aja(std.da* self, int _Meta)
+        {
+            sbyte* pnext;
+            int result;
+            pnext = bvu((@std.dm*)self);
+            if (pnext != null && (nuint)pnext > (nuint)bvv((@std.dm*)self))
+            {
+                if (-1 == _Meta || (sbyte)_Meta == pnext[-1] || (*((int*)self + 15) & 2) == 0)
+                {
+                    bvr((@std.dm*)self, -1);
+                    if (-1 != _Meta)
+                    {
+                        *bvu((@std.dm*)self) = (sbyte)_Meta;
+                    }
+                    // For an EOF put-back, 0 is returned rather than -1 so the caller does not
+                    // read the result as a failure.
+                    if (_Meta == -1)
+                    {
+                        result = 0;
+                    }
+                    else
+                    {
+                        result = _Meta;
+                    }
+                    return result;
+                }
+            }
+            result = -1;
+            return result;
+        }
+
+        internal unsafe static void ajd(@std.dc* self)
+        {
+            akm(self);
+        }
+
+        internal unsafe static void aje(@std.dd* self)
+        {
+            akn(self);
+        }
+
+        internal unsafe static void ajf(@std.cr* self)
+        {
+            ako(self);
+        }
+
+        /// <summary>
+        /// Same reserve rule for 16-byte DMatch elements.
+        /// </summary>
+        internal unsafe static void ajg(@std.cs* self, uint _Newcapacity)
+        {
+            int first;
+            first = *((int*)self + 0);
+            if (_Newcapacity > (uint)(*((int*)self + 2) - first >> 4))
+            {
+                if (_Newcapacity > 268435455)
+                {
+                    akr();
+                }
+                aku(self, _Newcapacity);
+            }
+        }
+
+        internal unsafe static void aji(@std.cs* self)
+        {
+            aks(self);
+        }
+
+        internal unsafe static cv.Mat* ajj(@std.cj* self, uint _Pos)
+        {
+            cv.Mat* result;
+            result = (cv.Mat*)((int)(_Pos * 56) + *((int*)self + 0));
+            return result;
+        }
+
+        internal unsafe static uint ajk(@std.cj* self)
+        {
+            uint result;
+            result = (uint)((*((int*)self + 1) - *((int*)self + 0)) / 56);
+            return result;
+        }
+
+        /// <summary>
+        /// Same reserve rule for 56-byte cv.Mat elements; capacity is measured in whole Mats.
+        /// </summary>
+        internal unsafe static void ajl(@std.cj* self, uint _Newcapacity)
+        {
+            uint capacity;
+            capacity = (uint)((*((int*)self + 2) - *((int*)self + 0)) / 56);
+            if (_Newcapacity > capacity)
+            {
+                if (_Newcapacity > 76695844)
+                {
+                    akw();
+                }
+                aky(self, _Newcapacity);
+            }
+        }
+
+        /// <summary>
+        /// Push-back for the cv.Mat vector: with room left, the Mat is copy-constructed at last and
+        /// last advances by one 56-byte element. When full, ane handles the grow-and-insert.
+        /// </summary>
+        internal unsafe static void ajm(@std.cj* self, cv.Mat* value)
+        {
+            cv.Mat** last;
+            uint lastValue;
+            lastValue = ((uint*)((byte*)self + 4))[0];
+            if ((int)lastValue != ((int*)((byte*)self + 8))[0])
+            {
+                last = (cv.Mat**)((byte*)self + 4);
+                ccc(last[0], value);
+                *(int*)last = *(int*)last + 56;
+            }
+            else
+            {
+                ane(self, lastValue, value);
+            }
+        }
+
+        internal unsafe static void ajn(@std.cj* self)
+        {
+            akx(self);
+        }
+
+        internal unsafe static void ajo(@std.de* self)
+        {
+            akz(self);
+        }
+
+        internal unsafe static void ajp(@std.dg* self)
+        {
+            ala(self);
+        }
+
+        internal unsafe static std.dg* ajq(std.dg* self)
+        {
+            *((int*)self + 0) = 0;
+            *((int*)self + 1) = 0;
+            *((int*)self + 2) = 0;
+            return self;
+        }
+
+        /// <summary>
+        /// String data: a capacity (int offset 5) of 16 or more means the characters live on the
+        /// heap behind the first pointer. Below 16 they sit inline in the object's own 16-byte
+        /// buffer.
+        /// </summary>
+        internal unsafe static sbyte* ajr(@std.cg* self)
+        {
+            sbyte* result;
+            result = (sbyte*)self;
+            if ((uint)((int*)self + 5)[0] >= 16)
+            {
+                result = (sbyte*)*((int*)self + 0);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Assigns from a zero-terminated C string. The length is measured by scanning for the
+        /// terminator, so _Ptr must be non-null and terminated; an empty string gives length 0.
+        /// </summary>
+        internal unsafe static std.cg* ajs(std.cg* self, sbyte* _Ptr)
+        {
+            sbyte* end;
+            int length;
+            end = _Ptr;
+            if (*_Ptr != 0)
+            {
+                do
+                {
+                    end++;
+                }
+                while (((sbyte*)end)[0] != 0);
+            }
+            length = (int)end - (int)_Ptr;
+            return ald(self, _Ptr, (uint)length);
+        }
+
+        /// <summary>
+        /// Self-assignment is skipped, because clearing self first would destroy the source data.
+        /// </summary>
+        internal unsafe static std.cg* ajs(std.cg* self, std.cg* _Right)
+        {
+            if (self != _Right)
+            {
+                alb(self);
+                alg(self, _Right);
+            }
+            return self;
+        }
+
+        internal unsafe static void ajw(std.dq* self)
+        {
+        }
+
+        internal static unsafe std.dt* akh(std.dt* self, cv.DMatch* _Parg, std._Container_base0* _Pvector)
+        {
+            *((int*)self + 0) = (int)_Parg;
+            return self;
+        }
+
+        /// <summary>
+        /// Swaps first, last and end between the two vectors; no elements are copied or freed.
+        /// </summary>
+        internal static unsafe void akp(std.dv* self, std.dv* _Right)
+        {
+            cv.DMatch* first;
+            cv.DMatch* last;
+            cv.DMatch* end;
+            first = ((cv.DMatch**)((byte*)self + 0))[0];
+            ((cv.DMatch**)((byte*)self + 0))[0] = ((cv.DMatch**)((byte*)_Right + 0))[0];
+            ((cv.DMatch**)((byte*)_Right + 0))[0] = first;
+            last = ((cv.DMatch**)((byte*)self + 4))[0];
+            ((cv.DMatch**)((byte*)self + 4))[0] = ((cv.DMatch**)((byte*)_Right + 4))[0];
+            ((cv.DMatch**)((byte*)_Right + 4))[0] = last;
+            end = ((cv.DMatch**)((byte*)self + 8))[0];
+            ((cv.DMatch**)((byte*)self + 8))[0] = ((cv.DMatch**)((byte*)_Right + 8))[0];
+            ((cv.DMatch**)((byte*)_Right + 8))[0] = end;
+        }
+
+        internal unsafe static std.dw* akq(std.cs* self)
+        {
+            return (std.dw*)self;
+        }
+
+        internal unsafe static void akt(@std.cs* self, cv.DMatch* _First, cv.DMatch* _Last)
+        {
+        }
+
+        internal static unsafe std.dx* akv(std.cj* self)
+        {
+            return (std.dx*)self;
+        }
+
+        /// <summary>
+        /// Resets the string to empty inline form: size 0, capacity 15 (the largest inline length),
+        /// and a terminating zero in the first byte.
+        /// </summary>
+        internal unsafe static void alc(std.cg* self)
+        {
+            *((int*)self + 4) = 0;
+            *((int*)self + 5) = 15;
+            *((sbyte*)self + 0) = 0;
+        }
+
+        internal unsafe static void alh(std.ds._Bxty* self)
+        {
+        }
+
+        internal unsafe static void alj(@std.ct* self, cv.be* _First, cv.be* _Last)
+        {
+        }
+
+        internal unsafe static @std.eb* all(@std.cq* self)
+        {
+            return (std.eb*)self;
+        }
+
+        /// <summary>
+        /// Allocates room for _Count 16-byte elements. Counts above the cap go to agv before the
+        /// shift so _Count &lt;&lt; 4 cannot wrap. Sizes of 4096 bytes or more take the aligned
+        /// path through aok, smaller nonzero sizes take plain new, and zero yields null. Every
+        /// sibling allocator below follows this same pattern with its own element size.
+        /// </summary>
+        internal unsafe static cv.ec* aln(@std.eb* self, uint _Count)
+        {
+            uint size;
+            void* result;
+            if (_Count > 268435455)
+            {
+                agv();
+            }
+            size = _Count << 4;
+            if (size >= 4096)
+            {
+                result = aok(size);
+            }
+            else if (size != 0)
+            {
+                result = @new(size);
+            }
+            else
+            {
+                result = null;
+            }
+            return (cv.ec*)result;
+        }
+
+        internal unsafe static std.ed* alp(@std.cu* self)
+        {
+            return (std.ed*)self;
+        }
+
+        internal unsafe static void alr(@std.cu* self, cv.bd* _First, cv.bd* _Last)
+        {
+        }
+
+        internal unsafe static cv.bd* als(@std.ed* self, uint _Count)
+        {
+            uint size;
+            void* result;
+            if (_Count > 536870911)
+            {
+                agv();
+            }
+            size = _Count << 3;
+            if (size >= 4096)
+            {
+                result = aok(size);
+            }
+            else if (size != 0)
+            {
+                result = @new(size);
+            }
+            else
+            {
+                result = null;
+            }
+            return (cv.bd*)result;
+        }
+
+        internal static unsafe void alu(@std.cw* self, cv.bc* _First, cv.bc* _Last)
+        {
+        }
+
+        /// <summary>
+        /// Maps stream open-mode bits to internal flags: mode bit 1 absent adds 4, bit 2 absent
+        /// adds 2, bit 8 maps to 8, and bit 4 maps to 16. Example: mode 3 gives 0.
+        /// </summary>
+        internal static int alx(int _Mode)
+        {
+            int flags;
+            int result;
+            flags = 0;
+            if ((_Mode & 1) != 0)
+            {
+                result = flags;
+            }
+            else
+            {
+                result = 4;
+            }
+            flags = result;
+            if ((_Mode & 2) == 0)
+            {
+                flags |= 2;
+            }
+            if ((_Mode & 8) != 0)
+            {
+                flags |= 8;
+            }
+            if ((_Mode & 4) != 0)
+            {
+                flags |= 16;
+            }
+            result = flags;
+            return result;
+        }
+
+        internal unsafe static @std.ee* aly(@std.dd* self)
+        {
+            return (std.ee*)self;
+        }
+
+        internal unsafe static void alz(std.dd* self, double* _First, double* _Last)
+        {
+        }
+
+        internal unsafe static cv.DMatch* amc(std.dw* self, uint _Count)
+        {
+            uint size;
+            void* result;
+            if (_Count > 268435455)
+            {
+                agv();
+            }
+            size = _Count << 4;
+            if (size >= 4096)
+            {
+                result = aok(size);
+            }
+            else if (size != 0)
+            {
+                result = @new(size);
+            }
+            else
+            {
+                result = null;
+            }
+            return (cv.DMatch*)result;
+        }
+
+        internal static unsafe void amf(std.cj* self, cv.Mat* _First, cv.Mat* _Last)
+        {
+            cv.Mat* current = _First;
+            if (_First != _Last)
+            {
+                do
+                {
+                    bxr(current);
+                    current = (cv.Mat*)((byte*)current + 56);
+                }
+                while (current != _Last);
+            }
+        }
+
+        internal unsafe static cv.Mat* amg(std.dx* self, uint _Count)
+        {
+            uint size;
+            void* result;
+            if (_Count > 76695844)
+            {
+                agv();
+            }
+            size = _Count * 56;
+            if (size >= 4096)
+            {
+                result = aok(size);
+            }
+            else if (size != 0)
+            {
+                result = @new(size);
+            }
+            else
+            {
+                result = null;
+            }
+            return (cv.Mat*)result;
+        }
+
+        internal unsafe static std.ef* ami(std.dg* self)
+        {
+            return (std.ef*)self;
+        }
+
+        internal unsafe static void amj(std.dg* self, int* _First, int* _Last)
+        {
+        }
+
+        internal unsafe static uint aml(@std.cg* self)
+        {
+            return 2147483647u;
+        }
+
+        internal unsafe static cv.ax* amm(cv.ax* self, int _width, int _height)
+        {
+            *((int*)self + 0) = _width;
+            *((int*)self + 1) = _height;
+            return self;
+        }
+
+        internal unsafe static cv.ax* amm(cv.ax* self)
+        {
+            *((int*)self + 0) = 0;
+            *((int*)self + 1) = 0;
+            return self;
+        }
+
+        internal unsafe static cv.bd* amn(cv.bd* self)
+        {
+            *((int*)self + 0) = 0;
+            *((int*)self + 1) = 0;
+            return self;
+        }
+
+        internal unsafe static cv.be* amo(cv.be* self, int _x, int _y, int _width, int _height)
+        {
+            *((int*)self + 0) = _x;
+            *((int*)self + 1) = _y;
+            *((int*)self + 2) = _width;
+            *((int*)self + 3) = _height;
+            return self;
+        }
+
+        internal unsafe static cv.cn* amp(cv.cn* self, double v0)
+        {
+            *((double*)self + 0) = v0;
+            *((double*)self + 3) = 0;
+            *((double*)self + 2) = 0;
+            *((double*)self + 1) = 0;
+            return self;
+        }
+
+        internal unsafe static cv.cn* amp(cv.cn* self, double v0, double v1, double v2, double v3)
+        {
+            *((double*)self + 0) = v0;
+            *((double*)self + 1) = v1;
+            *((double*)self + 2) = v2;
+            *((double*)self + 3) = v3;
+            return self;
+        }
+
+        /// <summary>
+        /// Writes the string's size-limited data to the stream, so embedded zero bytes are written
+        /// too, not cut off.
+        /// </summary>
+        internal unsafe static @std.cm* amt(@std.cm* _Ostr, @std.cg* _Str)
+        {
+            uint _Size;
+            sbyte* _Ptr;
+            _Size = ((uint*)_Str + 4)[0];
+            _Ptr = (sbyte*)_Str;
+            if ((uint)((int*)_Str + 5)[0] >= 16)
+            {
+                _Ptr = (sbyte*)*((int*)_Str + 0);
+            }
+            return aoh(_Ostr, _Ptr, _Size);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool amw(@std.cg* _Left, sbyte* _Right)
+        {
+            bool result;
+            result = aoa(_Left, _Right);
+            return result;
+        }
+
+        /// <summary>
+        /// Resize for the cv.Mat vector. Shrinking destroys each Mat from the new end up to the old
+        /// end before moving last, so released Mats never stay reachable past size. Growing beyond
+        /// capacity reallocates through aoj; growing within capacity value-initialises the new tail
+        /// in place.
+        /// </summary>
+        internal unsafe static void anb(std.cj* self, uint _Newsize, @std._Value_init_tag* _Val)
+        {
+            uint count;
+            cv.Mat* newLast;
+            cv.Mat* current;
+            cv.Mat* oldLast;
+            int last;
+            int first;
+            last = ((int*)self + 1)[0];
+            first = ((int*)self + 0)[0];
+            count = (uint)((last - first) / 56);
+            if (_Newsize < count)
+            {
+                newLast = (cv.Mat*)((int)(_Newsize * 56) + first);
+                oldLast = (cv.Mat*)last;
+                current = newLast;
+                if (current != oldLast)
+                {
+                    do
+                    {
+                        bxr(current);
+                        current = (cv.Mat*)((byte*)current + 56);
+                    }
+                    while (current != oldLast);
+                }
+                ((int*)self + 1)[0] = (int)newLast;
+            }
+            else if (_Newsize > count)
+            {
+                if (_Newsize > (uint)((((int*)self + 2)[0] - first) / 56))
+                {
+                    aoj(self, _Newsize, _Val);
+                }
+                else
+                {
+                    ((int*)self + 1)[0] = (int)aop((cv.Mat*)last, _Newsize - count, (std.dx*)self);
+                }
+            }
+        }
+
+        internal unsafe static void anc(@std.dx* __unnamed000, cv.Mat* _Ptr, cv.Mat* source)
+        {
+            ccc(_Ptr, source);
+        }
+
+        internal unsafe static void anm(std.em* self)
+        {
+            cv.Mat* first;
+            cv.Mat* last;
+            last = ((cv.Mat**)((byte*)self + 4))[0];
+            first = ((cv.Mat**)((byte*)self + 0))[0];
+            if (first != last)
+            {
+                do
+                {
+                    bxr(first);
+                    first = (cv.Mat*)((byte*)first + 56);
+                }
+                while (first != last);
+            }
+        }
+
+        internal unsafe static void ann(std.en* self)
+        {
+        }
+
+        internal unsafe static void ano(std.eo* self)
+        {
+        }
+
+        internal unsafe static void anp(std.ep* self)
+        {
+        }
+
+        /// <summary>
+        /// Frees the held buffer only when the first pointer is non-null, so an empty holder frees
+        /// nothing.
+        /// </summary>
+        internal unsafe static void anq(std.eq* self)
+        {
+            uint first;
+            first = *((uint*)self + 0);
+            if (first != 0)
+            {
+                akz(first);
+            }
+        }
+
+        internal unsafe static void anr(std.er* self)
+        {
+            uint first;
+            first = *((uint*)self + 0);
+            if (first != 0)
+            {
+                akg(first);
+            }
+        }
+
+        /// <summary>
+        /// Growth policy for the 24-byte element vector: new capacity is capacity * 1.5, or the
+        /// requested size if that is larger. The check against 178956970 - half keeps capacity +
+        /// half from passing the element limit (about 4 GB / 24); if it would, the limit itself is
+        /// returned.
+        /// </summary>
+        internal static unsafe uint anu(std.cz* self, uint _Newsize)
+        {
+            uint capacity;
+            uint result;
+            uint half;
+            capacity = (uint)((((int*)self + 2)[0] - ((int*)self + 0)[0]) / 24);
+            half = capacity >> 1;
+            // Written as a subtraction so the comparison itself cannot overflow. Example: capacity
+            // 10 gives half 5, new capacity 15; a request for 20 returns 20.
+            if (capacity <= 178956970 - half)
+            {
+                capacity = half + capacity;
+                if (capacity >= _Newsize)
+                {
+                    result = capacity;
+                }
+                else
+                {
+                    result = _Newsize;
+                }
+            }
+            else
+            {
+                result = 178956970;
+            }
+            return result;
+        }
+
+        internal unsafe static std.cg* anv(@std.du* self, uint _Count)
+        {
+            uint size;
+            void* result;
+            if (_Count > 178956970)
+            {
+                agv();
+            }
+            size = _Count * 24;
+            if (size >= 4096)
+            {
+                result = aok(size);
+            }
+            else if (size != 0)
+            {
+                result = @new(size);
+            }
+            else
+            {
+                result = null;
+            }
+            return (std.cg*)result;
+        }
+
+        /// <summary>
+        /// Same 1.5x growth rule for 16-byte elements, capped at 268435455 (0x0FFFFFFF, the largest
+        /// count whose byte size fits in 32 bits).
+        /// </summary>
+        internal unsafe static uint anw(@std.cs* self, uint _Newsize)
+        {
+            uint capacity;
+            uint result;
+            uint half;
+            capacity = (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 4);
+            half = capacity >> 1;
+            if (capacity <= 268435455 - half)
+            {
+                capacity += half;
+                if (capacity >= _Newsize)
+                {
+                    result = capacity;
+                }
+                else
+                {
+                    result = _Newsize;
+                }
+            }
+            else
+            {
+                result = 268435455;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Same 1.5x growth rule for 56-byte cv.Mat elements, capped at 76695844 elements (about 4
+        /// GB / 56).
+        /// </summary>
+        internal unsafe static uint anx(@std.cj* self, uint _Newsize)
+        {
+            uint capacity;
+            uint result;
+            uint half;
+            capacity = (uint)((((int*)self + 2)[0] - ((int*)self + 0)[0]) / 56);
+            half = capacity >> 1;
+            if (capacity <= 76695844 - half)
+            {
+                capacity = half + capacity;
+                if (capacity >= _Newsize)
+                {
+                    result = capacity;
+                }
+                else
+                {
+                    result = _Newsize;
+                }
+            }
+            else
+            {
+                result = 76695844;
+            }
+            return result;
+        }
+
+        internal unsafe static std.dx* any(std.dx* self)
+        {
+            return self;
+        }
+
+        /// <summary>
+        /// Equality with a C string: lengths must match first, then bytes are compared as unsigned.
+        /// An empty string equals only an empty stored string.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool aoa(@std.cg* self, sbyte* _Ptr)
+        {
+            sbyte* end;
+            sbyte* data;
+            uint size;
+            uint length;
+            uint i;
+            int result;
+            end = _Ptr;
+            if (*_Ptr != 0)
+            {
+                do
+                {
+                    end++;
+                }
+                while (((sbyte*)end)[0] != 0);
+            }
+            length = (uint)((int)end - (int)_Ptr);
+            data = (sbyte*)self;
+            if ((uint)((int*)self + 5)[0] >= 16)
+            {
+                data = (sbyte*)*((int*)self + 0);
+            }
+            size = ((uint*)self + 4)[0];
+            result = 0;
+            if (size == length)
+            {
+                result = 1;
+                for (i = 0; i < size; i++)
+                {
+                    if ((byte)data[i] != (byte)_Ptr[i])
+                    {
+                        result = 0;
+                        break;
+                    }
+                }
+            }
+            return (byte)result != 0;
+        }
+
+        /// <summary>
+        /// Allocates fresh storage of _Newcapacity 8-byte elements and sets first = last = start,
+        /// so the vector is empty afterwards; any previous buffer has to be released before this
+        /// call.
+        /// </summary>
+        internal unsafe static void aod(@std.cw* self, uint _Newcapacity)
+        {
+            cv.bc* result;
+            result = aog((std.cx*)self, _Newcapacity);
+            *((int*)self + 0) = (int)result;
+            *((int*)self + 1) = (int)result;
+            *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 8);
+        }
+
+        /// <summary>
+        /// Same fresh-buffer setup, but sized in bytes, for a byte vector.
+        /// </summary>
+        internal unsafe static void aof(std.de* self, uint _Newcapacity)
+        {
+            void* result;
+            byte** last;
+            nint end;
+            last = (byte**)((byte*)self + 4);
+            end = (nint)self + 8;
+            if (_Newcapacity >= 4096)
+            {
+                result = aok(_Newcapacity);
+            }
+            else if (_Newcapacity != 0)
+            {
+                result = @new(_Newcapacity);
+            }
+            else
+            {
+                result = null;
+            }
+            *(int*)self = (int)result;
+            *(int*)last = (int)result;
+            ((int*)end)[0] = (int)((byte*)result + (int)_Newcapacity);
+        }
+
+        internal unsafe static cv.bc* aog(@std.cx* self, uint _Count)
+        {
+            uint size;
+            void* result;
+            if (_Count > 536870911)
+            {
+                agv();
+            }
+            size = _Count * 8;
+            if (size >= 4096)
+            {
+                result = aok(size);
+            }
+            else if (size != 0)
+            {
+                result = @new(size);
+            }
+            else
+            {
+                result = null;
+            }
+            return (cv.bc*)result;
+        }
+
+        /// <summary>
+        /// Over-aligned allocation for blocks of 4096 bytes or more: asks for 35 extra bytes,
+        /// rounds the address up to a 32-byte boundary, and stores the raw pointer in the 4 bytes
+        /// just below the returned address so the matching free can recover it. A freeing path must
+        /// read that slot rather than pass the aligned pointer back directly.
+        /// </summary>
+        internal unsafe static void* aok(uint _Bytes)
+        {
+            uint blockSize;
+            byte* result;
+            uint raw;
+            // Adding 35 can wrap a uint; blockSize <= _Bytes catches that wrap, e.g. 0xFFFFFFF0 +
+            // 35 wraps to 0x13, and routes it to agv instead of allocating a tiny block.
+            blockSize = _Bytes + 35;
+            if (blockSize <= _Bytes)
+            {
+                agv();
+            }
+            raw = (uint)@new(blockSize);
+            if (raw != 0)
+            {
+                // Example: raw = 0x1004 gives 0x1004 + 35 = 0x1027, masked with ...FFE0 to 0x1020;
+                // that is 28 bytes above raw, which leaves room for the 4-byte back pointer at
+                // 0x101C. Adding 35 rather than 31 guarantees at least 4 bytes of gap in every
+                // case.
+                result = (byte*)(raw + 35 & 4294967264u);
+                *((int*)result - 1) = (int)raw;
+                return result;
+            }
+            else
+            {
+                _invalid_parameter_noinfo_noreturn();
+                return null;
+            }
+        }
+
+        internal static unsafe void aol(std.ep* self, cv.ec* value)
+        {
+            cv.ec* last;
+            last = (cv.ec*)((int*)self + 1)[0];
+            *((int*)last + 0) = *((int*)value + 0);
+            *((int*)last + 1) = *((int*)value + 1);
+            *((int*)last + 2) = *((int*)value + 2);
+            *((int*)last + 3) = *((int*)value + 3);
+            ((int*)self + 1)[0] = ((int*)self + 1)[0] + 16;
+        }
+
+        internal unsafe static void aos(@std.ey* self)
+        {
+        }
+
+        /// <summary>
+        /// Move construction: the source's three pointers are zeroed so that destroying _Right
+        /// afterwards frees nothing that self now owns.
+        /// </summary>
+        internal unsafe static @std.cu* aoy(@std.cu* self, @std.cu* _Right)
+        {
+            int first;
+            int last;
+            int end;
+            end = ((int*)((byte*)_Right + 8))[0];
+            ((int*)((byte*)_Right + 8))[0] = 0;
+            last = ((int*)((byte*)_Right + 4))[0];
+            ((int*)((byte*)_Right + 4))[0] = 0;
+            first = ((int*)_Right + 0)[0];
+            ((int*)_Right + 0)[0] = 0;
+            ((int*)self + 0)[0] = first;
+            ((int*)self + 1)[0] = last;
+            ((int*)self + 2)[0] = end;
+            return self;
+        }
+
+        /// <summary>
+        /// Copy-backward for trivially copyable DMatch: the range is moved to end at _Dest, and
+        /// memmove handles overlap. The returned value is the new start.
+        /// </summary>
+        internal unsafe static cv.DMatch* apg(cv.DMatch* _First, cv.DMatch* _Last, cv.DMatch* _Dest)
+        {
+            uint count;
+            count = (uint)(int)((byte*)_Last - (byte*)_First);
+            return (cv.DMatch*)memmove((void*)((byte*)_Dest - count), (void*)_First, count);
+        }
+
+        /// <summary>
+        /// Picks the pivot for sorting 16-byte DMatch elements. Ranges above 40 elements use a
+        /// median of nine (three medians of three, then their median); smaller ranges use one
+        /// median of three. Example: count 80 gives eighth 10, so the samples are 10 elements
+        /// apart.
+        /// </summary>
+        internal unsafe static void apj(cv.DMatch* _First, cv.DMatch* _Mid, cv.DMatch* _Last, std.ce _Pred)
+        {
+            int count;
+            int eighth;
+            int step;
+            int doubleStep;
+            cv.DMatch* lastStep;
+            count = (int)(((byte*)_Last - (byte*)_First) >> 4);
+            if (40 < count)
+            {
+                eighth = count + 1 >> 3;
+                doubleStep = (eighth << 1) * 16;
+                step = eighth * 16;
+                apn(_First, (cv.DMatch*)((byte*)_First + step), (cv.DMatch*)((byte*)_First + doubleStep), _Pred);
+                apn((cv.DMatch*)((byte*)_Mid - step), _Mid, (cv.DMatch*)((byte*)_Mid + step), _Pred);
+                lastStep = (cv.DMatch*)((byte*)_Last - step);
+                apn((cv.DMatch*)((byte*)_Last - doubleStep), lastStep, _Last, _Pred);
+                apn((cv.DMatch*)((byte*)_First + step), _Mid, lastStep, _Pred);
+            }
+            else
+            {
+                apn(_First, _Mid, _Last, _Pred);
+            }
+        }
+
+        /// <summary>
+        /// The low 12 bits of the Mat flags hold the combined type (depth and channels).
+        /// </summary>
+        internal unsafe static int apu(cv.Mat* self)
+        {
+            int result;
+            result = *((int*)self + 0) & 0xfff;
+            return result;
+        }
+
+        internal unsafe static uint apv(cv.MatStep* self)
+        {
+            uint result;
+            result = ((uint*)((byte*)self + 4))[0];
+            return result;
+        }
+
+        internal unsafe static void apx(cv.cl* self)
+        {
+            uint ptr;
+            ptr = *((uint*)self + 1);
+            if (ptr != 0)
+            {
+                ahl(ptr);
+            }
+        }
+
+        internal unsafe static asdIpVec.CAsdIpVec* aqb(asdIpVec.CAsdIpVec* self)
+        {
+            *((int*)self + 0) = 0;
+            return self;
+        }
+
+        internal unsafe static void aqc(asdIpVec.CAsdIpVec* self)
+        {
+        }
+
+        internal static unsafe @std.dd* aqr(@std.dd* self, @std.dd* _Right)
+        {
+            double* _First;
+            double* _Last;
+            @std.forward_iterator_tag _0;
+            if (self != _Right)
+            {
+                _0 = default(@std.forward_iterator_tag);
+                _First = (double*)((int*)_Right + 0)[0];
+                _Last = (double*)((int*)_Right + 1)[0];
+                arl(self, _First, _Last, _0);
+            }
+            return self;
+        }
+
+        /// <summary>
+        /// Resize for the double vector. Shrinking only moves last, since doubles need no
+        /// destruction. Growing follows the same capacity split as for the cv.Mat vector.
+        /// </summary>
+        internal static unsafe void arb(@std.dd* self, uint _Newsize, @std._Value_init_tag* _Val)
+        {
+            uint count;
+            int last;
+            int first;
+            last = ((int*)self + 1)[0];
+            first = ((int*)self + 0)[0];
+            count = (uint)(last - first >> 3);
+            if (_Newsize < count)
+            {
+                ((int*)self + 1)[0] = (int)_Newsize * 8 + first;
+            }
+            else if (_Newsize > count)
+            {
+                if (_Newsize > (uint)(((int*)self + 2)[0] - first >> 3))
+                {
+                    ark(self, _Newsize, _Val);
+                }
+                else
+                {
+                    ((int*)self + 1)[0] = (int)arm((double*)last, _Newsize - count, (std.ee*)self);
+                }
+            }
+        }
+
+        internal unsafe static void ard(@std.gp* self)
+        {
+            uint first;
+            first = *((uint*)self + 0);
+            if (first != 0)
+            {
+                akn(first);
+            }
+        }
+
+        /// <summary>
+        /// Same 1.5x growth rule for 8-byte elements, capped at 536870911.
+        /// </summary>
+        internal unsafe static uint are(@std.cu* self, uint _Newsize)
+        {
+            uint capacity;
+            uint result;
+            uint half;
+            capacity = (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 3);
+            half = capacity >> 1;
+            if (capacity <= 536870911 - half)
+            {
+                capacity = half + capacity;
+                if (capacity >= _Newsize)
+                {
+                    result = capacity;
+                }
+                else
+                {
+                    result = _Newsize;
+                }
+            }
+            else
+            {
+                result = 536870911;
+            }
+            return result;
+        }
+
+        internal static unsafe @std.dg* arf(std.dg* self, std.dg* _Right)
+        {
+            int* _First;
+            int* _Last;
+            @std.forward_iterator_tag _0;
+            if (self != _Right)
+            {
+                _0 = default(@std.forward_iterator_tag);
+                _First = (int*)((int*)_Right + 0)[0];
+                _Last = (int*)((int*)_Right + 1)[0];
+                ary(self, _First, _Last, _0);
+            }
+            return self;
+        }
+
+        internal unsafe static void ari(std.dd* self, uint _Newcapacity)
+        {
+            double* result;
+            result = arj((std.ee*)self, _Newcapacity);
+            *((int*)self + 0) = (int)result;
+            *((int*)self + 1) = (int)result;
+            *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 8);
+        }
+
+        internal unsafe static double* arj(@std.ee* self, uint _Count)
+        {
+            uint size;
+            void* result;
+            if (_Count > 536870911)
+            {
+                agv();
+            }
+            size = _Count * 8;
+            if (size >= 4096)
+            {
+                result = aok(size);
+            }
+            else if (size != 0)
+            {
+                result = @new(size);
+            }
+            else
+            {
+                result = null;
+            }
+            return (double*)result;
+        }
+
+        /// <summary>
+        /// Assigns a double range: it reallocates only if the new size exceeds capacity, then
+        /// copies byte-wise with memmove and sets last. Old contents need no destruction.
+        /// </summary>
+        internal unsafe static void arl(std.dd* self, double* _First, double* _Last, @std.forward_iterator_tag __unnamed002)
+        {
+            uint byteCount;
+            sbyte* first;
+            uint newSize;
+            int length;
+            length = (int)((byte*)_Last - (byte*)_First);
+            newSize = (uint)(length >> 3);
+            if (newSize > (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 3))
+            {
+                arr(self, newSize);
+            }
+            first = (sbyte*)((int*)self + 0)[0];
+            byteCount = (uint)length;
+            memmove((void*)first, (void*)_First, byteCount);
+            ((int*)self + 1)[0] = (int)(first + byteCount);
+        }
+
+        /// <summary>
+        /// Resize for the int vector: new elements are filled with *_Val rather than
+        /// value-initialised.
+        /// </summary>
+        internal unsafe static void arn(@std.dg* self, uint _Newsize, int* _Val)
+        {
+            uint count;
+            int last;
+            int first;
+            last = ((int*)self + 1)[0];
+            first = ((int*)self + 0)[0];
+            count = (uint)(last - first >> 2);
+            if (_Newsize < count)
+            {
+                ((int*)self + 1)[0] = (int)_Newsize * 4 + first;
+            }
+            else if (_Newsize > count)
+            {
+                if (_Newsize > (uint)(((int*)self + 2)[0] - first >> 2))
+                {
+                    arx(self, _Newsize, _Val);
+                }
+                else
+                {
+                    ((int*)self + 1)[0] = (int)asa((int*)last, _Newsize - count, _Val, (std.ef*)self);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same 1.5x growth rule for 8-byte double elements, capped at 536870911.
+        /// </summary>
+        internal unsafe static uint arq(@std.dd* self, uint _Newsize)
+        {
+            uint capacity;
+            uint result;
+            uint half;
+            capacity = (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 3);
+            half = capacity >> 1;
+            if (capacity <= 536870911 - half)
+            {
+                capacity = half + capacity;
+                if (capacity >= _Newsize)
+                {
+                    result = capacity;
+                }
+                else
+                {
+                    result = _Newsize;
+                }
+            }
+            else
+            {
+                result = 536870911;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Same 1.5x growth rule for 4-byte int elements, capped at 1073741823.
+        /// </summary>
+        internal unsafe static uint aru(@std.dg* self, uint _Newsize)
+        {
+            uint capacity;
+            uint result;
+            uint half;
+            capacity = (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 2);
+            half = capacity >> 1;
+            if (capacity <= 1073741823 - half)
+            {
+                capacity = half + capacity;
+                if (capacity >= _Newsize)
+                {
+                    result = capacity;
+                }
+                else
+                {
+                    result = _Newsize;
+                }
+            }
+            else
+            {
+                result = 1073741823;
+            }
+            return result;
+        }
+
+        internal unsafe static int* arv(@std.ef* self, uint _Count)
+        {
+            uint size;
+            void* result;
+            if (_Count > 1073741823)
+            {
+                agv();
+            }
+            size = _Count * 4;
+            if (size >= 4096)
+            {
+                result = aok(size);
+            }
+            else if (size != 0)
+            {
+                result = @new(size);
+            }
+            else
+            {
+                result = null;
+            }
+            return (int*)result;
+        }
+
+        internal unsafe static double* arw(double* _First, double* _Last, double* _Dest, @std.ee* _Al)
+        {
+            int n;
+            n = (int)((byte*)_Last - (byte*)_First);
+            memmove((void*)_Dest, (void*)_First, (uint)n);
+            return (double*)((byte*)_Dest + (n >> 3) * 8);
+        }
+
+        /// <summary>
+        /// Same assignment as the double version, for int elements.
+        /// </summary>
+        internal static unsafe void ary(std.dg* self, int* _First, int* _Last, @std.forward_iterator_tag __unnamed002)
+        {
+            uint byteCount;
+            sbyte* first;
+            uint newSize;
+            int length;
+            length = (int)((byte*)_Last - (byte*)_First);
+            newSize = (uint)(length >> 2);
+            if (newSize > (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 2))
+            {
+                asd(self, newSize);
+            }
+            first = (sbyte*)((int*)self + 0)[0];
+            byteCount = (uint)length;
+            memmove((void*)first, (void*)_First, byteCount);
+            ((int*)self + 1)[0] = (int)(first + byteCount);
+        }
+
+        internal unsafe static int* arz(int* _First, int* _Last, int* _Dest, @std.ef* _Al)
+        {
+            int n;
+            n = (int)((byte*)_Last - (byte*)_First);
+            memmove((void*)_Dest, (void*)_First, (uint)n);
+            return (int*)((byte*)_Dest + (n >> 2) * 4);
+        }
+
+        internal unsafe static double* asb(double* _First, double* _Last, double* _Dest, @std.ee* _Al)
+        {
+            int n;
+            n = (int)((byte*)_Last - (byte*)_First);
+            memmove((void*)_Dest, (void*)_First, (uint)n);
+            return (double*)((byte*)_Dest + (n >> 3) * 8);
+        }
+
+        internal unsafe static void asc(@std.fb* self)
+        {
+        }
+
+        internal unsafe static void ase(@std.dg* self, uint _Newcapacity)
+        {
+            int* result;
+            result = arv((std.ef*)self, _Newcapacity);
+            *((int*)self + 0) = (int)result;
+            *((int*)self + 1) = (int)result;
+            *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 4);
+        }
+
+        internal unsafe static void delete(void* A_0, void* A_1, f.__clr_placement_new_t A_2)
+        {
+        }
+
+        internal unsafe static cv.Mat* asg(CImagePreProcess* self)
+        {
+            return (cv.Mat*)((byte*)self + 1252);
+        }
+
+        internal unsafe static int ash(CImagePreProcess* self)
+        {
+            return ((int*)self + 360)[0];
+        }
+
+        /// <summary>
+        /// Deleting destructor: asl runs the cleanup first, then the 192-byte object is freed. A
+        /// null pointer is ignored.
+        /// </summary>
+        internal unsafe static void asi(CAutoCropDeskew* self)
+        {
+            if (self != null)
+            {
+                asl(self);
+                delete((void*)self, 192u);
+            }
+        }
+
+        internal unsafe static void asj(CAutoCropDeskew* self, int nRotate, int nMirror)
+        {
+            *((int*)self + 12) = nRotate;
+            *((int*)self + 13) = nMirror;
+        }
+
+        /// <summary>
+        /// Reset: clears the method word and the rotate and mirror settings; it always reports
+        /// success (1).
+        /// </summary>
+        internal unsafe static short asm(CAutoCropDeskew* self)
+        {
+            *(short*)((byte*)self + 56) = 0;
+            *((int*)self + 12) = 0;
+            *((int*)self + 13) = 0;
+            return 1;
+        }
+
+        internal unsafe static void asn(CAutoCropDeskew* self, ushort wMethod)
+        {
+            *(ushort*)((byte*)self + 56) = wMethod;
+        }
+
+        /// <summary>
+        /// Stores the auto-level settings: the fDmin and fDmax bounds, the minimum level range, and
+        /// the method at int offset 15.
+        /// </summary>
+        internal unsafe static void asp(CAutoCropDeskew* self, float fDmin, float fDmax, int nMinLevelRange, EAutoLevel uMethod_AutoLevel)
+        {
+            *((float*)self + 45) = fDmin;
+            *((float*)self + 46) = fDmax;
+            *((int*)self + 47) = nMinLevelRange;
+            *((int*)self + 15) = (int)(uint)uMethod_AutoLevel;
+        }
+
+        /// <summary>
+        /// Maps one point through the deskew rotation by fAngle degrees about the source centre and
+        /// places it relative to the destination centre: x' = dx*cos - dy*sin + DstCX, y' = dx*sin
+        /// + dy*cos + DstCY. Example: angle 90 moves offset (1,0) to (0,1). The result is written
+        /// back through fPtx and fPty, and the return value is always 1.
+        /// </summary>
+        internal unsafe static int atf(CAutoCropDeskew* self, float SrcCX, float SrcCY, float DstCX, float DstCY, float fAngle, float* fPtx, float* fPty)
+        {
+            double fX;
+            double fY;
+            double fNewY;
+            double fCos;
+            double fSin;
+
+            // The degree-to-radian factor uses pi rounded to 3.14159, so large coordinates carry a
+            // small angular error.
+            fCos = global::System.Math.Cos(fAngle * 3.14159 / 180);
+
+            fSin = global::System.Math.Sin(fAngle * 3.14159 / 180);
+
+            fX = fPtx[0] - SrcCX;
+            fY = fPty[0] - SrcCY;
+            fNewY = fX * fSin + DstCY + fY * fCos;
+            fPtx[0] = (float)(fX * fCos + DstCX - fY * fSin);
+            fPty[0] = (float)fNewY;
+            return 1;
+        }
+    }
+}
