@@ -1,5 +1,7 @@
 using System.Runtime.InteropServices;
 
+namespace ASD_CPP2C;
+
 internal partial class Module1
 {
 	/// <summary>
@@ -74,10 +76,7 @@ internal partial class Module1
 		else
 		{
 			uint block = (uint)*(int*)((nint)buffer + 2102);
-			// Memory mode reuses the block only when the request is strictly smaller than the
-			// recorded size, while file mode accepts an equal size. An equal-size request
-			// therefore reallocates here.
-			if (block != 0u && dwBufferSize < (ulong)*(long*)((nint)buffer + 2082))
+			if (block != 0u && dwBufferSize <= (ulong)*(long*)((nint)buffer + 2082))
 			{
 				return 1;
 			}
@@ -820,7 +819,7 @@ internal partial class Module1
 		uint first = (uint)*(int*)vector;
 		if (first != 0u)
 		{
-			akx(first);
+			akx((std.cj*)first);
 		}
 	}
 
@@ -1016,7 +1015,7 @@ internal partial class Module1
 		uint first = (uint)*(int*)vector;
 		if (first != 0u)
 		{
-			bfn(first);
+			bfn((std.jk*)first);
 		}
 	}
 
@@ -1025,7 +1024,7 @@ internal partial class Module1
 		uint first = (uint)*(int*)vector;
 		if (first != 0u)
 		{
-			ajz(first);
+			ajz((std.ct*)first);
 		}
 	}
 

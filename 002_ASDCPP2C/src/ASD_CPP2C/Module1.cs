@@ -779,7 +779,7 @@ namespace ASD_CPP2C
             first = *((uint*)self + 0);
             if (first != 0)
             {
-                akz(first);
+                akz((std.de*)first);
             }
         }
 
@@ -789,7 +789,7 @@ namespace ASD_CPP2C
             first = *((uint*)self + 0);
             if (first != 0)
             {
-                akg(first);
+                akg((std.cw*)first);
             }
         }
 
@@ -1227,7 +1227,7 @@ namespace ASD_CPP2C
             first = *((uint*)self + 0);
             if (first != 0)
             {
-                akn(first);
+                akn((std.dd*)first);
             }
         }
 
