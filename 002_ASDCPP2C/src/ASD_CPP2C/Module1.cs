@@ -1575,11 +1575,9 @@ namespace ASD_CPP2C
             double fCos;
             double fSin;
 
-            // The degree-to-radian factor uses pi rounded to 3.14159, so large coordinates carry a
-            // small angular error.
-            fCos = global::System.Math.Cos(fAngle * 3.14159 / 180);
+            fCos = global::System.Math.Cos(fAngle * global::System.Math.PI / 180);
 
-            fSin = global::System.Math.Sin(fAngle * 3.14159 / 180);
+            fSin = global::System.Math.Sin(fAngle * global::System.Math.PI / 180);
 
             fX = fPtx[0] - SrcCX;
             fY = fPty[0] - SrcCY;
