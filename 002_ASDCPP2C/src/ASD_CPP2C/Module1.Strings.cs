@@ -5,15 +5,6 @@ namespace ASD_CPP2C
     // std::string and basic_streambuf members.
     internal partial class Module1
     {
-        internal unsafe static void _Deallocate(void* _Ptr, uint _Bytes)
-        {
-            if (_Bytes >= 4096)
-            {
-                _Ptr = (void*)((int*)_Ptr)[-1];
-            }
-            delete(_Ptr, _Bytes);
-        }
-
         /// <summary>
         /// Frees the heap buffer (capacity + 1 bytes) when the string has one, then leaves it
         /// empty in inline form.
