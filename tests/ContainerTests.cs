@@ -73,6 +73,8 @@ public unsafe class ContainerTests
         Module1.ajl(v, 100);
         Assert.Equal(new[] { 5, 100, 2 }, new[] { (int)Module1.ajk(v), Cap(v, 56), *count });
         Assert.Equal(F(a, 16), F(Module1.ajj(v, 0), 16));
+        Module1.ajm(v, a);
+        Assert.Equal(new[] { 6, 3 }, new[] { (int)Module1.ajk(v), *count });
         Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ajl(v, 76695845));
         int raw = *(int*)(F(v, 0) - 4);
         Module1.ajn(v);

@@ -281,7 +281,7 @@ namespace ASD_CPP2C
             if ((int)lastValue != ((int*)((byte*)self + 8))[0])
             {
                 last = (cv.Mat**)((byte*)self + 4);
-                ccc(last[0], value);
+                ccc((cv.Mat*)*(int*)last, value);
                 *(int*)last = *(int*)last + 56;
             }
             else
@@ -378,18 +378,18 @@ namespace ASD_CPP2C
         /// </summary>
         internal static unsafe void akp(std.dv* self, std.dv* _Right)
         {
-            cv.DMatch* first;
-            cv.DMatch* last;
-            cv.DMatch* end;
-            first = ((cv.DMatch**)((byte*)self + 0))[0];
-            ((cv.DMatch**)((byte*)self + 0))[0] = ((cv.DMatch**)((byte*)_Right + 0))[0];
-            ((cv.DMatch**)((byte*)_Right + 0))[0] = first;
-            last = ((cv.DMatch**)((byte*)self + 4))[0];
-            ((cv.DMatch**)((byte*)self + 4))[0] = ((cv.DMatch**)((byte*)_Right + 4))[0];
-            ((cv.DMatch**)((byte*)_Right + 4))[0] = last;
-            end = ((cv.DMatch**)((byte*)self + 8))[0];
-            ((cv.DMatch**)((byte*)self + 8))[0] = ((cv.DMatch**)((byte*)_Right + 8))[0];
-            ((cv.DMatch**)((byte*)_Right + 8))[0] = end;
+            int first;
+            int last;
+            int end;
+            first = ((int*)((byte*)self + 0))[0];
+            ((int*)((byte*)self + 0))[0] = ((int*)((byte*)_Right + 0))[0];
+            ((int*)((byte*)_Right + 0))[0] = first;
+            last = ((int*)((byte*)self + 4))[0];
+            ((int*)((byte*)self + 4))[0] = ((int*)((byte*)_Right + 4))[0];
+            ((int*)((byte*)_Right + 4))[0] = last;
+            end = ((int*)((byte*)self + 8))[0];
+            ((int*)((byte*)self + 8))[0] = ((int*)((byte*)_Right + 8))[0];
+            ((int*)((byte*)_Right + 8))[0] = end;
         }
 
         internal unsafe static std.dw* akq(std.cs* self)
@@ -744,8 +744,8 @@ namespace ASD_CPP2C
         {
             cv.Mat* first;
             cv.Mat* last;
-            last = ((cv.Mat**)((byte*)self + 4))[0];
-            first = ((cv.Mat**)((byte*)self + 0))[0];
+            last = (cv.Mat*)((int*)((byte*)self + 4))[0];
+            first = (cv.Mat*)((int*)((byte*)self + 0))[0];
             if (first != last)
             {
                 do
