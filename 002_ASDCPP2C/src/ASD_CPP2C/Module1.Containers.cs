@@ -49,8 +49,9 @@ namespace ASD_CPP2C
         }
 
         /// <summary>
-        /// Tidy: frees the storage and clears first, last and end. The tidies below do the same,
-        /// destroying the strings (akj) or Mats (akx) first.
+        /// Tidy: frees the storage and clears first, last and end. The tidies of the other vectors
+        /// whose elements need no destructor are the same code and forward here; akj and akx
+        /// destroy the strings or Mats first.
         /// </summary>
         internal unsafe static void ajz(std.ct* self)
         {
@@ -67,216 +68,88 @@ namespace ASD_CPP2C
 
         internal unsafe static void akb(std.cq* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void ake(std.cu* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void akg(std.cw* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void aki(std.cy* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void akj(std.cz* self)
         {
-            int first;
             int current;
-            first = *((int*)self + 0);
-            if (first != 0)
+            for (current = *((int*)self + 0); current != *((int*)self + 1); current += 24)
             {
-                for (current = first; current != *((int*)self + 1); current += 24)
-                {
-                    alb((std.cg*)current);
-                }
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
+                alb((std.cg*)current);
             }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void akm(std.dc* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void akn(std.dd* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void ako(std.cr* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void aks(std.cs* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void akx(std.cj* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                amf(self, (cv.Mat*)first, (cv.Mat*)*((int*)self + 1));
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            amf(self, (cv.Mat*)*((int*)self + 0), (cv.Mat*)*((int*)self + 1));
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void akz(std.de* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void ala(std.dg* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void bav(std.hf* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void baw(std.iy* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void bdg(std.jg* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         internal unsafe static void bfn(std.jk* self)
         {
-            int first;
-            first = *((int*)self + 0);
-            if (first != 0)
-            {
-                _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
-                *((int*)self + 0) = 0;
-                *((int*)self + 1) = 0;
-                *((int*)self + 2) = 0;
-            }
+            ajz((std.ct*)self);
         }
 
         /// <summary>
