@@ -127,7 +127,6 @@ public unsafe class ContainerTests
         Assert.Equal(6, Cap(n, 4));
     }
 
-    /// <summary>Needs the string copy and free (alg, alb) of the strings branch.</summary>
     [Fact]
     public void StringVectorPushesCopiesPastCapacityAndReleasesThem()
     {
