@@ -260,4 +260,30 @@ public unsafe class ContainerTests
         Assert.Equal(new[] { 0, 0 }, new[] { rep[1], rep[2] });
         Assert.Equal((nint)rep, (nint)Module1.@new(52));
     }
+
+    [Fact]
+    public void RectSpansTwoCornersAndConstIteratorStepsToTheNextRow()
+    {
+        int* corners = (int*)Module1.GlobalAlloc(0x40, 16);
+        corners[0] = 5;
+        corners[1] = 2;
+        corners[2] = 1;
+        corners[3] = 7;
+        int* rect = (int*)Module1.GlobalAlloc(0x40, 16);
+        Module1.amo((cv.be*)rect, (cv.bd*)corners, (cv.bd*)(corners + 2));
+        Assert.Equal(new[] { 1, 2, 4, 5 }, new Span<int>(rect, 4).ToArray());
+
+        byte* pixels = (byte*)Module1.GlobalAlloc(0x40, 8);
+        cv.Mat* mat = (cv.Mat*)Module1.GlobalAlloc(0x40, 56);
+        Assert.True(Module1.CV_Imgbuf2Mat_8U(pixels, 3, 2, 8, 4, mat, false));
+        int data = (int)pixels;
+        int* it = (int*)Module1.GlobalAlloc(0x40, 20);
+        it[0] = (int)mat;
+        it[1] = 1;
+        it[2] = data + 2;
+        it[3] = data;
+        it[4] = data + 3;
+        Module1.bhb((cv.MatConstIterator*)it);
+        Assert.Equal(new[] { data + 4, data + 4, data + 7 }, new[] { it[2], it[3], it[4] });
+    }
 }
