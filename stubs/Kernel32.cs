@@ -68,7 +68,8 @@ internal partial class Module1
             {
                 stream = (FileStream)Handles[(int)file];
             }
-            long capacity = ((long)sizeHigh << 32) | sizeLow;
+            // As on Windows, a size below the file's leaves the file as it is (.NET refuses it).
+            long capacity = Math.Max(((long)sizeHigh << 32) | sizeLow, stream.Length);
             return AddHandle(MemoryMappedFile.CreateFromFile(stream, null, capacity, MemoryMappedFileAccess.ReadWrite, HandleInheritability.None, true));
         }
         catch (Exception)

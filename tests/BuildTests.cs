@@ -33,6 +33,9 @@ public unsafe class BuildTests
             Assert.Equal(1, Module1.azq(buffer, szPath, 8192, 100));
             Assert.NotEqual(handle, *(int*)((nint)buffer + 2054));
             Assert.Equal(8192, new FileInfo(path).Length);
+            Module1.azs(buffer, 0);
+            Assert.Equal(1, Module1.azq(buffer, szPath, 4096, 100));
+            Assert.Equal(8192, new FileInfo(path).Length);
             Module1.azs(buffer, 1);
         }
         Assert.False(File.Exists(path));
@@ -55,6 +58,19 @@ public unsafe class BuildTests
         Assert.Equal(200, *(int*)((nint)buffer + 2106));
         Module1.azs(buffer, 0);
         Assert.Equal(0, *(int*)((nint)buffer + 2098));
+
+        string path = Path.Combine(Path.GetTempPath(), "azq" + Guid.NewGuid().ToString("N"));
+        fixed (char* szPath = path)
+        {
+            Module1.azq(buffer, null, 100, 1000);
+            Module1.azq(buffer, szPath, 4096, 100);
+            Assert.Equal(1, Module1.azq(buffer, null, 200, 1000));
+            Assert.Equal((2, 200), (*(short*)((nint)buffer + 4), *(int*)((nint)buffer + 2106)));
+            Module1.azq(buffer, null, 5000, 10000);
+            Assert.Equal(1, Module1.azq(buffer, szPath, 4500, 100));
+            Assert.Equal((1, 4500L), (*(short*)((nint)buffer + 4), new FileInfo(path).Length));
+            Module1.azs(buffer, 1);
+        }
     }
 
     [Fact]

@@ -99,6 +99,12 @@ public unsafe class ImageTests
         Assert.Equal(0, Module1.bda(null, page, 400, 300, 400, 16, &angle, 128, 0));
         new Span<byte>(page, 120000).Fill(255);
         Assert.Equal(0, Module1.bda(null, page, 400, 300, 400, 8, &angle, 128, 0));
+        for (int y = 50; y < 250; y++)
+        {
+            page[y * 400 + 200] = 0;
+        }
+        Assert.Equal(1, Module1.bda(null, page, 400, 300, 400, 8, &angle, 128, 0));
+        Assert.Equal(0f, angle);
     }
 
     [Fact]

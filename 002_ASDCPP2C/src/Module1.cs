@@ -25,17 +25,18 @@ internal partial class Module1
 			num = 0;
 		}
 		*(int*)((nint)buffer + 2094) = num;
-		// File mode reuses an already open handle and mapping when the recorded size at offset
-		// 2082 is at least dwBufferSize, so growing the request is the only case that reopens the
-		// file.
+		// File mode reuses an already open handle and mapping when the buffer is in file mode
+		// (kind 1 at offset 4) and the recorded size at offset 2082 is at least dwBufferSize, so
+		// growing the request, or coming back from memory mode, reopens the file.
 		if (num != 0)
 		{
 			uint fileHandle = (uint)*(int*)((nint)buffer + 2054);
-			if (fileHandle != uint.MaxValue && *(int*)((nint)buffer + 2058) != 0 && dwBufferSize <= (ulong)*(long*)((nint)buffer + 2082))
+			if (fileHandle != uint.MaxValue && *(int*)((nint)buffer + 2058) != 0 && *(short*)((nint)buffer + 4) == 1 && dwBufferSize <= (ulong)*(long*)((nint)buffer + 2082))
 			{
 				return 1;
 			}
-			// An open mapping that is too small is released through azs before a new one is made.
+			// An open mapping that is too small, or kept through memory mode, is released through
+			// azs before a new one is made.
 			// The mode flag is then written again, so it stays 1 after that release.
 			if (fileHandle != uint.MaxValue && *(int*)((nint)buffer + 2058) != 0)
 			{
@@ -76,7 +77,7 @@ internal partial class Module1
 		else
 		{
 			uint block = (uint)*(int*)((nint)buffer + 2102);
-			if (block != 0u && dwBufferSize <= (ulong)*(long*)((nint)buffer + 2082))
+			if (block != 0u && *(short*)((nint)buffer + 4) == 2 && dwBufferSize <= (ulong)*(long*)((nint)buffer + 2082))
 			{
 				return 1;
 			}

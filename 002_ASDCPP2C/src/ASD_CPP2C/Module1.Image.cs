@@ -182,8 +182,9 @@ namespace ASD_CPP2C
         /// <summary>
         /// Skew angle of a page: ink is a pixel whose channel mean is below 128. Each angle from -10
         /// to +10 degrees in 0.1 steps projects the ink onto lines of y - x * tan(angle); the angle
-        /// with the largest sum of squared line counts wins, positive when lines fall to the right.
-        /// Returns 0 for a page without ink or a depth other than 8, 24 and 32.
+        /// with the largest sum of squared line counts wins, the one nearest 0 among equals, positive
+        /// when lines fall to the right. Returns 0 for a page without ink or a depth other than 8, 24
+        /// and 32.
         /// </summary>
         internal unsafe static int bcz(CIpImgPrc* processor, byte* buffer1, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int bSave)
         {
@@ -241,7 +242,7 @@ namespace ASD_CPP2C
                 {
                     score += (long)count * count;
                 }
-                if (score > bestScore)
+                if (score > bestScore || (score == bestScore && Math.Abs(step) < Math.Abs(bestStep)))
                 {
                     bestScore = score;
                     bestStep = step;
