@@ -105,7 +105,8 @@ internal partial class Module1
 
     internal static unsafe int CreateDirectoryA(sbyte* path, void* sec)
     {
-        string folder = new string(path);
+        // A trailing separator names the same folder, as on Windows.
+        string folder = Path.TrimEndingDirectorySeparator(new string(path));
         if (Directory.Exists(folder) || File.Exists(folder) || !Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(folder))))
         {
             return 0;

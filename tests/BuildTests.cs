@@ -136,11 +136,16 @@ public unsafe class BuildTests
 
         std.cg* longPath = (std.cg*)Module1.GlobalAlloc(0x40, 24);
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        byte* heap = (byte*)Module1.GlobalAlloc(0x40, (uint)folder.Length + 1);
+        byte* heap = (byte*)Module1.GlobalAlloc(0x40, (uint)folder.Length + 2);
         Encoding.ASCII.GetBytes(folder).CopyTo(new Span<byte>(heap, folder.Length));
         *(int*)longPath = (int)heap;
         *(int*)((nint)longPath + 16) = folder.Length;
         *(int*)((nint)longPath + 20) = folder.Length | 15;
+        Assert.Equal(1, Module1.CreateFolder(longPath));
+        Assert.True(Directory.Exists(folder));
+        Directory.Delete(folder);
+        heap[folder.Length] = (byte)'/';
+        *(int*)((nint)longPath + 16) = folder.Length + 1;
         Assert.Equal(1, Module1.CreateFolder(longPath));
         Assert.True(Directory.Exists(folder));
         Directory.Delete(folder);
