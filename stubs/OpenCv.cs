@@ -7,7 +7,7 @@ namespace ASD_CPP2C;
 
 internal partial class Module1
 {
-    internal static unsafe cv.Mat* ccc(cv.Mat* self, cv.Mat* m)
+    internal static unsafe cv.Mat* CopyConstruct(cv.Mat* self, cv.Mat* m)
     {
         Buffer.MemoryCopy(m, self, 56, 56);
         int* refcount = (int*)*(int*)((nint)m + 36);
@@ -20,7 +20,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void bxr(cv.Mat* self)
+    internal static unsafe void Destruct(cv.Mat* self)
     {
         int* refcount = (int*)*(int*)((nint)self + 36);
         if (refcount != null && --*refcount == 0)
@@ -38,7 +38,7 @@ internal partial class Module1
         *(int*)((nint)self + 12) = 0;
     }
 
-    internal static unsafe void bzp(cv.MatConstIterator* it, int ofs, bool relative)
+    internal static unsafe void seek(cv.MatConstIterator* it, int ofs, bool relative)
     {
         nint m = *(int*)it;
         int elemSize = *(int*)((nint)it + 4);

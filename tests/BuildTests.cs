@@ -21,22 +21,22 @@ public unsafe class BuildTests
     public void WorkBufferAboveThresholdIsAFileMappingKeptUntilItGrows()
     {
         FileBufferW* buffer = (FileBufferW*)Module1.GlobalAlloc(0x40, 2112);
-        string path = Path.Combine(Path.GetTempPath(), "azq" + Guid.NewGuid().ToString("N"));
+        string path = Path.Combine(Path.GetTempPath(), "Alloc" + Guid.NewGuid().ToString("N"));
         fixed (char* szPath = path)
         {
-            Assert.Equal(1, Module1.azq(buffer, szPath, 4096, 100));
+            Assert.Equal(1, Module1.Alloc(buffer, szPath, 4096, 100));
             Assert.Equal(1, *(short*)((nint)buffer + 4));
             Assert.Equal(4096, new FileInfo(path).Length);
             int handle = *(int*)((nint)buffer + 2054);
-            Assert.Equal(1, Module1.azq(buffer, szPath, 4096, 100));
+            Assert.Equal(1, Module1.Alloc(buffer, szPath, 4096, 100));
             Assert.Equal(handle, *(int*)((nint)buffer + 2054));
-            Assert.Equal(1, Module1.azq(buffer, szPath, 8192, 100));
+            Assert.Equal(1, Module1.Alloc(buffer, szPath, 8192, 100));
             Assert.NotEqual(handle, *(int*)((nint)buffer + 2054));
             Assert.Equal(8192, new FileInfo(path).Length);
-            Module1.azs(buffer, 0);
-            Assert.Equal(1, Module1.azq(buffer, szPath, 4096, 100));
+            Module1.Free(buffer, 0);
+            Assert.Equal(1, Module1.Alloc(buffer, szPath, 4096, 100));
             Assert.Equal(8192, new FileInfo(path).Length);
-            Module1.azs(buffer, 1);
+            Module1.Free(buffer, 1);
         }
         Assert.False(File.Exists(path));
         Assert.Equal(0, *(short*)((nint)buffer + 4));
@@ -46,30 +46,30 @@ public unsafe class BuildTests
     public void WorkBufferAtThresholdIsAZeroedBlockReusedForEqualSize()
     {
         FileBufferW* buffer = (FileBufferW*)Module1.GlobalAlloc(0x40, 2112);
-        Assert.Equal(1, Module1.azq(buffer, null, 100, 100));
+        Assert.Equal(1, Module1.Alloc(buffer, null, 100, 100));
         Assert.Equal(2, *(short*)((nint)buffer + 4));
         int block = *(int*)((nint)buffer + 2102);
         Assert.Equal(block, *(int*)((nint)buffer + 2062));
         Assert.True(new Span<byte>((void*)block, 100).IndexOfAnyExcept((byte)0) < 0);
-        Assert.Equal(1, Module1.azq(buffer, null, 100, 100));
+        Assert.Equal(1, Module1.Alloc(buffer, null, 100, 100));
         Assert.Equal(block, *(int*)((nint)buffer + 2102));
-        Assert.Equal(1, Module1.azq(buffer, null, 200, 1000));
+        Assert.Equal(1, Module1.Alloc(buffer, null, 200, 1000));
         Assert.NotEqual(block, *(int*)((nint)buffer + 2102));
         Assert.Equal(200, *(int*)((nint)buffer + 2106));
-        Module1.azs(buffer, 0);
+        Module1.Free(buffer, 0);
         Assert.Equal(0, *(int*)((nint)buffer + 2098));
 
-        string path = Path.Combine(Path.GetTempPath(), "azq" + Guid.NewGuid().ToString("N"));
+        string path = Path.Combine(Path.GetTempPath(), "Alloc" + Guid.NewGuid().ToString("N"));
         fixed (char* szPath = path)
         {
-            Module1.azq(buffer, null, 100, 1000);
-            Module1.azq(buffer, szPath, 4096, 100);
-            Assert.Equal(1, Module1.azq(buffer, null, 200, 1000));
+            Module1.Alloc(buffer, null, 100, 1000);
+            Module1.Alloc(buffer, szPath, 4096, 100);
+            Assert.Equal(1, Module1.Alloc(buffer, null, 200, 1000));
             Assert.Equal((2, 200), (*(short*)((nint)buffer + 4), *(int*)((nint)buffer + 2106)));
-            Module1.azq(buffer, null, 5000, 10000);
-            Assert.Equal(1, Module1.azq(buffer, szPath, 4500, 100));
+            Module1.Alloc(buffer, null, 5000, 10000);
+            Assert.Equal(1, Module1.Alloc(buffer, szPath, 4500, 100));
             Assert.Equal((1, 4500L), (*(short*)((nint)buffer + 4), new FileInfo(path).Length));
-            Module1.azs(buffer, 1);
+            Module1.Free(buffer, 1);
         }
     }
 
@@ -79,7 +79,7 @@ public unsafe class BuildTests
         FileBufferW* buffer = (FileBufferW*)Module1.GlobalAlloc(0x40, 2112);
         fixed (char* szPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "file"))
         {
-            Assert.Equal(0, Module1.azq(buffer, szPath, 4096, 100));
+            Assert.Equal(0, Module1.Alloc(buffer, szPath, 4096, 100));
         }
     }
 
@@ -113,10 +113,10 @@ public unsafe class BuildTests
         {
             data[i] = (byte)(i + 1);
         }
-        Assert.Equal(0, Module1.azw(block, data));
+        Assert.Equal(0, Module1.CopyData(block, data));
         *(int*)block = 3;
         *(long*)((nint)block + 8) = 2;
-        Assert.Equal(1, Module1.azw(block, data));
+        Assert.Equal(1, Module1.CopyData(block, data));
         byte* copy = (byte*)*(int*)((nint)block + 16);
         data[2] = 0;
         Assert.Equal(new byte[] { 3, 4, 5 }, new Span<byte>(copy, 3).ToArray());
@@ -125,7 +125,7 @@ public unsafe class BuildTests
     [Fact]
     public void CreateFolderTakesShortAndLongPathsAndRefusesAnExistingOne()
     {
-        std.cg* shortPath = (std.cg*)Module1.GlobalAlloc(0x40, 24);
+        std.basic_string_char* shortPath = (std.basic_string_char*)Module1.GlobalAlloc(0x40, 24);
         byte[] text = Encoding.ASCII.GetBytes("/tmp/cf" + Guid.NewGuid().ToString("N").Substring(0, 6));
         text.CopyTo(new Span<byte>(shortPath, 16));
         *(int*)((nint)shortPath + 16) = text.Length;
@@ -134,7 +134,7 @@ public unsafe class BuildTests
         Assert.Equal(0, Module1.CreateFolder(shortPath));
         Directory.Delete(Encoding.ASCII.GetString(text));
 
-        std.cg* longPath = (std.cg*)Module1.GlobalAlloc(0x40, 24);
+        std.basic_string_char* longPath = (std.basic_string_char*)Module1.GlobalAlloc(0x40, 24);
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         byte* heap = (byte*)Module1.GlobalAlloc(0x40, (uint)folder.Length + 2);
         Encoding.ASCII.GetBytes(folder).CopyTo(new Span<byte>(heap, folder.Length));
@@ -154,10 +154,10 @@ public unsafe class BuildTests
     [Fact]
     public void AlignedBlockKeepsItsRawAddressBelowAndAWrappingSizeThrows()
     {
-        byte* block = (byte*)Module1.aok(5000);
+        byte* block = (byte*)Module1._Allocate_manually_vector_aligned(5000);
         int raw = *(int*)(block - 4);
         Assert.Equal(0, (int)block % 32);
         Assert.InRange((int)block - raw, 4, 35);
-        Assert.Throws<OutOfMemoryException>(() => Module1.aok(0xFFFFFFF0));
+        Assert.Throws<OutOfMemoryException>(() => Module1._Allocate_manually_vector_aligned(0xFFFFFFF0));
     }
 }

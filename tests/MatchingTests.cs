@@ -22,9 +22,9 @@ public unsafe class MatchingTests
     static CIpMatch* Matcher(byte* image)
     {
         CIpMatch* match = (CIpMatch*)Module1.GlobalAlloc(0x40, 216);
-        Module1.beq(match, 40);
-        Module1.bex(match, 0.8f);
-        Assert.Equal(1, Module1.bez(match, image + 21 * W + 11, 16, 16, 8, W));
+        Module1.SetMaxPositions(match, 40);
+        Module1.SetMinScore(match, 0.8f);
+        Assert.Equal(1, Module1.SetTemplate(match, image + 21 * W + 11, 16, 16, 8, W));
         return match;
     }
 
@@ -37,11 +37,11 @@ public unsafe class MatchingTests
         {
             Module1.memmove(image + (45 + y) * W + 71, image + (21 + y) * W + 11, 16);
         }
-        Assert.Equal(2, Module1.bfa(match, image, W, H, 8, W));
+        Assert.Equal(2, Module1.Match(match, image, W, H, 8, W));
 
-        Module1.beq(match, 1);
-        Assert.Equal(1, Module1.bfa(match, image, W, H, 8, W));
-        Module1.beq(match, 40);
+        Module1.SetMaxPositions(match, 1);
+        Assert.Equal(1, Module1.Match(match, image, W, H, 8, W));
+        Module1.SetMaxPositions(match, 40);
 
         int rowBytes = W * 3 + 4;
         byte* colour = (byte*)Module1.GlobalAlloc(0x40, (uint)(rowBytes * H));
@@ -52,10 +52,10 @@ public unsafe class MatchingTests
                 colour[i / W * rowBytes + i % W * 3 + c] = image[i];
             }
         }
-        Assert.Equal(2, Module1.bfa(match, colour, W, H, 24, rowBytes));
+        Assert.Equal(2, Module1.Match(match, colour, W, H, 24, rowBytes));
 
-        Module1.bew(match, 0.5);
-        Assert.Equal(2, Module1.bfa(match, image, W, H, 8, W));
+        Module1.SetThumbScale(match, 0.5);
+        Assert.Equal(2, Module1.Match(match, image, W, H, 8, W));
     }
 
     [Fact]
@@ -63,14 +63,14 @@ public unsafe class MatchingTests
     {
         byte* image = Image(1);
         CIpMatch* empty = (CIpMatch*)Module1.GlobalAlloc(0x40, 216);
-        Assert.Equal(-1, Module1.bfa(empty, image, W, H, 8, W));
+        Assert.Equal(-1, Module1.Match(empty, image, W, H, 8, W));
 
         CIpMatch* match = Matcher(image);
-        Assert.Equal(-1, Module1.bfa(match, image, 15, 80, 8, W));
-        Assert.Equal(-1, Module1.bfa(match, image, W, 15, 8, W));
-        Assert.Equal(-1, Module1.bez(match, image, 16, 16, 16, W));
-        Assert.Equal(-1, Module1.bfa(match, image, W / 2, H, 16, W));
-        Assert.Equal(0, Module1.bfa(match, Image(2), W, H, 8, W));
-        Assert.Equal(1, Module1.bfa(match, image, W, H, 8, W));
+        Assert.Equal(-1, Module1.Match(match, image, 15, 80, 8, W));
+        Assert.Equal(-1, Module1.Match(match, image, W, 15, 8, W));
+        Assert.Equal(-1, Module1.SetTemplate(match, image, 16, 16, 16, W));
+        Assert.Equal(-1, Module1.Match(match, image, W / 2, H, 16, W));
+        Assert.Equal(0, Module1.Match(match, Image(2), W, H, 8, W));
+        Assert.Equal(1, Module1.Match(match, image, W, H, 8, W));
     }
 }

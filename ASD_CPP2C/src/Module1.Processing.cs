@@ -10,7 +10,7 @@ internal partial class Module1
 	/// size is ready and 0 when opening, mapping or allocating fails. The two 64-bit fields cleared
 	/// first are reset on every call, including the early reuse returns.
 	/// </summary>
-	internal static unsafe int azq(FileBufferW* buffer, char* szFilePath, ulong dwBufferSize, uint dwThresholdBufferSize)
+	internal static unsafe int Alloc(FileBufferW* buffer, char* szFilePath, ulong dwBufferSize, uint dwThresholdBufferSize)
 	{
 		bool flag = true;
 		*(long*)((nint)buffer + 2066) = 0L;
@@ -36,11 +36,11 @@ internal partial class Module1
 				return 1;
 			}
 			// An open mapping that is too small, or kept through memory mode, is released through
-			// azs before a new one is made.
+			// Free before a new one is made.
 			// The mode flag is then written again, so it stays 1 after that release.
 			if (fileHandle != uint.MaxValue && *(int*)((nint)buffer + 2058) != 0)
 			{
-				azs(buffer, 0);
+				Free(buffer, 0);
 				*(int*)((nint)buffer + 2094) = 1;
 			}
 			// Creation disposition 4 opens the file or creates it. The 268435456u flag asks the
@@ -100,17 +100,17 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Returns 0 without calling azh when the block's leading size field is 0, so empty blocks are
+	/// Returns 0 without calling CopyImageBlock when the block's leading size field is 0, so empty blocks are
 	/// never passed on.
 	/// </summary>
-	internal static unsafe int azw(CImgBlock* block, byte* lpImgData)
+	internal static unsafe int CopyData(CImgBlock* block, byte* lpImgData)
 	{
 		uint size = (uint)*(int*)block;
 		if (size == 0u)
 		{
 			return 0;
 		}
-		return azh(size, (sbyte*)lpImgData, (ulong)*(long*)((nint)block + 8), (uint*)((nint)block + 16));
+		return CopyImageBlock(size, (sbyte*)lpImgData, (ulong)*(long*)((nint)block + 8), (uint*)((nint)block + 16));
 	}
 
 	/// <summary>
@@ -118,7 +118,7 @@ internal partial class Module1
 	/// masks are released and zeroed, so they get rebuilt under the new settings, and two pairs of
 	/// fields are reset from their stored originals.
 	/// </summary>
-	internal static unsafe void bag(CImagePreProcess* process, int bProjectionHor, int bProjectionVer, int nLevelMax, int nLevelT)
+	internal static unsafe void SetProjection(CImagePreProcess* process, int bProjectionHor, int bProjectionVer, int nLevelMax, int nLevelT)
 	{
 		*(int*)((nint)process + 1376) = bProjectionHor;
 		*(int*)((nint)process + 1380) = bProjectionVer;
@@ -137,20 +137,20 @@ internal partial class Module1
 		uint calibrationMask = (uint)*(int*)((nint)process + 1388);
 		if (calibrationMask != 0u)
 		{
-			bxt(calibrationMask);
+			FreeMask(calibrationMask);
 			*(int*)((nint)process + 1388) = 0;
 		}
 		uint printMask = (uint)*(int*)((nint)process + 1392);
 		if (printMask != 0u)
 		{
-			bxt(printMask);
+			FreeMask(printMask);
 			*(int*)((nint)process + 1392) = 0;
 		}
 		*(int*)((nint)process + 1400) = *(int*)((nint)process + 1396);
 		*(int*)((nint)process + 1412) = *(int*)((nint)process + 1408);
 	}
 
-	internal static unsafe void bak(CImagePreProcess* process, float fDmin, float fDmax, int nMinLevelRange)
+	internal static unsafe void SetAutoLevel(CImagePreProcess* process, float fDmin, float fDmax, int nMinLevelRange)
 	{
 		*(float*)((nint)process + 1476) = fDmin;
 		*(float*)((nint)process + 1480) = fDmax;
@@ -160,7 +160,7 @@ internal partial class Module1
 	/// <summary>
 	/// Outline loss becomes active when at least one of bHor or bVer is nonzero.
 	/// </summary>
-	internal static unsafe void bal(CImagePreProcess* process, int bHor, int bVer)
+	internal static unsafe void SetLossOutline(CImagePreProcess* process, int bHor, int bVer)
 	{
 		int lossOutline;
 		if (bHor == 0 && bVer == 0)
@@ -180,7 +180,7 @@ internal partial class Module1
 	/// Selects one of three Mats spaced 56 bytes apart. Any select value other than 2 or 3,
 	/// including 0 or a negative value, falls back to the first Mat.
 	/// </summary>
-	internal static unsafe cv.Mat* bam(CImagePreProcess* process, int select)
+	internal static unsafe cv.Mat* GetMat(CImagePreProcess* process, int select)
 	{
 		switch (select)
 		{
@@ -194,35 +194,35 @@ internal partial class Module1
 		return (cv.Mat*)((nint)process + 132736);
 	}
 
-	internal static unsafe void bas(std.hf* vector)
+	internal static unsafe void Destruct(std.vector_uint* vector)
 	{
-		bav(vector);
+		_Tidy(vector);
 	}
 
-	internal static unsafe void bau(std.iy* vector)
+	internal static unsafe void Destruct(std.vector_CImgBlock_ptr* vector)
 	{
-		baw(vector);
+		_Tidy(vector);
 	}
 
-	internal static unsafe void bax(std.iy* vector, CImgBlock** _First, CImgBlock** _Last)
+	internal static unsafe void _Destroy(std.vector_CImgBlock_ptr* vector, CImgBlock** _First, CImgBlock** _Last)
 	{
 	}
 
-	internal static unsafe std.ja* bay(std.hf* vector)
+	internal static unsafe std.allocator_uint* _Getal(std.vector_uint* vector)
 	{
-		return (std.ja*)vector;
+		return (std.allocator_uint*)vector;
 	}
 
-	internal static unsafe void baz(std.hf* vector, uint* _First, uint* _Last)
+	internal static unsafe void _Destroy(std.vector_uint* vector, uint* _First, uint* _Last)
 	{
 	}
 
 	/// <summary>
 	/// Resizes a vector of 4-byte elements. Shrinking only moves the end pointer. Growing
-	/// reallocates through bbm when capacity is too small, and otherwise fills the new slots in
-	/// place through bbn.
+	/// reallocates through _Resize_reallocate when capacity is too small, and otherwise fills the new slots in
+	/// place through _Uninitialized_value_construct_n.
 	/// </summary>
-	internal static unsafe void bbg(std.hf* vector, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void _Resize(std.vector_uint* vector, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		int last = *(int*)((nint)vector + 4);
 		int first = *(int*)vector;
@@ -235,11 +235,11 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)(*(int*)((nint)vector + 8) - first >> 2))
 			{
-				bbm(vector, _Newsize, _Val);
+				_Resize_reallocate(vector, _Newsize, _Val);
 			}
 			else
 			{
-				*(int*)((nint)vector + 4) = (int)bbn((uint*)last, _Newsize - oldSize, (std.ja*)vector);
+				*(int*)((nint)vector + 4) = (int)_Uninitialized_value_construct_n((uint*)last, _Newsize - oldSize, (std.allocator_uint*)vector);
 			}
 		}
 	}
@@ -249,7 +249,7 @@ internal partial class Module1
 	/// 4 bytes. For capacity 10 and a request of 12 the result is 15, and for a request of 20 the
 	/// result is 20.
 	/// </summary>
-	internal static unsafe uint bbk(std.iy* vector, uint _Newsize)
+	internal static unsafe uint _Calculate_growth(std.vector_CImgBlock_ptr* vector, uint _Newsize)
 	{
 		uint capacity = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
 		uint half = capacity >> 1;
@@ -267,20 +267,20 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Counts above 1073741823 go to agv before the multiply, so _Count * 4 cannot wrap. Sizes of
-	/// 4096 bytes or more go through aok, smaller ones through new, and a count of 0 returns null.
+	/// Counts above 1073741823 go to _Throw_bad_array_new_length before the multiply, so _Count * 4 cannot wrap. Sizes of
+	/// 4096 bytes or more go through _Allocate_manually_vector_aligned, smaller ones through new, and a count of 0 returns null.
 	/// </summary>
-	internal static unsafe CImgBlock** bbl(std.iz* allocator, uint _Count)
+	internal static unsafe CImgBlock** allocate(std.allocator_CImgBlock_ptr* allocator, uint _Count)
 	{
 		if (_Count > 1073741823u)
 		{
-			agv();
+			_Throw_bad_array_new_length();
 		}
 		uint num = _Count * 4u;
 		void* result;
 		if (num >= 4096u)
 		{
-			result = aok(num);
+			result = _Allocate_manually_vector_aligned(num);
 		}
 		else if (num != 0u)
 		{
@@ -297,14 +297,14 @@ internal partial class Module1
 	/// Copies raw bytes with memmove, so the ranges may overlap. Returns the destination end,
 	/// rounded down to whole 4-byte elements.
 	/// </summary>
-	internal static unsafe CImgBlock** bbo(CImgBlock** _First, CImgBlock** _Last, CImgBlock** _Dest, std.iz* _Al)
+	internal static unsafe CImgBlock** _Uninitialized_move(CImgBlock** _First, CImgBlock** _Last, CImgBlock** _Dest, std.allocator_CImgBlock_ptr* _Al)
 	{
 		int num = (int)((nint)_Last - (nint)_First);
 		memmove((void*)_Dest, (void*)_First, (uint)num);
 		return (CImgBlock**)((num >> 2) * 4 + (nint)_Dest);
 	}
 
-	internal static unsafe uint bbr(std.hf* vector, uint _Newsize)
+	internal static unsafe uint _Calculate_growth(std.vector_uint* vector, uint _Newsize)
 	{
 		uint capacity = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
 		uint half = capacity >> 1;
@@ -320,17 +320,17 @@ internal partial class Module1
 		return _Newsize;
 	}
 
-	internal static unsafe uint* bbs(std.ja* allocator, uint _Count)
+	internal static unsafe uint* allocate(std.allocator_uint* allocator, uint _Count)
 	{
 		if (_Count > 1073741823u)
 		{
-			agv();
+			_Throw_bad_array_new_length();
 		}
 		uint num = _Count * 4u;
 		void* result;
 		if (num >= 4096u)
 		{
-			result = aok(num);
+			result = _Allocate_manually_vector_aligned(num);
 		}
 		else if (num != 0u)
 		{
@@ -343,7 +343,7 @@ internal partial class Module1
 		return (uint*)result;
 	}
 
-	internal static unsafe uint* bbt(uint* _First, uint* _Last, uint* _Dest, std.ja* _Al)
+	internal static unsafe uint* _Uninitialized_move(uint* _First, uint* _Last, uint* _Dest, std.allocator_uint* _Al)
 	{
 		int num = (int)((nint)_Last - (nint)_First);
 		memmove((void*)_Dest, (void*)_First, (uint)num);
@@ -354,7 +354,7 @@ internal partial class Module1
 	/// A string whose capacity is 16 or more keeps its characters on the heap, and the first field
 	/// then holds a pointer. Shorter strings are stored inline in the object.
 	/// </summary>
-	internal static unsafe int CreateFolder(std.cg* strPath)
+	internal static unsafe int CreateFolder(std.basic_string_char* strPath)
 	{
 		sbyte* lpPathName = (sbyte*)strPath;
 		if (16u <= (uint)*(int*)((nint)strPath + 20))
@@ -438,7 +438,7 @@ internal partial class Module1
 	/// Measures the null-terminated string _Ptr in characters. A wide string with capacity 8 or
 	/// more is stored on the heap.
 	/// </summary>
-	internal static unsafe uint bbw(std.ch* str, char* _Ptr, uint _Off)
+	internal static unsafe uint find(std.basic_string_wchar_t* str, char* _Ptr, uint _Off)
 	{
 		char* end = _Ptr;
 		if (*(short*)_Ptr != 0)
@@ -455,18 +455,18 @@ internal partial class Module1
 		{
 			szBuffer = (char*)*(int*)str;
 		}
-		return bci(szBuffer, (uint)*(int*)((nint)str + 16), _Off, _Ptr, length, default(std.cc));
+		return _Traits_find(szBuffer, (uint)*(int*)((nint)str + 16), _Off, _Ptr, length, default(std.cc));
 	}
 
-	internal static unsafe void bbz(std.dp* error)
+	internal static unsafe void Destruct(std.dp* error)
 	{
 	}
 
-	internal static unsafe void bcd(std.dr._Bxty* locbase)
+	internal static unsafe void Destruct(std._String_val_wchar_t._Bxty* locbase)
 	{
 	}
 
-	internal static unsafe std.di* bch(std.di* _Ostr, std.ch* _Str)
+	internal static unsafe std.basic_ostream_wchar_t* Insert(std.basic_ostream_wchar_t* _Ostr, std.basic_string_wchar_t* _Str)
 	{
 		uint vlSize = (uint)*(int*)((nint)_Str + 16);
 		char* lpStr = (char*)_Str;
@@ -474,28 +474,28 @@ internal partial class Module1
 		{
 			lpStr = (char*)*(int*)_Str;
 		}
-		return bct(_Ostr, lpStr, vlSize);
+		return _Insert_string(_Ostr, lpStr, vlSize);
 	}
 
-	internal static unsafe uint bcn(std.ch* str)
+	internal static unsafe uint max_size(std.basic_string_wchar_t* str)
 	{
 		return 2147483646u;
 	}
 
 	/// <summary>
-	/// Counts above 2147483647 go to agv before the multiply by 2 bytes per character.
+	/// Counts above 2147483647 go to _Throw_bad_array_new_length before the multiply by 2 bytes per character.
 	/// </summary>
-	internal static unsafe char* bcp(std.dy* allocator, uint _Count)
+	internal static unsafe char* allocate(std.allocator_wchar_t* allocator, uint _Count)
 	{
 		if (_Count > 2147483647u)
 		{
-			agv();
+			_Throw_bad_array_new_length();
 		}
 		uint num = _Count * 2u;
 		void* result;
 		if (num >= 4096u)
 		{
-			result = aok(num);
+			result = _Allocate_manually_vector_aligned(num);
 		}
 		else if (num != 0u)
 		{
@@ -514,7 +514,7 @@ internal partial class Module1
 	/// zeros. For example, 12345678901 becomes 12 followed by 345678901. A value of 0 still writes
 	/// the single digit "0".
 	/// </summary>
-	internal static unsafe sbyte* bcs(sbyte* _RNext, ulong _UVal)
+	internal static unsafe sbyte* _UIntegral_to_buff(sbyte* _RNext, ulong _UVal)
 	{
 		if (_UVal > 4294967295ul)
 		{
@@ -553,28 +553,28 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal static unsafe int bda(CIpImgPrc* processor, byte* buffer1, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int nThresh, int bSave)
+	internal static unsafe int GetSkewAngle(CIpImgPrc* processor, byte* buffer1, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int nThresh, int bSave)
 	{
-		return bcz(processor, buffer1, dwWidth, dwHeight, dwRowBytes, wDepth, fAng, bSave);
+		return DetectSkewAngle(processor, buffer1, dwWidth, dwHeight, dwRowBytes, wDepth, fAng, bSave);
 	}
 
 	/// <summary>
-	/// An index at or past the element count, with 24-byte elements, goes to bdf before the address
+	/// An index at or past the element count, with 24-byte elements, goes to _Xrange before the address
 	/// is formed.
 	/// </summary>
-	internal static unsafe cv.eh* bdc(std.jg* vector, uint _Pos)
+	internal static unsafe cv.eh* at(std.vector_eh* vector, uint _Pos)
 	{
 		int first = *(int*)vector;
 		if ((uint)((*(int*)((nint)vector + 4) - first) / 24) <= _Pos)
 		{
-			bdf();
+			_Xrange();
 		}
 		return (cv.eh*)((int)(_Pos * 24u) + first);
 	}
 
-	internal static unsafe void bdd(std.jg* vector)
+	internal static unsafe void Destruct(std.vector_eh* vector)
 	{
-		bdg(vector);
+		_Tidy(vector);
 	}
 
 	/// <summary>
@@ -582,14 +582,14 @@ internal partial class Module1
 	/// border of 8, a quarter of 2, and a kernel width of 5. The processing end is dwPrcH plus the
 	/// border, and the last band adds dwPrcH once more.
 	/// </summary>
-	internal static unsafe short bdm(CIpMask* mask, uint dwWidth, ushort wDepth, uint dwMaskType, uint dwMaskSize, uint dwPrcH)
+	internal static unsafe short InitMask(CIpMask* mask, uint dwWidth, ushort wDepth, uint dwMaskType, uint dwMaskSize, uint dwPrcH)
 	{
 		*(int*)((nint)mask + 484) = (int)dwMaskType;
 		*(int*)((nint)mask + 488) = (int)dwMaskSize;
 		uint halfSize = dwMaskSize >> 1;
 		*(int*)((nint)mask + 492) = (int)halfSize;
 		*(int*)((nint)mask + 496) = (int)halfSize << 1;
-		*(int*)((nint)mask + 376) = (int)bdu(mask);
+		*(int*)((nint)mask + 376) = (int)GetMaskPixelCount(mask);
 		*(double*)((nint)mask + 436) = 1d;
 		*(int*)((nint)mask + 460) = 1280;
 		*(int*)((nint)mask + 408) = 1;
@@ -601,11 +601,11 @@ internal partial class Module1
 		uint processEnd = dwPrcH + (uint)*(int*)((nint)mask + 496);
 		*(int*)((nint)mask + 504) = (int)processEnd;
 		*(int*)((nint)mask + 508) = (int)(processEnd + dwPrcH);
-		short result = (short)bds(mask, dwWidth, wDepth);
+		short result = (short)AllocOutputBuffer(mask, dwWidth, wDepth);
 		return result;
 	}
 
-	internal static unsafe short bdn(CIpMask* mask, double dGain, int nDiffLimit)
+	internal static unsafe short SetUnsharpParam(CIpMask* mask, double dGain, int nDiffLimit)
 	{
 		*(double*)((nint)mask + 436) = dGain;
 		*(int*)((nint)mask + 460) = nDiffLimit;
@@ -615,25 +615,25 @@ internal partial class Module1
 	/// <summary>
 	/// The second sigma is fixed at dSigma / 2.5. For example, a sigma of 5 gives 2.
 	/// </summary>
-	internal static unsafe short bdo(CIpMask* mask, double dSigma, double dGain, int nDiffLimit)
+	internal static unsafe short SetGaussParam(CIpMask* mask, double dSigma, double dGain, int nDiffLimit)
 	{
 		*(double*)((nint)mask + 420) = dSigma;
 		*(double*)((nint)mask + 444) = dGain;
 		*(int*)((nint)mask + 460) = nDiffLimit;
 		*(double*)((nint)mask + 428) = dSigma / 2.5;
-		return (short)bdt(mask);
+		return (short)CheckSigma(mask);
 	}
 
-	internal static unsafe short bdp(CIpMask* mask, int nResolution)
+	internal static unsafe short SetResolution(CIpMask* mask, int nResolution)
 	{
 		return 1;
 	}
 
 	/// <summary>
-	/// Type 0 passes the input straight through with no copy. Types 1 and 2 go to bdw, types 3 to 6
-	/// go to bdv, and any other type returns 0 with the outputs left unset.
+	/// Type 0 passes the input straight through with no copy. Types 1 and 2 go to ApplyBoxMask, types 3 to 6
+	/// go to ApplyDogMask, and any other type returns 0 with the outputs left unset.
 	/// </summary>
-	internal static unsafe short bdq(CIpMask* mask, byte* lpImgDataIn, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, int bImageEnd, byte** lpImgDataOut, uint* dwWOut, uint* dwHOut, uint* dwRowBytesOut)
+	internal static unsafe short ApplyMask(CIpMask* mask, byte* lpImgDataIn, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, int bImageEnd, byte** lpImgDataOut, uint* dwWOut, uint* dwHOut, uint* dwRowBytesOut)
 	{
 		switch (*(int*)((nint)mask + 484))
 		{
@@ -645,18 +645,18 @@ internal partial class Module1
 			return 1;
 		case 1:
 		case 2:
-			return (short)bdw(mask, lpImgDataIn, dwWidth, dwHeight, dwRowBytes, wDepth, bImageEnd, lpImgDataOut, dwWOut, dwHOut, dwRowBytesOut);
+			return (short)ApplyBoxMask(mask, lpImgDataIn, dwWidth, dwHeight, dwRowBytes, wDepth, bImageEnd, lpImgDataOut, dwWOut, dwHOut, dwRowBytesOut);
 		case 3:
 		case 4:
 		case 5:
 		case 6:
-			return (short)bdv(mask, lpImgDataIn, dwWidth, dwHeight, dwRowBytes, wDepth, bImageEnd, lpImgDataOut, dwWOut, dwHOut, dwRowBytesOut);
+			return (short)ApplyDogMask(mask, lpImgDataIn, dwWidth, dwHeight, dwRowBytes, wDepth, bImageEnd, lpImgDataOut, dwWOut, dwHOut, dwRowBytesOut);
 		default:
 			return 0;
 		}
 	}
 
-	internal static unsafe void bdr(CIpMask* mask)
+	internal static unsafe void Destruct(CIpMask* mask)
 	{
 	}
 
@@ -670,7 +670,7 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal static unsafe void beq(CIpMatch* match, uint un32MaxPositions)
+	internal static unsafe void SetMaxPositions(CIpMatch* match, uint un32MaxPositions)
 	{
 		*(int*)((nint)match + 40) = (int)un32MaxPositions;
 		*(int*)((nint)match + 44) = (int)un32MaxPositions;
@@ -680,19 +680,19 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void bes(CIpMatch* match, uint un32FinalReduction)
+	internal static unsafe void SetFinalReduction(CIpMatch* match, uint un32FinalReduction)
 	{
 	}
 
-	internal static unsafe void bet(CIpMatch* match, E_CORRELATION_MODE eMode)
+	internal static unsafe void SetCorrelationMode(CIpMatch* match, E_CORRELATION_MODE eMode)
 	{
 	}
 
-	internal static unsafe void beu(CIpMatch* match, float f32ScaleMax, float f32ScaleMin)
+	internal static unsafe void SetScaleRange(CIpMatch* match, float f32ScaleMax, float f32ScaleMin)
 	{
 	}
 
-	internal static unsafe void bev(CIpMatch* match, float f32MinAngleMax, float f32MinAngleMin)
+	internal static unsafe void SetAngleRange(CIpMatch* match, float f32MinAngleMax, float f32MinAngleMin)
 	{
 	}
 
@@ -700,7 +700,7 @@ internal partial class Module1
 	/// Only scales in the range (0, 1] are accepted. Any other value leaves the previous scale in
 	/// place.
 	/// </summary>
-	internal static unsafe void bew(CIpMatch* match, double dThumbScale)
+	internal static unsafe void SetThumbScale(CIpMatch* match, double dThumbScale)
 	{
 		if (!(dThumbScale <= 0d) && !(dThumbScale > 1d))
 		{
@@ -708,7 +708,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void bex(CIpMatch* match, float f32MinScore)
+	internal static unsafe void SetMinScore(CIpMatch* match, float f32MinScore)
 	{
 		*(double*)((nint)match + 48) = f32MinScore;
 	}
@@ -716,7 +716,7 @@ internal partial class Module1
 	/// <summary>
 	/// A negative nOmp is clamped to 0.
 	/// </summary>
-	internal static unsafe void bey(CIpMatch* match, int nOmp)
+	internal static unsafe void SetOmpThreads(CIpMatch* match, int nOmp)
 	{
 		if (nOmp < 0)
 		{
@@ -731,7 +731,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns 1 when the conversion succeeds and -1 when it fails.
 	/// </summary>
-	internal static unsafe int bez(CIpMatch* match, byte* lpImgSrc, int width, int height, int depth, int rowBytes)
+	internal static unsafe int SetTemplate(CIpMatch* match, byte* lpImgSrc, int width, int height, int depth, int rowBytes)
 	{
 		int num = -1;
 		if (CV_Imgbuf2Mat_8U(lpImgSrc, width, height, depth, rowBytes, (cv.Mat*)((nint)match + 72), true))
@@ -741,7 +741,7 @@ internal partial class Module1
 		return num;
 	}
 
-	internal static unsafe int bfa(CIpMatch* match, byte* lpImgSrc, int width, int height, int depth, int rowBytes)
+	internal static unsafe int Match(CIpMatch* match, byte* lpImgSrc, int width, int height, int depth, int rowBytes)
 	{
 		int result;
 		if (!CV_Imgbuf2Mat_8U(lpImgSrc, width, height, depth, rowBytes, (cv.Mat*)((nint)match + 152), false))
@@ -750,7 +750,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = bfe(match, (cv.Mat*)((nint)match + 152));
+			result = FindTemplate(match, (cv.Mat*)((nint)match + 152));
 		}
 		return result;
 	}
@@ -760,42 +760,42 @@ internal partial class Module1
 		return 0u;
 	}
 
-	internal static unsafe uint bfc(CIpMatch* match, int index, float* f32Angle, float* f32CenterX, float* f32CenterY)
+	internal static unsafe uint GetPosition(CIpMatch* match, int index, float* f32Angle, float* f32CenterX, float* f32CenterY)
 	{
 		return 0u;
 	}
 
-	internal static unsafe uint bfc(CIpMatch* match, int index, MatchPosition* position)
+	internal static unsafe uint GetPosition(CIpMatch* match, int index, MatchPosition* position)
 	{
 		return 0u;
 	}
 
 	/// <summary>
 	/// Constructs the element in place when spare capacity remains and advances the end pointer by
-	/// the 40-byte element size. Otherwise bfr reallocates and inserts at the end.
+	/// the 40-byte element size. Otherwise _Emplace_reallocate reallocates and inserts at the end.
 	/// </summary>
-	internal static unsafe void bfg(std.jk* vector, cv.bc* mat, double* score, c.ae* extra)
+	internal static unsafe void emplace_back(std.vector_tuple_bc_double_ae* vector, cv.bc* mat, double* score, c.ae* extra)
 	{
 		int* lastSlot = (int*)((nint)vector + 4);
 		uint last = (uint)*lastSlot;
 		if ((int)last != *(int*)((nint)vector + 8))
 		{
-			std.jl* element = (std.jl*)*lastSlot;
-			bgg(element, default(std._Exact_args_t), mat, score, extra);
+			std.tuple_bc_double_ae* element = (std.tuple_bc_double_ae*)*lastSlot;
+			Construct(element, default(std._Exact_args_t), mat, score, extra);
 			*lastSlot = *lastSlot + 40;
 		}
 		else
 		{
-			bfr(vector, last, mat, score, extra);
+			_Emplace_reallocate(vector, last, mat, score, extra);
 		}
 	}
 
-	internal static unsafe void bfl(std.jk* vector)
+	internal static unsafe void Destruct(std.vector_tuple_bc_double_ae* vector)
 	{
-		bfn(vector);
+		_Tidy(vector);
 	}
 
-	internal static unsafe cv.Mat* cbs(std.cj* vector, uint _Pos)
+	internal static unsafe cv.Mat* SubscriptConst(std.vector_Mat* vector, uint _Pos)
 	{
 		return (cv.Mat*)((int)(_Pos * 56u) + *(int*)vector);
 	}
@@ -804,9 +804,9 @@ internal partial class Module1
 	/// Releases the current storage, then takes over the three pointers of _Right and clears them,
 	/// so _Right ends up empty.
 	/// </summary>
-	internal static unsafe void bfp(std.jk* vector, std.jk* _Right, std._Equal_allocators equalAllocators)
+	internal static unsafe void _Move_assign(std.vector_tuple_bc_double_ae* vector, std.vector_tuple_bc_double_ae* _Right, std._Equal_allocators equalAllocators)
 	{
-		bfn(vector);
+		_Tidy(vector);
 		*(int*)vector = *(int*)_Right;
 		*(int*)((nint)vector + 4) = *(int*)((nint)_Right + 4);
 		*(int*)((nint)vector + 8) = *(int*)((nint)_Right + 8);
@@ -815,16 +815,16 @@ internal partial class Module1
 		*(int*)((nint)_Right + 8) = 0;
 	}
 
-	internal static unsafe void bfu(std.jn* vector)
+	internal static unsafe void Destruct(std._Tidy_guard_vector_Mat* vector)
 	{
 		uint first = (uint)*(int*)vector;
 		if (first != 0u)
 		{
-			akx((std.cj*)first);
+			_Tidy((std.vector_Mat*)first);
 		}
 	}
 
-	internal static unsafe uint bfx(std.jk* vector, uint _Newsize)
+	internal static unsafe uint _Calculate_growth(std.vector_tuple_bc_double_ae* vector, uint _Newsize)
 	{
 		uint capacity = (uint)((*(int*)((nint)vector + 8) - *(int*)vector) / 40);
 		uint half = capacity >> 1;
@@ -840,17 +840,17 @@ internal partial class Module1
 		return _Newsize;
 	}
 
-	internal static unsafe std.jl* bfy(std.jm* allocator, uint _Count)
+	internal static unsafe std.tuple_bc_double_ae* allocate(std.allocator_tuple_bc_double_ae* allocator, uint _Count)
 	{
 		if (_Count > 107374182u)
 		{
-			agv();
+			_Throw_bad_array_new_length();
 		}
 		uint num = _Count * 40u;
 		void* result;
 		if (num >= 4096u)
 		{
-			result = aok(num);
+			result = _Allocate_manually_vector_aligned(num);
 		}
 		else if (num != 0u)
 		{
@@ -860,12 +860,12 @@ internal partial class Module1
 		{
 			result = null;
 		}
-		return (std.jl*)result;
+		return (std.tuple_bc_double_ae*)result;
 	}
 
-	internal static unsafe void bfz(std.cj* vector, uint _Newcapacity)
+	internal static unsafe void _Buy_raw(std.vector_Mat* vector, uint _Newcapacity)
 	{
-		cv.Mat* first = amg((std.dx*)vector, _Newcapacity);
+		cv.Mat* first = allocate((std.allocator_Mat*)vector, _Newcapacity);
 		*(int*)vector = (int)first;
 		*(int*)((nint)vector + 4) = (int)first;
 		*(int*)((nint)vector + 8) = (int)((int)_Newcapacity * 56 + (nint)first);
@@ -876,7 +876,7 @@ internal partial class Module1
 	/// spaced about count/8 apart. Smaller ranges use a plain median of three. The resulting order
 	/// is descending by the double at offset 24.
 	/// </summary>
-	internal static unsafe void bgr(std.jl* _First, std.jl* _Mid, std.jl* _Last, i.__l3.jj _Pred)
+	internal static unsafe void _Guess_median_unchecked(std.tuple_bc_double_ae* _First, std.tuple_bc_double_ae* _Mid, std.tuple_bc_double_ae* _Last, i.__l3.ByScoreDescending _Pred)
 	{
 		int count = (int)(((nint)_Last - (nint)_First) / 40);
 		if (40 < count)
@@ -884,15 +884,15 @@ internal partial class Module1
 			int step = count + 1 >> 3;
 			int twoSteps = (step << 1) * 40;
 			int oneStep = step * 40;
-			bgu(_First, (std.jl*)((nint)_First + oneStep), (std.jl*)(twoSteps + (nint)_First), _Pred);
-			bgu((std.jl*)((nint)_Mid - oneStep), _Mid, (std.jl*)(oneStep + (nint)_Mid), _Pred);
-			std.jl* lastMid = (std.jl*)((nint)_Last - oneStep);
-			bgu((std.jl*)((nint)_Last - twoSteps), lastMid, _Last, _Pred);
-			bgu((std.jl*)((nint)_First + oneStep), _Mid, lastMid, _Pred);
+			_Med3_unchecked(_First, (std.tuple_bc_double_ae*)((nint)_First + oneStep), (std.tuple_bc_double_ae*)(twoSteps + (nint)_First), _Pred);
+			_Med3_unchecked((std.tuple_bc_double_ae*)((nint)_Mid - oneStep), _Mid, (std.tuple_bc_double_ae*)(oneStep + (nint)_Mid), _Pred);
+			std.tuple_bc_double_ae* lastMid = (std.tuple_bc_double_ae*)((nint)_Last - oneStep);
+			_Med3_unchecked((std.tuple_bc_double_ae*)((nint)_Last - twoSteps), lastMid, _Last, _Pred);
+			_Med3_unchecked((std.tuple_bc_double_ae*)((nint)_First + oneStep), _Mid, lastMid, _Pred);
 		}
 		else
 		{
-			bgu(_First, _Mid, _Last, _Pred);
+			_Med3_unchecked(_First, _Mid, _Last, _Pred);
 		}
 	}
 
@@ -900,56 +900,56 @@ internal partial class Module1
 	/// The score is copied before the self-assignment check, and only the string part is
 	/// reassigned.
 	/// </summary>
-	internal static unsafe std.jo* bgs(std.jo* pair, std.jo* _Right)
+	internal static unsafe std.tuple_double_basic_string_char* Assign(std.tuple_double_basic_string_char* pair, std.tuple_double_basic_string_char* _Right)
 	{
 		*(double*)((nint)pair + 24) = *(double*)((nint)_Right + 24);
 		if ((nint)pair != (nint)_Right)
 		{
-			alb((std.cg*)pair);
-			alg((std.cg*)pair, (std.cg*)_Right);
+			_Tidy_deallocate((std.basic_string_char*)pair);
+			_Construct_lv_contents((std.basic_string_char*)pair, (std.basic_string_char*)_Right);
 		}
 		return pair;
 	}
 
-	internal static unsafe void bgu(std.jl* _First, std.jl* _Mid, std.jl* _Last, i.__l3.jj _Pred)
+	internal static unsafe void _Med3_unchecked(std.tuple_bc_double_ae* _First, std.tuple_bc_double_ae* _Mid, std.tuple_bc_double_ae* _Last, i.__l3.ByScoreDescending _Pred)
 	{
 		if (*(double*)((nint)_Mid + 24) > *(double*)((nint)_First + 24))
 		{
-			bgv(_Mid, _First);
+			swap(_Mid, _First);
 		}
 		if (*(double*)((nint)_Last + 24) > *(double*)((nint)_Mid + 24))
 		{
-			bgv(_Last, _Mid);
+			swap(_Last, _Mid);
 			if (*(double*)((nint)_Mid + 24) > *(double*)((nint)_First + 24))
 			{
-				bgv(_Mid, _First);
+				swap(_Mid, _First);
 			}
 		}
 	}
 
-	internal static unsafe void bgw(std.jo* pair, std.jo* _Right)
+	internal static unsafe void swap(std.tuple_double_basic_string_char* pair, std.tuple_double_basic_string_char* _Right)
 	{
 		double score = *(double*)((nint)pair + 24);
 		*(double*)((nint)pair + 24) = *(double*)((nint)_Right + 24);
 		*(double*)((nint)_Right + 24) = score;
-		bgy((std.cg*)pair, (std.cg*)_Right);
+		swap((std.basic_string_char*)pair, (std.basic_string_char*)_Right);
 	}
 
-	internal static unsafe std.jp* bgx(std.jp* target, std.jp* _Right)
+	internal static unsafe std.tuple_basic_string_char* Assign(std.tuple_basic_string_char* target, std.tuple_basic_string_char* _Right)
 	{
 		if ((nint)target != (nint)_Right)
 		{
-			alb((std.cg*)target);
-			alg((std.cg*)target, (std.cg*)_Right);
+			_Tidy_deallocate((std.basic_string_char*)target);
+			_Construct_lv_contents((std.basic_string_char*)target, (std.basic_string_char*)_Right);
 		}
 		return target;
 	}
 
 	/// <summary>
-	/// When stepping past the end of the current slice, the step is undone and bzp moves the
+	/// When stepping past the end of the current slice, the step is undone and seek moves the
 	/// iterator on to the next position.
 	/// </summary>
-	internal static unsafe cv.MatConstIterator* bhb(cv.MatConstIterator* iterator)
+	internal static unsafe cv.MatConstIterator* Increment(cv.MatConstIterator* iterator)
 	{
 		if (*(int*)iterator != 0)
 		{
@@ -959,23 +959,23 @@ internal partial class Module1
 			if ((uint)current >= (uint)*(int*)((nint)iterator + 16))
 			{
 				*(int*)((nint)iterator + 8) = current - step;
-				bzp(iterator, 1, true);
+				seek(iterator, 1, true);
 			}
 		}
 		return iterator;
 	}
 
-	internal static unsafe void bhc(cv.gf* mat)
+	internal static unsafe void Destruct(cv.gf* mat)
 	{
-		bxr((cv.Mat*)mat);
+		Destruct((cv.Mat*)mat);
 	}
 
-	internal static unsafe int bhl(CIpRgbPacking* packing, uint dwModelCode, uint dwModelCodeSub)
+	internal static unsafe int SetModel(CIpRgbPacking* packing, uint dwModelCode, uint dwModelCodeSub)
 	{
-		return bho(packing, dwModelCode, dwModelCodeSub);
+		return StoreModelCode(packing, dwModelCode, dwModelCodeSub);
 	}
 
-	internal static unsafe stPackingInfo* bhv(stPackingInfo* info)
+	internal static unsafe stPackingInfo* Construct(stPackingInfo* info)
 	{
 		*(float*)info = 0f;
 		*(float*)((nint)info + 4) = 0f;
@@ -992,7 +992,7 @@ internal partial class Module1
 	/// Moves the vector out of _Right. The source fields are cleared before the target is written,
 	/// which keeps self-move from leaving duplicates behind.
 	/// </summary>
-	internal static unsafe std.ct* cby(std.ct* target, std.ct* _Right)
+	internal static unsafe std.vector_Rect* MoveConstruct(std.vector_Rect* target, std.vector_Rect* _Right)
 	{
 		int end = *(int*)((nint)_Right + 8);
 		*(int*)((nint)_Right + 8) = 0;
@@ -1006,56 +1006,56 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe void big(std.cw* set, cv.bc* _Val)
+	internal static unsafe void push_back(std.vector_bc* set, cv.bc* _Val)
 	{
-		bih(set, _Val);
+		emplace_back(set, _Val);
 	}
 
-	internal static unsafe void bik(std.jy* vector)
+	internal static unsafe void Destruct(std._Tidy_guard_vector_tuple_bc_double_ae* vector)
 	{
 		uint first = (uint)*(int*)vector;
 		if (first != 0u)
 		{
-			bfn((std.jk*)first);
+			_Tidy((std.vector_tuple_bc_double_ae*)first);
 		}
 	}
 
-	internal static unsafe void bil(std.jz* vector)
+	internal static unsafe void Destruct(std._Tidy_guard_vector_Rect* vector)
 	{
 		uint first = (uint)*(int*)vector;
 		if (first != 0u)
 		{
-			ajz((std.ct*)first);
+			_Tidy((std.vector_Rect*)first);
 		}
 	}
 
-	internal static unsafe void bim(std.ct* vector, uint _Newcapacity)
+	internal static unsafe void _Buy_raw(std.vector_Rect* vector, uint _Newcapacity)
 	{
-		cv.be* first = bio((std.ea*)vector, _Newcapacity);
+		cv.Rect* first = allocate((std.allocator_Rect*)vector, _Newcapacity);
 		*(int*)vector = (int)first;
 		*(int*)((nint)vector + 4) = (int)first;
 		*(int*)((nint)vector + 8) = (int)((int)_Newcapacity * 16 + (nint)first);
 	}
 
-	internal static unsafe void bin(std.jk* vector, uint _Newcapacity)
+	internal static unsafe void _Buy_raw(std.vector_tuple_bc_double_ae* vector, uint _Newcapacity)
 	{
-		std.jl* first = bfy((std.jm*)vector, _Newcapacity);
+		std.tuple_bc_double_ae* first = allocate((std.allocator_tuple_bc_double_ae*)vector, _Newcapacity);
 		*(int*)vector = (int)first;
 		*(int*)((nint)vector + 4) = (int)first;
 		*(int*)((nint)vector + 8) = (int)((int)_Newcapacity * 40 + (nint)first);
 	}
 
-	internal static unsafe cv.be* bio(std.ea* allocator, uint _Count)
+	internal static unsafe cv.Rect* allocate(std.allocator_Rect* allocator, uint _Count)
 	{
 		if (_Count > 268435455u)
 		{
-			agv();
+			_Throw_bad_array_new_length();
 		}
 		uint num = _Count * 16u;
 		void* result;
 		if (num >= 4096u)
 		{
-			result = aok(num);
+			result = _Allocate_manually_vector_aligned(num);
 		}
 		else if (num != 0u)
 		{
@@ -1065,14 +1065,14 @@ internal partial class Module1
 		{
 			result = null;
 		}
-		return (cv.be*)result;
+		return (cv.Rect*)result;
 	}
 
 	/// <summary>
 	/// Normalizes two corners into x, y, width and height. For example, (5,2) and (1,7) give
 	/// (1,2,4,5).
 	/// </summary>
-	internal static unsafe cv.be* amo(cv.be* rect, cv.bd* pt1, cv.bd* pt2)
+	internal static unsafe cv.Rect* Construct(cv.Rect* rect, cv.Point* pt1, cv.Point* pt2)
 	{
 		int x2 = *(int*)pt2;
 		int x1 = *(int*)pt1;
@@ -1121,7 +1121,7 @@ internal partial class Module1
 		return rect;
 	}
 
-	internal static unsafe cv.cn* biq(cv.cn* target, cv.ei* source)
+	internal static unsafe cv.Scalar* Construct(cv.Scalar* target, cv.Vec4d* source)
 	{
 		*(double*)target = *(double*)source;
 		*(double*)((nint)target + 8) = *(double*)((nint)source + 8);
@@ -1130,7 +1130,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe cv.ka* biw(cv.ka* target, cv.ka* source)
+	internal static unsafe cv.RotatedRect* CopyConstruct(cv.RotatedRect* target, cv.RotatedRect* source)
 	{
 		*(int*)target = *(int*)source;
 		*(int*)((nint)target + 4) = *(int*)((nint)source + 4);
@@ -1140,7 +1140,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe uint biz(std.ct* vector, uint _Newsize)
+	internal static unsafe uint _Calculate_growth(std.vector_Rect* vector, uint _Newsize)
 	{
 		uint capacity = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 4);
 		uint half = capacity >> 1;
@@ -1159,7 +1159,7 @@ internal partial class Module1
 	/// <summary>
 	/// The growth cap of 536870911 matches 8-byte elements.
 	/// </summary>
-	internal static unsafe uint bjb(std.cw* vector, uint _Newsize)
+	internal static unsafe uint _Calculate_growth(std.vector_bc* vector, uint _Newsize)
 	{
 		uint capacity = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 3);
 		uint half = capacity >> 1;
@@ -1175,7 +1175,7 @@ internal partial class Module1
 		return _Newsize;
 	}
 
-	internal static unsafe cv.ei* bjc(cv.ei* result, cv.ek* source, double alpha, cv.Matx_ScaleOp* op)
+	internal static unsafe cv.Vec4d* Construct(cv.Vec4d* result, cv.Matx41d* source, double alpha, cv.Matx_ScaleOp* op)
 	{
 		*(double*)result = *(double*)source * alpha;
 		*(double*)((nint)result + 8) = *(double*)((nint)source + 8) * alpha;
@@ -1184,7 +1184,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void bji(std.kb* maxSize)
+	internal static unsafe void Destruct(std.kb* maxSize)
 	{
 	}
 }

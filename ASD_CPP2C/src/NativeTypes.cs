@@ -1,5 +1,5 @@
 // The native types that Module1 names. The module reaches every field through byte offsets,
-// so each type is an empty struct; the layouts are in shared/GAPS.md section 0.
+// so each type is an empty struct.
 
 internal struct CARP { }
 internal struct CAutoCropDeskew { }
@@ -34,7 +34,7 @@ namespace f
 
 namespace i.__l3
 {
-    internal struct jj { }
+    internal struct ByScoreDescending { }
 }
 
 namespace cv
@@ -47,21 +47,21 @@ namespace cv
     internal struct _InputArray { }
     internal struct _InputOutputArray { }
     internal struct _OutputArray { }
-    internal struct ax { }
+    internal struct Size { }
     internal struct bc { }
-    internal struct bd { }
-    internal struct be { }
+    internal struct Point { }
+    internal struct Rect { }
     internal struct ck { }
     internal struct cl { }
-    internal struct cn { }
+    internal struct Scalar { }
     internal struct co { }
     internal struct cp { }
-    internal struct ec { }
+    internal struct Vec4i { }
     internal struct eh { }
-    internal struct ei { }
-    internal struct ek { }
+    internal struct Vec4d { }
+    internal struct Matx41d { }
     internal struct gf { }
-    internal struct ka { }
+    internal struct RotatedRect { }
 }
 
 namespace std
@@ -73,63 +73,63 @@ namespace std
     internal struct _Value_init_tag { }
     internal struct forward_iterator_tag { }
     internal struct cc { }
-    internal struct ce { }
-    internal struct cg { }
-    internal struct ch { }
-    internal struct cj { }
-    internal struct cm { }
-    internal struct cq { }
+    internal struct less_void { }
+    internal struct basic_string_char { }
+    internal struct basic_string_wchar_t { }
+    internal struct vector_Mat { }
+    internal struct basic_ostream_char { }
+    internal struct vector_Vec4i { }
     internal struct cr { }
-    internal struct cs { }
-    internal struct ct { }
-    internal struct cu { }
-    internal struct cw { }
-    internal struct cx { }
+    internal struct vector_DMatch { }
+    internal struct vector_Rect { }
+    internal struct vector_Point { }
+    internal struct vector_bc { }
+    internal struct allocator_bc { }
     internal struct cy { }
-    internal struct cz { }
-    internal struct da { }
+    internal struct vector_basic_string_char { }
+    internal struct basic_stringbuf_char { }
     internal struct dc { }
-    internal struct dd { }
-    internal struct de { }
-    internal struct dg { }
-    internal struct di { }
-    internal struct dm { }
+    internal struct vector_double { }
+    internal struct vector_uchar { }
+    internal struct vector_int { }
+    internal struct basic_ostream_wchar_t { }
+    internal struct basic_streambuf_char { }
     internal struct dp { }
     internal struct dq { }
-    internal struct dt { }
-    internal struct du { }
+    internal struct _Vector_const_iterator_DMatch { }
+    internal struct allocator_basic_string_char { }
     internal struct dv { }
-    internal struct dw { }
-    internal struct dx { }
-    internal struct dy { }
-    internal struct ea { }
-    internal struct eb { }
-    internal struct ed { }
-    internal struct ee { }
-    internal struct ef { }
-    internal struct em { }
+    internal struct allocator_DMatch { }
+    internal struct allocator_Mat { }
+    internal struct allocator_wchar_t { }
+    internal struct allocator_Rect { }
+    internal struct allocator_Vec4i { }
+    internal struct allocator_Point { }
+    internal struct allocator_double { }
+    internal struct allocator_int { }
+    internal struct _Uninitialized_backout_al_allocator_Mat { }
     internal struct en { }
     internal struct eo { }
-    internal struct ep { }
-    internal struct eq { }
-    internal struct er { }
+    internal struct _Uninitialized_backout_al_allocator_Vec4i { }
+    internal struct _Tidy_guard_vector_uchar { }
+    internal struct _Tidy_guard_vector_bc { }
     internal struct ey { }
     internal struct fb { }
-    internal struct gp { }
-    internal struct hf { }
-    internal struct iy { }
-    internal struct iz { }
-    internal struct ja { }
-    internal struct jg { }
-    internal struct jk { }
-    internal struct jl { }
-    internal struct jm { }
-    internal struct jn { }
-    internal struct jo { }
-    internal struct jp { }
-    internal struct jy { }
-    internal struct jz { }
+    internal struct _Tidy_guard_vector_double { }
+    internal struct vector_uint { }
+    internal struct vector_CImgBlock_ptr { }
+    internal struct allocator_CImgBlock_ptr { }
+    internal struct allocator_uint { }
+    internal struct vector_eh { }
+    internal struct vector_tuple_bc_double_ae { }
+    internal struct tuple_bc_double_ae { }
+    internal struct allocator_tuple_bc_double_ae { }
+    internal struct _Tidy_guard_vector_Mat { }
+    internal struct tuple_double_basic_string_char { }
+    internal struct tuple_basic_string_char { }
+    internal struct _Tidy_guard_vector_tuple_bc_double_ae { }
+    internal struct _Tidy_guard_vector_Rect { }
     internal struct kb { }
-    internal struct dr { internal struct _Bxty { } }
-    internal struct ds { internal struct _Bxty { } }
+    internal struct _String_val_wchar_t { internal struct _Bxty { } }
+    internal struct _String_val_char { internal struct _Bxty { } }
 }

@@ -5,10 +5,10 @@ namespace ASD_CPP2C
     internal partial class Module1
     {
         /// <summary>
-        /// Releases what azq set up: the mapping and file handles (deleting the file when
+        /// Releases what Alloc set up: the mapping and file handles (deleting the file when
         /// bDeleteFile is nonzero) or the memory block, then clears the fields that describe them.
         /// </summary>
-        internal unsafe static void azs(FileBufferW* buffer, int bDeleteFile)
+        internal unsafe static void Free(FileBufferW* buffer, int bDeleteFile)
         {
             uint mapping;
             uint file;
@@ -39,7 +39,7 @@ namespace ASD_CPP2C
         /// Replaces the block held in *pdwBlock with a copy of the dwSize bytes at qwOffset into
         /// lpImgData. Returns 0 when no memory could be had.
         /// </summary>
-        internal unsafe static int azh(uint dwSize, sbyte* lpImgData, ulong qwOffset, uint* pdwBlock)
+        internal unsafe static int CopyImageBlock(uint dwSize, sbyte* lpImgData, ulong qwOffset, uint* pdwBlock)
         {
             void* block;
             if (*pdwBlock != 0)

@@ -5,39 +5,39 @@ namespace ASD_CPP2C
     // std::vector members: tidy, reserve, resize, insert and their errors.
     internal partial class Module1
     {
-        internal static void aka()
+        internal static void _Xlength_Vec4i()
         {
             throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
         }
 
-        internal static void akd()
+        internal static void _Xlength_Point()
         {
             throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
         }
 
-        internal static void akr()
+        internal static void _Xlength_DMatch()
         {
             throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
         }
 
-        internal static void akw()
+        internal static void _Xlength_Mat()
         {
             throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
         }
 
-        internal static void agv()
+        internal static void _Throw_bad_array_new_length()
         {
             throw new OutOfMemoryException("bad array new length");
         }
 
-        internal static void bdf()
+        internal static void _Xrange()
         {
             throw new ArgumentOutOfRangeException("_Pos", "invalid vector subscript");
         }
 
         /// <summary>
-        /// Frees vector storage of _Bytes bytes: storage of 4096 bytes or more came from aok, so the
-        /// block to free is the raw address aok kept just below _Ptr.
+        /// Frees vector storage of _Bytes bytes: storage of 4096 bytes or more came from _Allocate_manually_vector_aligned, so the
+        /// block to free is the raw address _Allocate_manually_vector_aligned kept just below _Ptr.
         /// </summary>
         internal unsafe static void _Deallocate(void* _Ptr, uint _Bytes)
         {
@@ -50,10 +50,10 @@ namespace ASD_CPP2C
 
         /// <summary>
         /// Tidy: frees the storage and clears first, last and end. The tidies of the other vectors
-        /// whose elements need no destructor are the same code and forward here; akj and akx
-        /// destroy the strings or Mats first.
+        /// whose elements need no destructor are the same code and forward here; the string and Mat
+        /// vectors' _Tidy destroy the strings or Mats first.
         /// </summary>
-        internal unsafe static void ajz(std.ct* self)
+        internal unsafe static void _Tidy(std.vector_Rect* self)
         {
             int first;
             first = *((int*)self + 0);
@@ -66,102 +66,102 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void akb(std.cq* self)
+        internal unsafe static void _Tidy(std.vector_Vec4i* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void ake(std.cu* self)
+        internal unsafe static void _Tidy(std.vector_Point* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void akg(std.cw* self)
+        internal unsafe static void _Tidy(std.vector_bc* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void aki(std.cy* self)
+        internal unsafe static void _Tidy(std.cy* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void akj(std.cz* self)
+        internal unsafe static void _Tidy(std.vector_basic_string_char* self)
         {
             int current;
             for (current = *((int*)self + 0); current != *((int*)self + 1); current += 24)
             {
-                alb((std.cg*)current);
+                _Tidy_deallocate((std.basic_string_char*)current);
             }
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void akm(std.dc* self)
+        internal unsafe static void _Tidy(std.dc* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void akn(std.dd* self)
+        internal unsafe static void _Tidy(std.vector_double* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void ako(std.cr* self)
+        internal unsafe static void _Tidy(std.cr* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void aks(std.cs* self)
+        internal unsafe static void _Tidy(std.vector_DMatch* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void akx(std.cj* self)
+        internal unsafe static void _Tidy(std.vector_Mat* self)
         {
-            amf(self, (cv.Mat*)*((int*)self + 0), (cv.Mat*)*((int*)self + 1));
-            ajz((std.ct*)self);
+            _Destroy(self, (cv.Mat*)*((int*)self + 0), (cv.Mat*)*((int*)self + 1));
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void akz(std.de* self)
+        internal unsafe static void _Tidy(std.vector_uchar* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void ala(std.dg* self)
+        internal unsafe static void _Tidy(std.vector_int* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void bav(std.hf* self)
+        internal unsafe static void _Tidy(std.vector_uint* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void baw(std.iy* self)
+        internal unsafe static void _Tidy(std.vector_CImgBlock_ptr* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void bdg(std.jg* self)
+        internal unsafe static void _Tidy(std.vector_eh* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
-        internal unsafe static void bfn(std.jk* self)
+        internal unsafe static void _Tidy(std.vector_tuple_bc_double_ae* self)
         {
-            ajz((std.ct*)self);
+            _Tidy((std.vector_Rect*)self);
         }
 
         /// <summary>
         /// Reserve: new storage of exactly _Newcapacity elements; the elements move into it and the
-        /// old storage is freed. akf and aku do the same for their element sizes.
+        /// old storage is freed. The other vectors' _Reallocate_exactly do the same for their element sizes.
         /// </summary>
-        internal unsafe static void akc(std.cq* self, uint _Newcapacity)
+        internal unsafe static void _Reallocate_exactly(std.vector_Vec4i* self, uint _Newcapacity)
         {
             int first;
             int last;
-            cv.ec* newvec;
-            newvec = aln((std.eb*)self, _Newcapacity);
+            cv.Vec4i* newvec;
+            newvec = allocate((std.allocator_Vec4i*)self, _Newcapacity);
             first = *((int*)self + 0);
             last = *((int*)self + 1);
             memmove(newvec, (void*)first, (uint)(last - first));
@@ -171,12 +171,12 @@ namespace ASD_CPP2C
             *((int*)self + 2) = (int)((byte*)newvec + _Newcapacity * 16);
         }
 
-        internal unsafe static void akf(std.cu* self, uint _Newcapacity)
+        internal unsafe static void _Reallocate_exactly(std.vector_Point* self, uint _Newcapacity)
         {
             int first;
             int last;
-            cv.bd* newvec;
-            newvec = als((std.ed*)self, _Newcapacity);
+            cv.Point* newvec;
+            newvec = allocate((std.allocator_Point*)self, _Newcapacity);
             first = *((int*)self + 0);
             last = *((int*)self + 1);
             memmove(newvec, (void*)first, (uint)(last - first));
@@ -186,12 +186,12 @@ namespace ASD_CPP2C
             *((int*)self + 2) = (int)((byte*)newvec + _Newcapacity * 8);
         }
 
-        internal unsafe static void aku(std.cs* self, uint _Newcapacity)
+        internal unsafe static void _Reallocate_exactly(std.vector_DMatch* self, uint _Newcapacity)
         {
             int first;
             int last;
             cv.DMatch* newvec;
-            newvec = amc((std.dw*)self, _Newcapacity);
+            newvec = allocate((std.allocator_DMatch*)self, _Newcapacity);
             first = *((int*)self + 0);
             last = *((int*)self + 1);
             memmove(newvec, (void*)first, (uint)(last - first));
@@ -202,22 +202,22 @@ namespace ASD_CPP2C
         }
 
         /// <summary>
-        /// Reserve for Mats: each Mat is copied into the new storage (ccc) and the old one destroyed.
+        /// Reserve for Mats: each Mat is copied into the new storage (CopyConstruct) and the old one destroyed.
         /// </summary>
-        internal unsafe static void aky(std.cj* self, uint _Newcapacity)
+        internal unsafe static void _Reallocate_exactly(std.vector_Mat* self, uint _Newcapacity)
         {
             int first;
             int last;
             int current;
             cv.Mat* newvec;
-            newvec = amg((std.dx*)self, _Newcapacity);
+            newvec = allocate((std.allocator_Mat*)self, _Newcapacity);
             first = *((int*)self + 0);
             last = *((int*)self + 1);
             for (current = first; current != last; current += 56)
             {
-                ccc((cv.Mat*)((int)newvec + current - first), (cv.Mat*)current);
+                CopyConstruct((cv.Mat*)((int)newvec + current - first), (cv.Mat*)current);
             }
-            amf(self, (cv.Mat*)first, (cv.Mat*)last);
+            _Destroy(self, (cv.Mat*)first, (cv.Mat*)last);
             _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
             *((int*)self + 0) = (int)newvec;
             *((int*)self + 1) = (int)newvec + last - first;
@@ -226,9 +226,9 @@ namespace ASD_CPP2C
 
         /// <summary>
         /// Resize past capacity: storage of growth(_Newsize) elements, the new tail filled, the old
-        /// elements moved in front of it, the old storage freed. ark and arx do the same.
+        /// elements moved in front of it, the old storage freed. The other vectors' _Resize_reallocate do the same.
         /// </summary>
-        internal unsafe static void bbm(std.hf* self, uint _Newsize, std._Value_init_tag* _Val)
+        internal unsafe static void _Resize_reallocate(std.vector_uint* self, uint _Newsize, std._Value_init_tag* _Val)
         {
             int first;
             int last;
@@ -236,17 +236,17 @@ namespace ASD_CPP2C
             uint* newvec;
             first = *((int*)self + 0);
             last = *((int*)self + 1);
-            newcapacity = bbr(self, _Newsize);
-            newvec = bbs((std.ja*)self, newcapacity);
-            bbn((uint*)((byte*)newvec + (last - first)), _Newsize - (uint)(last - first >> 2), (std.ja*)self);
-            bbt((uint*)first, (uint*)last, newvec, (std.ja*)self);
+            newcapacity = _Calculate_growth(self, _Newsize);
+            newvec = allocate((std.allocator_uint*)self, newcapacity);
+            _Uninitialized_value_construct_n((uint*)((byte*)newvec + (last - first)), _Newsize - (uint)(last - first >> 2), (std.allocator_uint*)self);
+            _Uninitialized_move((uint*)first, (uint*)last, newvec, (std.allocator_uint*)self);
             _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
             *((int*)self + 0) = (int)newvec;
             *((int*)self + 1) = (int)(newvec + _Newsize);
             *((int*)self + 2) = (int)(newvec + newcapacity);
         }
 
-        internal unsafe static void ark(std.dd* self, uint _Newsize, std._Value_init_tag* _Val)
+        internal unsafe static void _Resize_reallocate(std.vector_double* self, uint _Newsize, std._Value_init_tag* _Val)
         {
             int first;
             int last;
@@ -254,17 +254,17 @@ namespace ASD_CPP2C
             double* newvec;
             first = *((int*)self + 0);
             last = *((int*)self + 1);
-            newcapacity = arq(self, _Newsize);
-            newvec = arj((std.ee*)self, newcapacity);
-            arm((double*)((byte*)newvec + (last - first)), _Newsize - (uint)(last - first >> 3), (std.ee*)self);
-            arw((double*)first, (double*)last, newvec, (std.ee*)self);
+            newcapacity = _Calculate_growth(self, _Newsize);
+            newvec = allocate((std.allocator_double*)self, newcapacity);
+            _Uninitialized_value_construct_n((double*)((byte*)newvec + (last - first)), _Newsize - (uint)(last - first >> 3), (std.allocator_double*)self);
+            _Uninitialized_move((double*)first, (double*)last, newvec, (std.allocator_double*)self);
             _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
             *((int*)self + 0) = (int)newvec;
             *((int*)self + 1) = (int)(newvec + _Newsize);
             *((int*)self + 2) = (int)(newvec + newcapacity);
         }
 
-        internal unsafe static void arx(std.dg* self, uint _Newsize, int* _Val)
+        internal unsafe static void _Resize_reallocate(std.vector_int* self, uint _Newsize, int* _Val)
         {
             int first;
             int last;
@@ -272,17 +272,17 @@ namespace ASD_CPP2C
             int* newvec;
             first = *((int*)self + 0);
             last = *((int*)self + 1);
-            newcapacity = aru(self, _Newsize);
-            newvec = arv((std.ef*)self, newcapacity);
-            asa((int*)((byte*)newvec + (last - first)), _Newsize - (uint)(last - first >> 2), _Val, (std.ef*)self);
-            arz((int*)first, (int*)last, newvec, (std.ef*)self);
+            newcapacity = _Calculate_growth(self, _Newsize);
+            newvec = allocate((std.allocator_int*)self, newcapacity);
+            _Uninitialized_fill_n((int*)((byte*)newvec + (last - first)), _Newsize - (uint)(last - first >> 2), _Val, (std.allocator_int*)self);
+            _Uninitialized_move((int*)first, (int*)last, newvec, (std.allocator_int*)self);
             _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
             *((int*)self + 0) = (int)newvec;
             *((int*)self + 1) = (int)(newvec + _Newsize);
             *((int*)self + 2) = (int)(newvec + newcapacity);
         }
 
-        internal unsafe static void aoj(std.cj* self, uint _Newsize, std._Value_init_tag* _Val)
+        internal unsafe static void _Resize_reallocate(std.vector_Mat* self, uint _Newsize, std._Value_init_tag* _Val)
         {
             int first;
             int last;
@@ -291,21 +291,21 @@ namespace ASD_CPP2C
             cv.Mat* newvec;
             first = *((int*)self + 0);
             last = *((int*)self + 1);
-            newcapacity = anx(self, _Newsize);
-            newvec = amg((std.dx*)self, newcapacity);
-            aop((cv.Mat*)((int)newvec + last - first), _Newsize - (uint)((last - first) / 56), (std.dx*)self);
+            newcapacity = _Calculate_growth(self, _Newsize);
+            newvec = allocate((std.allocator_Mat*)self, newcapacity);
+            _Uninitialized_value_construct_n((cv.Mat*)((int)newvec + last - first), _Newsize - (uint)((last - first) / 56), (std.allocator_Mat*)self);
             for (current = first; current != last; current += 56)
             {
-                ccc((cv.Mat*)((int)newvec + current - first), (cv.Mat*)current);
+                CopyConstruct((cv.Mat*)((int)newvec + current - first), (cv.Mat*)current);
             }
-            amf(self, (cv.Mat*)first, (cv.Mat*)last);
+            _Destroy(self, (cv.Mat*)first, (cv.Mat*)last);
             _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
             *((int*)self + 0) = (int)newvec;
             *((int*)self + 1) = (int)((byte*)newvec + _Newsize * 56);
             *((int*)self + 2) = (int)((byte*)newvec + newcapacity * 56);
         }
 
-        internal unsafe static uint* bbn(uint* _Dest, uint _Count, std.ja* _Al)
+        internal unsafe static uint* _Uninitialized_value_construct_n(uint* _Dest, uint _Count, std.allocator_uint* _Al)
         {
             for (; _Count != 0; _Count--)
             {
@@ -315,7 +315,7 @@ namespace ASD_CPP2C
             return _Dest;
         }
 
-        internal unsafe static double* arm(double* _Dest, uint _Count, std.ee* _Al)
+        internal unsafe static double* _Uninitialized_value_construct_n(double* _Dest, uint _Count, std.allocator_double* _Al)
         {
             for (; _Count != 0; _Count--)
             {
@@ -325,7 +325,7 @@ namespace ASD_CPP2C
             return _Dest;
         }
 
-        internal unsafe static int* asa(int* _Dest, uint _Count, int* _Val, std.ef* _Al)
+        internal unsafe static int* _Uninitialized_fill_n(int* _Dest, uint _Count, int* _Val, std.allocator_int* _Al)
         {
             for (; _Count != 0; _Count--)
             {
@@ -339,7 +339,7 @@ namespace ASD_CPP2C
         /// Builds _Count empty Mats at _Dest: flags 0x42FF0000, all else zero, with size.p and
         /// step.p pointing into each Mat.
         /// </summary>
-        internal unsafe static cv.Mat* aop(cv.Mat* _Dest, uint _Count, std.dx* _Al)
+        internal unsafe static cv.Mat* _Uninitialized_value_construct_n(cv.Mat* _Dest, uint _Count, std.allocator_Mat* _Al)
         {
             int i;
             for (; _Count != 0; _Count--)
@@ -360,45 +360,45 @@ namespace ASD_CPP2C
         /// Assign past capacity: the capacity is grown from the old one, then the old storage is
         /// released and a fresh empty buffer of that capacity taken.
         /// </summary>
-        internal unsafe static void arr(std.dd* self, uint _Newsize)
+        internal unsafe static void _Clear_and_reserve_geometric(std.vector_double* self, uint _Newsize)
         {
             uint newcapacity;
-            newcapacity = arq(self, _Newsize);
-            akn(self);
-            ari(self, newcapacity);
+            newcapacity = _Calculate_growth(self, _Newsize);
+            _Tidy(self);
+            _Buy_raw(self, newcapacity);
         }
 
-        internal unsafe static void asd(std.dg* self, uint _Newsize)
+        internal unsafe static void _Clear_and_reserve_geometric(std.vector_int* self, uint _Newsize)
         {
             uint newcapacity;
-            newcapacity = aru(self, _Newsize);
-            ala(self);
-            ase(self, newcapacity);
+            newcapacity = _Calculate_growth(self, _Newsize);
+            _Tidy(self);
+            _Buy_raw(self, newcapacity);
         }
 
         /// <summary>
         /// Insert into a full vector: storage of growth(size + 1) elements, the new element copied
         /// to its place first, then the old strings moved (relocated) around it and the old storage
-        /// freed. ane and bfr do the same for Mats and match results.
+        /// freed. The Mat and match-result vectors' _Emplace_reallocate do the same.
         /// </summary>
-        internal unsafe static void amz(std.cz* self, uint _Whereptr, std.cg* _Val)
+        internal unsafe static void _Emplace_reallocate(std.vector_basic_string_char* self, uint _Whereptr, std.basic_string_char* _Val)
         {
             int first;
             int last;
             int whereoff;
             uint newcapacity;
-            std.cg* newvec;
+            std.basic_string_char* newvec;
             first = *((int*)self + 0);
             last = *((int*)self + 1);
             if ((uint)((last - first) / 24) == 178956970)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
-            newcapacity = anu(self, (uint)((last - first) / 24) + 1);
-            newvec = anv((std.du*)self, newcapacity);
+            newcapacity = _Calculate_growth(self, (uint)((last - first) / 24) + 1);
+            newvec = allocate((std.allocator_basic_string_char*)self, newcapacity);
             whereoff = (int)_Whereptr - first;
-            alc((std.cg*)((byte*)newvec + whereoff));
-            alg((std.cg*)((byte*)newvec + whereoff), _Val);
+            _Tidy_init((std.basic_string_char*)((byte*)newvec + whereoff));
+            _Construct_lv_contents((std.basic_string_char*)((byte*)newvec + whereoff), _Val);
             memmove(newvec, (void*)first, (uint)whereoff);
             memmove((byte*)newvec + whereoff + 24, (void*)_Whereptr, (uint)(last - (int)_Whereptr));
             _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
@@ -407,7 +407,7 @@ namespace ASD_CPP2C
             *((int*)self + 2) = (int)((byte*)newvec + newcapacity * 24);
         }
 
-        internal unsafe static void ane(std.cj* self, uint _Whereptr, cv.Mat* _Val)
+        internal unsafe static void _Emplace_reallocate(std.vector_Mat* self, uint _Whereptr, cv.Mat* _Val)
         {
             int first;
             int last;
@@ -418,39 +418,39 @@ namespace ASD_CPP2C
             last = *((int*)self + 1);
             if ((uint)((last - first) / 56) == 76695844)
             {
-                akw();
+                _Xlength_Mat();
             }
-            newcapacity = anx(self, (uint)((last - first) / 56) + 1);
-            newvec = amg((std.dx*)self, newcapacity);
-            ccc((cv.Mat*)((int)newvec + (int)_Whereptr - first), _Val);
+            newcapacity = _Calculate_growth(self, (uint)((last - first) / 56) + 1);
+            newvec = allocate((std.allocator_Mat*)self, newcapacity);
+            CopyConstruct((cv.Mat*)((int)newvec + (int)_Whereptr - first), _Val);
             for (current = first; current != last; current += 56)
             {
-                ccc((cv.Mat*)((int)newvec + current - first + (current < (int)_Whereptr ? 0 : 56)), (cv.Mat*)current);
+                CopyConstruct((cv.Mat*)((int)newvec + current - first + (current < (int)_Whereptr ? 0 : 56)), (cv.Mat*)current);
             }
-            amf(self, (cv.Mat*)first, (cv.Mat*)last);
+            _Destroy(self, (cv.Mat*)first, (cv.Mat*)last);
             _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
             *((int*)self + 0) = (int)newvec;
             *((int*)self + 1) = (int)newvec + last - first + 56;
             *((int*)self + 2) = (int)((byte*)newvec + newcapacity * 56);
         }
 
-        internal unsafe static void bfr(std.jk* self, uint _Whereptr, cv.bc* _Pos, double* _Score, c.ae* _Extra)
+        internal unsafe static void _Emplace_reallocate(std.vector_tuple_bc_double_ae* self, uint _Whereptr, cv.bc* _Pos, double* _Score, c.ae* _Extra)
         {
             int first;
             int last;
             int whereoff;
             uint newcapacity;
-            std.jl* newvec;
+            std.tuple_bc_double_ae* newvec;
             first = *((int*)self + 0);
             last = *((int*)self + 1);
             if ((uint)((last - first) / 40) == 107374182)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
-            newcapacity = bfx(self, (uint)((last - first) / 40) + 1);
-            newvec = bfy((std.jm*)self, newcapacity);
+            newcapacity = _Calculate_growth(self, (uint)((last - first) / 40) + 1);
+            newvec = allocate((std.allocator_tuple_bc_double_ae*)self, newcapacity);
             whereoff = (int)_Whereptr - first;
-            bgg((std.jl*)((byte*)newvec + whereoff), default(std._Exact_args_t), _Pos, _Score, _Extra);
+            Construct((std.tuple_bc_double_ae*)((byte*)newvec + whereoff), default(std._Exact_args_t), _Pos, _Score, _Extra);
             memmove(newvec, (void*)first, (uint)whereoff);
             memmove((byte*)newvec + whereoff + 40, (void*)_Whereptr, (uint)(last - (int)_Whereptr));
             _Deallocate((void*)first, (uint)(*((int*)self + 2) - first));
@@ -462,12 +462,12 @@ namespace ASD_CPP2C
         /// <summary>
         /// Appends a copy of the string at last, where the caller has checked there is room.
         /// </summary>
-        internal unsafe static void aiv(std.cz* self, std.cg* _Val)
+        internal unsafe static void _Emplace_back_with_unused_capacity(std.vector_basic_string_char* self, std.basic_string_char* _Val)
         {
-            std.cg* last;
-            last = (std.cg*)*((int*)self + 1);
-            alc(last);
-            alg(last, _Val);
+            std.basic_string_char* last;
+            last = (std.basic_string_char*)*((int*)self + 1);
+            _Tidy_init(last);
+            _Construct_lv_contents(last, _Val);
             *((int*)self + 1) = (int)last + 24;
         }
 
@@ -475,7 +475,7 @@ namespace ASD_CPP2C
         /// Push-back of an 8-byte element: in place when there is room, else into storage of
         /// growth(size + 1) elements with the old ones moved in front of it.
         /// </summary>
-        internal unsafe static void bih(std.cw* self, cv.bc* _Val)
+        internal unsafe static void emplace_back(std.vector_bc* self, cv.bc* _Val)
         {
             int first;
             int last;
@@ -489,8 +489,8 @@ namespace ASD_CPP2C
                 *((int*)self + 1) = last + 8;
                 return;
             }
-            newcapacity = bjb(self, (uint)(last - first >> 3) + 1);
-            newvec = aog((std.cx*)self, newcapacity);
+            newcapacity = _Calculate_growth(self, (uint)(last - first >> 3) + 1);
+            newvec = allocate((std.allocator_bc*)self, newcapacity);
             *(long*)((byte*)newvec + (last - first)) = *(long*)_Val;
             memmove(newvec, (void*)first, (uint)(last - first));
             _Deallocate((void*)first, (uint)(last - first));
@@ -503,7 +503,7 @@ namespace ASD_CPP2C
         /// Builds a 40-byte match result: the position at 0, the 16 extra bytes at 8, the score at
         /// 24 and zero at 32.
         /// </summary>
-        internal unsafe static void bgg(std.jl* self, std._Exact_args_t __unnamed000, cv.bc* _Pos, double* _Score, c.ae* _Extra)
+        internal unsafe static void Construct(std.tuple_bc_double_ae* self, std._Exact_args_t __unnamed000, cv.bc* _Pos, double* _Score, c.ae* _Extra)
         {
             *((long*)self + 0) = *(long*)_Pos;
             *((long*)self + 1) = *((long*)_Extra + 0);
@@ -512,7 +512,7 @@ namespace ASD_CPP2C
             *((long*)self + 4) = 0;
         }
 
-        internal unsafe static void bgv(std.jl* _Left, std.jl* _Right)
+        internal unsafe static void swap(std.tuple_bc_double_ae* _Left, std.tuple_bc_double_ae* _Right)
         {
             int i;
             long temp;
@@ -525,9 +525,9 @@ namespace ASD_CPP2C
         }
 
         /// <summary>
-        /// Median of three DMatch by distance (the float at 12), with the swaps of bgu under &lt;.
+        /// Median of three DMatch by distance (the float at 12), with the swaps of _Med3_unchecked under &lt;.
         /// </summary>
-        internal unsafe static void apn(cv.DMatch* _First, cv.DMatch* _Mid, cv.DMatch* _Last, std.ce _Pred)
+        internal unsafe static void _Med3_unchecked(cv.DMatch* _First, cv.DMatch* _Mid, cv.DMatch* _Last, std.less_void _Pred)
         {
             long low;
             long high;
@@ -564,7 +564,7 @@ namespace ASD_CPP2C
         /// Drops one use of the shared control block at _Rep; the last use drops the weak count
         /// the uses held, and the last weak reference frees the block.
         /// </summary>
-        internal unsafe static void ahl(uint _Rep)
+        internal unsafe static void _Decref(uint _Rep)
         {
             if (--*(int*)(_Rep + 4) == 0)
             {

@@ -9,12 +9,12 @@ namespace ASD_CPP2C
         /// <summary>
         /// Frees a cached mask block taken with @new; its size is not known here, the heap keeps it.
         /// </summary>
-        internal unsafe static void bxt(uint mask)
+        internal unsafe static void FreeMask(uint mask)
         {
             delete((void*)mask, 0u);
         }
 
-        internal unsafe static uint bdu(CIpMask* mask)
+        internal unsafe static uint GetMaskPixelCount(CIpMask* mask)
         {
             return *(uint*)((byte*)mask + 488) * *(uint*)((byte*)mask + 488);
         }
@@ -23,7 +23,7 @@ namespace ASD_CPP2C
         /// Takes the band output buffer into the MiiMemBuf at 464: value(508) rows of dwWidth
         /// pixels of wDepth / 8 bytes. Depths other than 8, 24 and 32 return 0.
         /// </summary>
-        internal unsafe static int bds(CIpMask* mask, uint dwWidth, ushort wDepth)
+        internal unsafe static int AllocOutputBuffer(CIpMask* mask, uint dwWidth, ushort wDepth)
         {
             if (wDepth != 8 && wDepth != 24 && wDepth != 32)
             {
@@ -36,7 +36,7 @@ namespace ASD_CPP2C
             return 1;
         }
 
-        internal unsafe static int bdt(CIpMask* mask)
+        internal unsafe static int CheckSigma(CIpMask* mask)
         {
             if (*(double*)((byte*)mask + 420) > 0.0)
             {
@@ -49,7 +49,7 @@ namespace ASD_CPP2C
         /// Unsharp mask with the box mean: out = pixel + gain(436) * (pixel - mean), the difference
         /// held within the limit (460). Window pixels outside the band take the nearest edge pixel.
         /// </summary>
-        internal unsafe static int bdw(CIpMask* mask, byte* lpImgDataIn, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, int bImageEnd, byte** lpImgDataOut, uint* dwWOut, uint* dwHOut, uint* dwRowBytesOut)
+        internal unsafe static int ApplyBoxMask(CIpMask* mask, byte* lpImgDataIn, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, int bImageEnd, byte** lpImgDataOut, uint* dwWOut, uint* dwHOut, uint* dwRowBytesOut)
         {
             int bpp;
             int rowBytesOut;
@@ -105,7 +105,7 @@ namespace ASD_CPP2C
         /// detail held within the limit (460). Window pixels outside the band take the nearest edge
         /// pixel.
         /// </summary>
-        internal unsafe static int bdv(CIpMask* mask, byte* lpImgDataIn, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, int bImageEnd, byte** lpImgDataOut, uint* dwWOut, uint* dwHOut, uint* dwRowBytesOut)
+        internal unsafe static int ApplyDogMask(CIpMask* mask, byte* lpImgDataIn, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, int bImageEnd, byte** lpImgDataOut, uint* dwWOut, uint* dwHOut, uint* dwRowBytesOut)
         {
             int bpp;
             int rowBytesOut;
@@ -186,7 +186,7 @@ namespace ASD_CPP2C
         /// when lines fall to the right. Returns 0 for a page without ink or a depth other than 8, 24
         /// and 32.
         /// </summary>
-        internal unsafe static int bcz(CIpImgPrc* processor, byte* buffer1, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int bSave)
+        internal unsafe static int DetectSkewAngle(CIpImgPrc* processor, byte* buffer1, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int bSave)
         {
             int bpp;
             int gray;
@@ -252,11 +252,11 @@ namespace ASD_CPP2C
             return 1;
         }
 
-        internal unsafe static void asl(CAutoCropDeskew* self)
+        internal unsafe static void Destruct(CAutoCropDeskew* self)
         {
         }
 
-        internal unsafe static int bho(CIpRgbPacking* packing, uint dwModelCode, uint dwModelCodeSub)
+        internal unsafe static int StoreModelCode(CIpRgbPacking* packing, uint dwModelCode, uint dwModelCodeSub)
         {
             ((uint*)packing)[0] = dwModelCode;
             ((uint*)packing)[1] = dwModelCodeSub;
@@ -266,7 +266,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// 1 when the image Mat at 60 holds data (its data field at 16 is set), else 0.
         /// </summary>
-        internal unsafe static int aib(CARP* self)
+        internal unsafe static int HasImageData(CARP* self)
         {
             if (*(uint*)((byte*)self + 76) != 0)
             {

@@ -38,7 +38,7 @@ namespace ASD_CPP2C
             {
                 return false;
             }
-            bxr(mat);
+            Destruct(mat);
             elemSize = depth / 8;
             lineBytes = width * elemSize;
             refcount = null;
@@ -81,7 +81,7 @@ namespace ASD_CPP2C
         /// cross-correlations of gray values; a flat window or template scores 0. A position is too
         /// close to a taken one when it is nearer than half the template size on both axes.
         /// </summary>
-        internal unsafe static int bfe(CIpMatch* match, cv.Mat* image)
+        internal unsafe static int FindTemplate(CIpMatch* match, cv.Mat* image)
         {
             cv.Mat* templ = (cv.Mat*)((byte*)match + 72);
             int tRows = *(int*)((byte*)templ + 8);

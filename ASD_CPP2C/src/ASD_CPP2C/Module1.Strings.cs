@@ -9,7 +9,7 @@ namespace ASD_CPP2C
         /// Frees the heap buffer (capacity + 1 bytes) when the string has one, then leaves it
         /// empty in inline form.
         /// </summary>
-        internal unsafe static void alb(std.cg* self)
+        internal unsafe static void _Tidy_deallocate(std.basic_string_char* self)
         {
             uint capacity;
             capacity = ((uint*)self + 5)[0];
@@ -17,14 +17,14 @@ namespace ASD_CPP2C
             {
                 _Deallocate((void*)*((int*)self + 0), capacity + 1);
             }
-            alc(self);
+            _Tidy_init(self);
         }
 
         /// <summary>
         /// Copies _Right into the empty string self: inline below 16 characters, else into a heap
         /// buffer of capacity size | 15.
         /// </summary>
-        internal unsafe static void alg(std.cg* self, std.cg* _Right)
+        internal unsafe static void _Construct_lv_contents(std.basic_string_char* self, std.basic_string_char* _Right)
         {
             uint size;
             uint capacity;
@@ -32,20 +32,20 @@ namespace ASD_CPP2C
             size = ((uint*)_Right + 4)[0];
             if (size < 16)
             {
-                memmove(self, ajr(_Right), size + 1);
+                memmove(self, c_str(_Right), size + 1);
             }
             else
             {
                 capacity = size | 15;
                 if (capacity + 1 >= 4096)
                 {
-                    buffer = aok(capacity + 1);
+                    buffer = _Allocate_manually_vector_aligned(capacity + 1);
                 }
                 else
                 {
                     buffer = @new(capacity + 1);
                 }
-                memmove(buffer, ajr(_Right), size + 1);
+                memmove(buffer, c_str(_Right), size + 1);
                 *((int*)self + 0) = (int)buffer;
                 *((int*)self + 5) = (int)capacity;
             }
@@ -57,7 +57,7 @@ namespace ASD_CPP2C
         /// heap buffer of capacity max(_Count | 15, capacity * 3 / 2), the old one freed after the
         /// copy.
         /// </summary>
-        internal unsafe static std.cg* ald(std.cg* self, sbyte* _Ptr, uint _Count)
+        internal unsafe static std.basic_string_char* assign(std.basic_string_char* self, sbyte* _Ptr, uint _Count)
         {
             uint capacity;
             uint newcapacity;
@@ -65,12 +65,12 @@ namespace ASD_CPP2C
             capacity = ((uint*)self + 5)[0];
             if (_Count <= capacity)
             {
-                buffer = ajr(self);
+                buffer = c_str(self);
                 memmove(buffer, _Ptr, _Count);
             }
             else
             {
-                if (_Count > aml(self))
+                if (_Count > max_size(self))
                 {
                     throw new ArgumentOutOfRangeException("_Count", "string too long");
                 }
@@ -81,7 +81,7 @@ namespace ASD_CPP2C
                 }
                 if (newcapacity + 1 >= 4096)
                 {
-                    buffer = (sbyte*)aok(newcapacity + 1);
+                    buffer = (sbyte*)_Allocate_manually_vector_aligned(newcapacity + 1);
                 }
                 else
                 {
@@ -104,7 +104,7 @@ namespace ASD_CPP2C
         /// Swaps the two 24-byte string objects: the inline text or heap pointer, size and
         /// capacity.
         /// </summary>
-        internal unsafe static void bgy(std.cg* self, std.cg* _Right)
+        internal unsafe static void swap(std.basic_string_char* self, std.basic_string_char* _Right)
         {
             int i;
             int value;
@@ -120,7 +120,7 @@ namespace ASD_CPP2C
         /// First index at or after _Start_at where the _Needle_size characters of _Needle occur in
         /// the haystack; an empty needle is found at _Start_at. 0xFFFFFFFF when there is none.
         /// </summary>
-        internal unsafe static uint bci(char* _Haystack, uint _Hay_size, uint _Start_at, char* _Needle, uint _Needle_size, std.cc __unnamed005)
+        internal unsafe static uint _Traits_find(char* _Haystack, uint _Hay_size, uint _Start_at, char* _Needle, uint _Needle_size, std.cc __unnamed005)
         {
             uint i;
             uint j;
@@ -141,17 +141,17 @@ namespace ASD_CPP2C
             return 4294967295u;
         }
 
-        internal unsafe static sbyte* bvu(std.dm* self)
+        internal unsafe static sbyte* gptr(std.basic_streambuf_char* self)
         {
             return (sbyte*)*(int*)*((int*)self + 7);
         }
 
-        internal unsafe static sbyte* bvv(std.dm* self)
+        internal unsafe static sbyte* eback(std.basic_streambuf_char* self)
         {
             return (sbyte*)*(int*)*((int*)self + 3);
         }
 
-        internal unsafe static void bvr(std.dm* self, int _Off)
+        internal unsafe static void gbump(std.basic_streambuf_char* self, int _Off)
         {
             *(int*)*((int*)self + 11) -= _Off;
             *(int*)*((int*)self + 7) += _Off;

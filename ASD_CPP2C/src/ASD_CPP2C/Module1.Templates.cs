@@ -6,7 +6,7 @@ namespace ASD_CPP2C
 {
     internal partial class Module1
     {
-        internal unsafe static void ahk(std._Ref_count_base* self)
+        internal unsafe static void Destruct(std._Ref_count_base* self)
         {
         }
 
@@ -14,7 +14,7 @@ namespace ASD_CPP2C
         /// Builds an input-array wrapper around a single Mat: the kind/flags word is 0x01010000 and
         /// the object pointer is stored at int offset 1, with the size fields zeroed.
         /// </summary>
-        internal unsafe static cv._InputArray* ahm(cv._InputArray* self, cv.Mat* mat)
+        internal unsafe static cv._InputArray* Construct(cv._InputArray* self, cv.Mat* mat)
         {
             *((int*)self + 2) = 0;
             *((int*)self + 3) = 0;
@@ -23,74 +23,74 @@ namespace ASD_CPP2C
             return self;
         }
 
-        internal unsafe static void ahn(cv._InputArray* self)
+        internal unsafe static void Destruct(cv._InputArray* self)
         {
         }
 
-        internal unsafe static void ahp(cv._OutputArray* self)
+        internal unsafe static void Destruct(cv._OutputArray* self)
         {
         }
 
         /// <summary>
         /// Releases the owned pointer at int offset 1 when it is set; a null pointer is left alone.
         /// </summary>
-        internal unsafe static void aht(cv.ck* self)
+        internal unsafe static void Destruct(cv.ck* self)
         {
             uint ptr;
             ptr = *((uint*)self + 1);
             if (ptr != 0)
             {
-                ahl(ptr);
+                _Decref(ptr);
             }
         }
 
-        internal unsafe static void ahw(CARP* self)
+        internal unsafe static void Destruct(CARP* self)
         {
-            bxr((cv.Mat*)((byte*)self + 60));
+            Destruct((cv.Mat*)((byte*)self + 60));
         }
 
-        internal unsafe static int aia(CARP* self)
+        internal unsafe static int HasImage(CARP* self)
         {
             int result;
-            result = aib(self);
+            result = HasImageData(self);
             return result;
         }
 
-        internal unsafe static void aid(cv.co* self)
+        internal unsafe static void Destruct(cv.co* self)
         {
             uint ptr;
             ptr = *((uint*)self + 1);
             if (ptr != 0)
             {
-                ahl(ptr);
+                _Decref(ptr);
             }
         }
 
-        internal unsafe static void aie(cv.cp* self)
+        internal unsafe static void Destruct(cv.cp* self)
         {
             uint ptr;
             ptr = *((uint*)self + 1);
             if (ptr != 0)
             {
-                ahl(ptr);
+                _Decref(ptr);
             }
         }
 
-        internal unsafe static void aif(cv._InputOutputArray* self)
+        internal unsafe static void Destruct(cv._InputOutputArray* self)
         {
         }
 
-        internal unsafe static void aim(@std.ct* self)
+        internal unsafe static void Destruct(@std.vector_Rect* self)
         {
-            ajz(self);
+            _Tidy(self);
         }
 
         /// <summary>
         /// Reserve for a 16-byte element vector: this does nothing unless the request exceeds
         /// current capacity ((end - first) &gt;&gt; 4), and a request above the 16-byte element
-        /// limit goes to aka before any reallocation.
+        /// limit goes to _Xlength_Vec4i before any reallocation.
         /// </summary>
-        internal unsafe static void ain(@std.cq* self, uint _Newcapacity)
+        internal unsafe static void reserve(@std.vector_Vec4i* self, uint _Newcapacity)
         {
             int first;
             first = *((int*)self + 0);
@@ -98,21 +98,21 @@ namespace ASD_CPP2C
             {
                 if (_Newcapacity > 268435455)
                 {
-                    aka();
+                    _Xlength_Vec4i();
                 }
-                akc(self, _Newcapacity);
+                _Reallocate_exactly(self, _Newcapacity);
             }
         }
 
-        internal unsafe static void aio(@std.cq* self)
+        internal unsafe static void Destruct(@std.vector_Vec4i* self)
         {
-            akb(self);
+            _Tidy(self);
         }
 
         /// <summary>
         /// Same reserve rule for 8-byte elements.
         /// </summary>
-        internal unsafe static void aip(@std.cu* self, uint _Newcapacity)
+        internal unsafe static void reserve(@std.vector_Point* self, uint _Newcapacity)
         {
             int first;
             first = *((int*)self + 0);
@@ -120,48 +120,48 @@ namespace ASD_CPP2C
             {
                 if (_Newcapacity > 536870911)
                 {
-                    akd();
+                    _Xlength_Point();
                 }
-                akf(self, _Newcapacity);
+                _Reallocate_exactly(self, _Newcapacity);
             }
         }
 
-        internal unsafe static void aiq(@std.cu* self)
+        internal unsafe static void Destruct(@std.vector_Point* self)
         {
-            ake(self);
+            _Tidy(self);
         }
 
-        internal unsafe static void air(@std.cw* self)
+        internal unsafe static void Destruct(@std.vector_bc* self)
         {
-            akg(self);
+            _Tidy(self);
         }
 
-        internal unsafe static void ais(@std.cy* self)
+        internal unsafe static void Destruct(@std.cy* self)
         {
-            aki(self);
+            _Tidy(self);
         }
 
         /// <summary>
-        /// Push-back: when last != end there is spare capacity and aiv constructs in place; when
-        /// the vector is full, amz reallocates and inserts at last.
+        /// Push-back: when last != end there is spare capacity and _Emplace_back_with_unused_capacity constructs in place; when
+        /// the vector is full, _Emplace_reallocate reallocates and inserts at last.
         /// </summary>
-        internal unsafe static void aiu(@std.cz* self, @std.cg* value)
+        internal unsafe static void push_back(@std.vector_basic_string_char* self, @std.basic_string_char* value)
         {
             uint last;
             last = (uint)*((int*)self + 1);
             if ((int)last != *((int*)self + 2))
             {
-                aiv(self, value);
+                _Emplace_back_with_unused_capacity(self, value);
             }
             else
             {
-                amz(self, last, value);
+                _Emplace_reallocate(self, last, value);
             }
         }
 
-        internal unsafe static void aiw(@std.cz* self)
+        internal unsafe static void Destruct(@std.vector_basic_string_char* self)
         {
-            akj(self);
+            _Tidy(self);
         }
 
         /// <summary>
@@ -170,19 +170,19 @@ namespace ASD_CPP2C
         /// back), _Meta matches the previous character, or flag bit 2 at int offset 15 is clear,
         /// which permits overwriting. Any other case returns -1.
         /// </summary>
-        internal unsafe static int aja(std.da* self, int _Meta)
+        internal unsafe static int pbackfail(std.basic_stringbuf_char* self, int _Meta)
         {
             sbyte* pnext;
             int result;
-            pnext = bvu((@std.dm*)self);
-            if (pnext != null && (nuint)pnext > (nuint)bvv((@std.dm*)self))
+            pnext = gptr((@std.basic_streambuf_char*)self);
+            if (pnext != null && (nuint)pnext > (nuint)eback((@std.basic_streambuf_char*)self))
             {
                 if (-1 == _Meta || (sbyte)_Meta == pnext[-1] || (*((int*)self + 15) & 2) == 0)
                 {
-                    bvr((@std.dm*)self, -1);
+                    gbump((@std.basic_streambuf_char*)self, -1);
                     if (-1 != _Meta)
                     {
-                        *bvu((@std.dm*)self) = (sbyte)_Meta;
+                        *gptr((@std.basic_streambuf_char*)self) = (sbyte)_Meta;
                     }
                     // For an EOF put-back, 0 is returned rather than -1 so the caller does not
                     // read the result as a failure.
@@ -201,25 +201,25 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static void ajd(@std.dc* self)
+        internal unsafe static void Destruct(@std.dc* self)
         {
-            akm(self);
+            _Tidy(self);
         }
 
-        internal unsafe static void aje(@std.dd* self)
+        internal unsafe static void Destruct(@std.vector_double* self)
         {
-            akn(self);
+            _Tidy(self);
         }
 
-        internal unsafe static void ajf(@std.cr* self)
+        internal unsafe static void Destruct(@std.cr* self)
         {
-            ako(self);
+            _Tidy(self);
         }
 
         /// <summary>
         /// Same reserve rule for 16-byte DMatch elements.
         /// </summary>
-        internal unsafe static void ajg(@std.cs* self, uint _Newcapacity)
+        internal unsafe static void reserve(@std.vector_DMatch* self, uint _Newcapacity)
         {
             int first;
             first = *((int*)self + 0);
@@ -227,25 +227,25 @@ namespace ASD_CPP2C
             {
                 if (_Newcapacity > 268435455)
                 {
-                    akr();
+                    _Xlength_DMatch();
                 }
-                aku(self, _Newcapacity);
+                _Reallocate_exactly(self, _Newcapacity);
             }
         }
 
-        internal unsafe static void aji(@std.cs* self)
+        internal unsafe static void Destruct(@std.vector_DMatch* self)
         {
-            aks(self);
+            _Tidy(self);
         }
 
-        internal unsafe static cv.Mat* ajj(@std.cj* self, uint _Pos)
+        internal unsafe static cv.Mat* Subscript(@std.vector_Mat* self, uint _Pos)
         {
             cv.Mat* result;
             result = (cv.Mat*)((int)(_Pos * 56) + *((int*)self + 0));
             return result;
         }
 
-        internal unsafe static uint ajk(@std.cj* self)
+        internal unsafe static uint size(@std.vector_Mat* self)
         {
             uint result;
             result = (uint)((*((int*)self + 1) - *((int*)self + 0)) / 56);
@@ -255,7 +255,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same reserve rule for 56-byte cv.Mat elements; capacity is measured in whole Mats.
         /// </summary>
-        internal unsafe static void ajl(@std.cj* self, uint _Newcapacity)
+        internal unsafe static void reserve(@std.vector_Mat* self, uint _Newcapacity)
         {
             uint capacity;
             capacity = (uint)((*((int*)self + 2) - *((int*)self + 0)) / 56);
@@ -263,17 +263,17 @@ namespace ASD_CPP2C
             {
                 if (_Newcapacity > 76695844)
                 {
-                    akw();
+                    _Xlength_Mat();
                 }
-                aky(self, _Newcapacity);
+                _Reallocate_exactly(self, _Newcapacity);
             }
         }
 
         /// <summary>
         /// Push-back for the cv.Mat vector: with room left, the Mat is copy-constructed at last and
-        /// last advances by one 56-byte element. When full, ane handles the grow-and-insert.
+        /// last advances by one 56-byte element. When full, _Emplace_reallocate handles the grow-and-insert.
         /// </summary>
-        internal unsafe static void ajm(@std.cj* self, cv.Mat* value)
+        internal unsafe static void push_back(@std.vector_Mat* self, cv.Mat* value)
         {
             cv.Mat** last;
             uint lastValue;
@@ -281,31 +281,31 @@ namespace ASD_CPP2C
             if ((int)lastValue != ((int*)((byte*)self + 8))[0])
             {
                 last = (cv.Mat**)((byte*)self + 4);
-                ccc((cv.Mat*)*(int*)last, value);
+                CopyConstruct((cv.Mat*)*(int*)last, value);
                 *(int*)last = *(int*)last + 56;
             }
             else
             {
-                ane(self, lastValue, value);
+                _Emplace_reallocate(self, lastValue, value);
             }
         }
 
-        internal unsafe static void ajn(@std.cj* self)
+        internal unsafe static void Destruct(@std.vector_Mat* self)
         {
-            akx(self);
+            _Tidy(self);
         }
 
-        internal unsafe static void ajo(@std.de* self)
+        internal unsafe static void Destruct(@std.vector_uchar* self)
         {
-            akz(self);
+            _Tidy(self);
         }
 
-        internal unsafe static void ajp(@std.dg* self)
+        internal unsafe static void Destruct(@std.vector_int* self)
         {
-            ala(self);
+            _Tidy(self);
         }
 
-        internal unsafe static std.dg* ajq(std.dg* self)
+        internal unsafe static std.vector_int* Construct(std.vector_int* self)
         {
             *((int*)self + 0) = 0;
             *((int*)self + 1) = 0;
@@ -318,7 +318,7 @@ namespace ASD_CPP2C
         /// heap behind the first pointer. Below 16 they sit inline in the object's own 16-byte
         /// buffer.
         /// </summary>
-        internal unsafe static sbyte* ajr(@std.cg* self)
+        internal unsafe static sbyte* c_str(@std.basic_string_char* self)
         {
             sbyte* result;
             result = (sbyte*)self;
@@ -333,7 +333,7 @@ namespace ASD_CPP2C
         /// Assigns from a zero-terminated C string. The length is measured by scanning for the
         /// terminator, so _Ptr must be non-null and terminated; an empty string gives length 0.
         /// </summary>
-        internal unsafe static std.cg* ajs(std.cg* self, sbyte* _Ptr)
+        internal unsafe static std.basic_string_char* Assign(std.basic_string_char* self, sbyte* _Ptr)
         {
             sbyte* end;
             int length;
@@ -347,18 +347,18 @@ namespace ASD_CPP2C
                 while (((sbyte*)end)[0] != 0);
             }
             length = (int)end - (int)_Ptr;
-            return ald(self, _Ptr, (uint)length);
+            return assign(self, _Ptr, (uint)length);
         }
 
         /// <summary>
         /// Self-assignment is skipped, because clearing self first would destroy the source data.
         /// </summary>
-        internal unsafe static std.cg* ajs(std.cg* self, std.cg* _Right)
+        internal unsafe static std.basic_string_char* Assign(std.basic_string_char* self, std.basic_string_char* _Right)
         {
             if (self != _Right)
             {
-                alb(self);
-                alg(self, _Right);
+                _Tidy_deallocate(self);
+                _Construct_lv_contents(self, _Right);
             }
             return self;
         }
@@ -367,7 +367,7 @@ namespace ASD_CPP2C
         {
         }
 
-        internal static unsafe std.dt* akh(std.dt* self, cv.DMatch* _Parg, std._Container_base0* _Pvector)
+        internal static unsafe std._Vector_const_iterator_DMatch* Construct(std._Vector_const_iterator_DMatch* self, cv.DMatch* _Parg, std._Container_base0* _Pvector)
         {
             *((int*)self + 0) = (int)_Parg;
             return self;
@@ -376,7 +376,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Swaps first, last and end between the two vectors; no elements are copied or freed.
         /// </summary>
-        internal static unsafe void akp(std.dv* self, std.dv* _Right)
+        internal static unsafe void swap(std.dv* self, std.dv* _Right)
         {
             int first;
             int last;
@@ -392,62 +392,62 @@ namespace ASD_CPP2C
             ((int*)((byte*)_Right + 8))[0] = end;
         }
 
-        internal unsafe static std.dw* akq(std.cs* self)
+        internal unsafe static std.allocator_DMatch* _Getal(std.vector_DMatch* self)
         {
-            return (std.dw*)self;
+            return (std.allocator_DMatch*)self;
         }
 
-        internal unsafe static void akt(@std.cs* self, cv.DMatch* _First, cv.DMatch* _Last)
+        internal unsafe static void _Destroy(@std.vector_DMatch* self, cv.DMatch* _First, cv.DMatch* _Last)
         {
         }
 
-        internal static unsafe std.dx* akv(std.cj* self)
+        internal static unsafe std.allocator_Mat* _Getal(std.vector_Mat* self)
         {
-            return (std.dx*)self;
+            return (std.allocator_Mat*)self;
         }
 
         /// <summary>
         /// Resets the string to empty inline form: size 0, capacity 15 (the largest inline length),
         /// and a terminating zero in the first byte.
         /// </summary>
-        internal unsafe static void alc(std.cg* self)
+        internal unsafe static void _Tidy_init(std.basic_string_char* self)
         {
             *((int*)self + 4) = 0;
             *((int*)self + 5) = 15;
             *((sbyte*)self + 0) = 0;
         }
 
-        internal unsafe static void alh(std.ds._Bxty* self)
+        internal unsafe static void Destruct(std._String_val_char._Bxty* self)
         {
         }
 
-        internal unsafe static void alj(@std.ct* self, cv.be* _First, cv.be* _Last)
+        internal unsafe static void _Destroy(@std.vector_Rect* self, cv.Rect* _First, cv.Rect* _Last)
         {
         }
 
-        internal unsafe static @std.eb* all(@std.cq* self)
+        internal unsafe static @std.allocator_Vec4i* _Getal(@std.vector_Vec4i* self)
         {
-            return (std.eb*)self;
+            return (std.allocator_Vec4i*)self;
         }
 
         /// <summary>
-        /// Allocates room for _Count 16-byte elements. Counts above the cap go to agv before the
+        /// Allocates room for _Count 16-byte elements. Counts above the cap go to _Throw_bad_array_new_length before the
         /// shift so _Count &lt;&lt; 4 cannot wrap. Sizes of 4096 bytes or more take the aligned
-        /// path through aok, smaller nonzero sizes take plain new, and zero yields null. Every
+        /// path through _Allocate_manually_vector_aligned, smaller nonzero sizes take plain new, and zero yields null. Every
         /// sibling allocator below follows this same pattern with its own element size.
         /// </summary>
-        internal unsafe static cv.ec* aln(@std.eb* self, uint _Count)
+        internal unsafe static cv.Vec4i* allocate(@std.allocator_Vec4i* self, uint _Count)
         {
             uint size;
             void* result;
             if (_Count > 268435455)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             size = _Count << 4;
             if (size >= 4096)
             {
-                result = aok(size);
+                result = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
@@ -457,30 +457,30 @@ namespace ASD_CPP2C
             {
                 result = null;
             }
-            return (cv.ec*)result;
+            return (cv.Vec4i*)result;
         }
 
-        internal unsafe static std.ed* alp(@std.cu* self)
+        internal unsafe static std.allocator_Point* _Getal(@std.vector_Point* self)
         {
-            return (std.ed*)self;
+            return (std.allocator_Point*)self;
         }
 
-        internal unsafe static void alr(@std.cu* self, cv.bd* _First, cv.bd* _Last)
+        internal unsafe static void _Destroy(@std.vector_Point* self, cv.Point* _First, cv.Point* _Last)
         {
         }
 
-        internal unsafe static cv.bd* als(@std.ed* self, uint _Count)
+        internal unsafe static cv.Point* allocate(@std.allocator_Point* self, uint _Count)
         {
             uint size;
             void* result;
             if (_Count > 536870911)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             size = _Count << 3;
             if (size >= 4096)
             {
-                result = aok(size);
+                result = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
@@ -490,10 +490,10 @@ namespace ASD_CPP2C
             {
                 result = null;
             }
-            return (cv.bd*)result;
+            return (cv.Point*)result;
         }
 
-        internal static unsafe void alu(@std.cw* self, cv.bc* _First, cv.bc* _Last)
+        internal static unsafe void _Destroy(@std.vector_bc* self, cv.bc* _First, cv.bc* _Last)
         {
         }
 
@@ -501,7 +501,7 @@ namespace ASD_CPP2C
         /// Maps stream open-mode bits to internal flags: mode bit 1 absent adds 4, bit 2 absent
         /// adds 2, bit 8 maps to 8, and bit 4 maps to 16. Example: mode 3 gives 0.
         /// </summary>
-        internal static int alx(int _Mode)
+        internal static int _Getstate(int _Mode)
         {
             int flags;
             int result;
@@ -531,27 +531,27 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static @std.ee* aly(@std.dd* self)
+        internal unsafe static @std.allocator_double* _Getal(@std.vector_double* self)
         {
-            return (std.ee*)self;
+            return (std.allocator_double*)self;
         }
 
-        internal unsafe static void alz(std.dd* self, double* _First, double* _Last)
+        internal unsafe static void _Destroy(std.vector_double* self, double* _First, double* _Last)
         {
         }
 
-        internal unsafe static cv.DMatch* amc(std.dw* self, uint _Count)
+        internal unsafe static cv.DMatch* allocate(std.allocator_DMatch* self, uint _Count)
         {
             uint size;
             void* result;
             if (_Count > 268435455)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             size = _Count << 4;
             if (size >= 4096)
             {
-                result = aok(size);
+                result = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
@@ -564,32 +564,32 @@ namespace ASD_CPP2C
             return (cv.DMatch*)result;
         }
 
-        internal static unsafe void amf(std.cj* self, cv.Mat* _First, cv.Mat* _Last)
+        internal static unsafe void _Destroy(std.vector_Mat* self, cv.Mat* _First, cv.Mat* _Last)
         {
             cv.Mat* current = _First;
             if (_First != _Last)
             {
                 do
                 {
-                    bxr(current);
+                    Destruct(current);
                     current = (cv.Mat*)((byte*)current + 56);
                 }
                 while (current != _Last);
             }
         }
 
-        internal unsafe static cv.Mat* amg(std.dx* self, uint _Count)
+        internal unsafe static cv.Mat* allocate(std.allocator_Mat* self, uint _Count)
         {
             uint size;
             void* result;
             if (_Count > 76695844)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             size = _Count * 56;
             if (size >= 4096)
             {
-                result = aok(size);
+                result = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
@@ -602,42 +602,42 @@ namespace ASD_CPP2C
             return (cv.Mat*)result;
         }
 
-        internal unsafe static std.ef* ami(std.dg* self)
+        internal unsafe static std.allocator_int* _Getal(std.vector_int* self)
         {
-            return (std.ef*)self;
+            return (std.allocator_int*)self;
         }
 
-        internal unsafe static void amj(std.dg* self, int* _First, int* _Last)
+        internal unsafe static void _Destroy(std.vector_int* self, int* _First, int* _Last)
         {
         }
 
-        internal unsafe static uint aml(@std.cg* self)
+        internal unsafe static uint max_size(@std.basic_string_char* self)
         {
             return 2147483647u;
         }
 
-        internal unsafe static cv.ax* amm(cv.ax* self, int _width, int _height)
+        internal unsafe static cv.Size* Construct(cv.Size* self, int _width, int _height)
         {
             *((int*)self + 0) = _width;
             *((int*)self + 1) = _height;
             return self;
         }
 
-        internal unsafe static cv.ax* amm(cv.ax* self)
+        internal unsafe static cv.Size* Construct(cv.Size* self)
         {
             *((int*)self + 0) = 0;
             *((int*)self + 1) = 0;
             return self;
         }
 
-        internal unsafe static cv.bd* amn(cv.bd* self)
+        internal unsafe static cv.Point* Construct(cv.Point* self)
         {
             *((int*)self + 0) = 0;
             *((int*)self + 1) = 0;
             return self;
         }
 
-        internal unsafe static cv.be* amo(cv.be* self, int _x, int _y, int _width, int _height)
+        internal unsafe static cv.Rect* Construct(cv.Rect* self, int _x, int _y, int _width, int _height)
         {
             *((int*)self + 0) = _x;
             *((int*)self + 1) = _y;
@@ -646,7 +646,7 @@ namespace ASD_CPP2C
             return self;
         }
 
-        internal unsafe static cv.cn* amp(cv.cn* self, double v0)
+        internal unsafe static cv.Scalar* Construct(cv.Scalar* self, double v0)
         {
             *((double*)self + 0) = v0;
             *((double*)self + 3) = 0;
@@ -655,7 +655,7 @@ namespace ASD_CPP2C
             return self;
         }
 
-        internal unsafe static cv.cn* amp(cv.cn* self, double v0, double v1, double v2, double v3)
+        internal unsafe static cv.Scalar* Construct(cv.Scalar* self, double v0, double v1, double v2, double v3)
         {
             *((double*)self + 0) = v0;
             *((double*)self + 1) = v1;
@@ -668,7 +668,7 @@ namespace ASD_CPP2C
         /// Writes the string's size-limited data to the stream, so embedded zero bytes are written
         /// too, not cut off.
         /// </summary>
-        internal unsafe static @std.cm* amt(@std.cm* _Ostr, @std.cg* _Str)
+        internal unsafe static @std.basic_ostream_char* Insert(@std.basic_ostream_char* _Ostr, @std.basic_string_char* _Str)
         {
             uint _Size;
             sbyte* _Ptr;
@@ -678,24 +678,24 @@ namespace ASD_CPP2C
             {
                 _Ptr = (sbyte*)*((int*)_Str + 0);
             }
-            return aoh(_Ostr, _Ptr, _Size);
+            return _Insert_string(_Ostr, _Ptr, _Size);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool amw(@std.cg* _Left, sbyte* _Right)
+        internal unsafe static bool IsEqual(@std.basic_string_char* _Left, sbyte* _Right)
         {
             bool result;
-            result = aoa(_Left, _Right);
+            result = _Equal(_Left, _Right);
             return result;
         }
 
         /// <summary>
         /// Resize for the cv.Mat vector. Shrinking destroys each Mat from the new end up to the old
         /// end before moving last, so released Mats never stay reachable past size. Growing beyond
-        /// capacity reallocates through aoj; growing within capacity value-initialises the new tail
+        /// capacity reallocates through _Resize_reallocate; growing within capacity value-initialises the new tail
         /// in place.
         /// </summary>
-        internal unsafe static void anb(std.cj* self, uint _Newsize, @std._Value_init_tag* _Val)
+        internal unsafe static void _Resize(std.vector_Mat* self, uint _Newsize, @std._Value_init_tag* _Val)
         {
             uint count;
             cv.Mat* newLast;
@@ -715,7 +715,7 @@ namespace ASD_CPP2C
                 {
                     do
                     {
-                        bxr(current);
+                        Destruct(current);
                         current = (cv.Mat*)((byte*)current + 56);
                     }
                     while (current != oldLast);
@@ -726,21 +726,21 @@ namespace ASD_CPP2C
             {
                 if (_Newsize > (uint)((((int*)self + 2)[0] - first) / 56))
                 {
-                    aoj(self, _Newsize, _Val);
+                    _Resize_reallocate(self, _Newsize, _Val);
                 }
                 else
                 {
-                    ((int*)self + 1)[0] = (int)aop((cv.Mat*)last, _Newsize - count, (std.dx*)self);
+                    ((int*)self + 1)[0] = (int)_Uninitialized_value_construct_n((cv.Mat*)last, _Newsize - count, (std.allocator_Mat*)self);
                 }
             }
         }
 
-        internal unsafe static void anc(@std.dx* __unnamed000, cv.Mat* _Ptr, cv.Mat* source)
+        internal unsafe static void construct(@std.allocator_Mat* __unnamed000, cv.Mat* _Ptr, cv.Mat* source)
         {
-            ccc(_Ptr, source);
+            CopyConstruct(_Ptr, source);
         }
 
-        internal unsafe static void anm(std.em* self)
+        internal unsafe static void Destruct(std._Uninitialized_backout_al_allocator_Mat* self)
         {
             cv.Mat* first;
             cv.Mat* last;
@@ -750,22 +750,22 @@ namespace ASD_CPP2C
             {
                 do
                 {
-                    bxr(first);
+                    Destruct(first);
                     first = (cv.Mat*)((byte*)first + 56);
                 }
                 while (first != last);
             }
         }
 
-        internal unsafe static void ann(std.en* self)
+        internal unsafe static void Destruct(std.en* self)
         {
         }
 
-        internal unsafe static void ano(std.eo* self)
+        internal unsafe static void Destruct(std.eo* self)
         {
         }
 
-        internal unsafe static void anp(std.ep* self)
+        internal unsafe static void Destruct(std._Uninitialized_backout_al_allocator_Vec4i* self)
         {
         }
 
@@ -773,23 +773,23 @@ namespace ASD_CPP2C
         /// Frees the held buffer only when the first pointer is non-null, so an empty holder frees
         /// nothing.
         /// </summary>
-        internal unsafe static void anq(std.eq* self)
+        internal unsafe static void Destruct(std._Tidy_guard_vector_uchar* self)
         {
             uint first;
             first = *((uint*)self + 0);
             if (first != 0)
             {
-                akz((std.de*)first);
+                _Tidy((std.vector_uchar*)first);
             }
         }
 
-        internal unsafe static void anr(std.er* self)
+        internal unsafe static void Destruct(std._Tidy_guard_vector_bc* self)
         {
             uint first;
             first = *((uint*)self + 0);
             if (first != 0)
             {
-                akg((std.cw*)first);
+                _Tidy((std.vector_bc*)first);
             }
         }
 
@@ -799,7 +799,7 @@ namespace ASD_CPP2C
         /// half from passing the element limit (about 4 GB / 24); if it would, the limit itself is
         /// returned.
         /// </summary>
-        internal static unsafe uint anu(std.cz* self, uint _Newsize)
+        internal static unsafe uint _Calculate_growth(std.vector_basic_string_char* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -827,18 +827,18 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static std.cg* anv(@std.du* self, uint _Count)
+        internal unsafe static std.basic_string_char* allocate(@std.allocator_basic_string_char* self, uint _Count)
         {
             uint size;
             void* result;
             if (_Count > 178956970)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             size = _Count * 24;
             if (size >= 4096)
             {
-                result = aok(size);
+                result = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
@@ -848,14 +848,14 @@ namespace ASD_CPP2C
             {
                 result = null;
             }
-            return (std.cg*)result;
+            return (std.basic_string_char*)result;
         }
 
         /// <summary>
         /// Same 1.5x growth rule for 16-byte elements, capped at 268435455 (0x0FFFFFFF, the largest
         /// count whose byte size fits in 32 bits).
         /// </summary>
-        internal unsafe static uint anw(@std.cs* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(@std.vector_DMatch* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -885,7 +885,7 @@ namespace ASD_CPP2C
         /// Same 1.5x growth rule for 56-byte cv.Mat elements, capped at 76695844 elements (about 4
         /// GB / 56).
         /// </summary>
-        internal unsafe static uint anx(@std.cj* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(@std.vector_Mat* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -911,7 +911,7 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static std.dx* any(std.dx* self)
+        internal unsafe static std.allocator_Mat* Construct(std.allocator_Mat* self)
         {
             return self;
         }
@@ -921,7 +921,7 @@ namespace ASD_CPP2C
         /// An empty string equals only an empty stored string.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool aoa(@std.cg* self, sbyte* _Ptr)
+        internal unsafe static bool _Equal(@std.basic_string_char* self, sbyte* _Ptr)
         {
             sbyte* end;
             sbyte* data;
@@ -966,10 +966,10 @@ namespace ASD_CPP2C
         /// so the vector is empty afterwards; any previous buffer has to be released before this
         /// call.
         /// </summary>
-        internal unsafe static void aod(@std.cw* self, uint _Newcapacity)
+        internal unsafe static void _Buy_raw(@std.vector_bc* self, uint _Newcapacity)
         {
             cv.bc* result;
-            result = aog((std.cx*)self, _Newcapacity);
+            result = allocate((std.allocator_bc*)self, _Newcapacity);
             *((int*)self + 0) = (int)result;
             *((int*)self + 1) = (int)result;
             *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 8);
@@ -978,7 +978,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same fresh-buffer setup, but sized in bytes, for a byte vector.
         /// </summary>
-        internal unsafe static void aof(std.de* self, uint _Newcapacity)
+        internal unsafe static void _Buy_raw(std.vector_uchar* self, uint _Newcapacity)
         {
             void* result;
             byte** last;
@@ -987,7 +987,7 @@ namespace ASD_CPP2C
             end = (nint)self + 8;
             if (_Newcapacity >= 4096)
             {
-                result = aok(_Newcapacity);
+                result = _Allocate_manually_vector_aligned(_Newcapacity);
             }
             else if (_Newcapacity != 0)
             {
@@ -1002,18 +1002,18 @@ namespace ASD_CPP2C
             ((int*)end)[0] = (int)((byte*)result + (int)_Newcapacity);
         }
 
-        internal unsafe static cv.bc* aog(@std.cx* self, uint _Count)
+        internal unsafe static cv.bc* allocate(@std.allocator_bc* self, uint _Count)
         {
             uint size;
             void* result;
             if (_Count > 536870911)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             size = _Count * 8;
             if (size >= 4096)
             {
-                result = aok(size);
+                result = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
@@ -1032,17 +1032,17 @@ namespace ASD_CPP2C
         /// just below the returned address so the matching free can recover it. A freeing path must
         /// read that slot rather than pass the aligned pointer back directly.
         /// </summary>
-        internal unsafe static void* aok(uint _Bytes)
+        internal unsafe static void* _Allocate_manually_vector_aligned(uint _Bytes)
         {
             uint blockSize;
             byte* result;
             uint raw;
             // Adding 35 can wrap a uint; blockSize <= _Bytes catches that wrap, e.g. 0xFFFFFFF0 +
-            // 35 wraps to 0x13, and routes it to agv instead of allocating a tiny block.
+            // 35 wraps to 0x13, and routes it to _Throw_bad_array_new_length instead of allocating a tiny block.
             blockSize = _Bytes + 35;
             if (blockSize <= _Bytes)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             raw = (uint)@new(blockSize);
             if (raw != 0)
@@ -1062,10 +1062,10 @@ namespace ASD_CPP2C
             }
         }
 
-        internal static unsafe void aol(std.ep* self, cv.ec* value)
+        internal static unsafe void _Emplace_back(std._Uninitialized_backout_al_allocator_Vec4i* self, cv.Vec4i* value)
         {
-            cv.ec* last;
-            last = (cv.ec*)((int*)self + 1)[0];
+            cv.Vec4i* last;
+            last = (cv.Vec4i*)((int*)self + 1)[0];
             *((int*)last + 0) = *((int*)value + 0);
             *((int*)last + 1) = *((int*)value + 1);
             *((int*)last + 2) = *((int*)value + 2);
@@ -1073,7 +1073,7 @@ namespace ASD_CPP2C
             ((int*)self + 1)[0] = ((int*)self + 1)[0] + 16;
         }
 
-        internal unsafe static void aos(@std.ey* self)
+        internal unsafe static void Destruct(@std.ey* self)
         {
         }
 
@@ -1081,7 +1081,7 @@ namespace ASD_CPP2C
         /// Move construction: the source's three pointers are zeroed so that destroying _Right
         /// afterwards frees nothing that self now owns.
         /// </summary>
-        internal unsafe static @std.cu* aoy(@std.cu* self, @std.cu* _Right)
+        internal unsafe static @std.vector_Point* MoveConstruct(@std.vector_Point* self, @std.vector_Point* _Right)
         {
             int first;
             int last;
@@ -1102,7 +1102,7 @@ namespace ASD_CPP2C
         /// Copy-backward for trivially copyable DMatch: the range is moved to end at _Dest, and
         /// memmove handles overlap. The returned value is the new start.
         /// </summary>
-        internal unsafe static cv.DMatch* apg(cv.DMatch* _First, cv.DMatch* _Last, cv.DMatch* _Dest)
+        internal unsafe static cv.DMatch* _Copy_backward_memmove(cv.DMatch* _First, cv.DMatch* _Last, cv.DMatch* _Dest)
         {
             uint count;
             count = (uint)(int)((byte*)_Last - (byte*)_First);
@@ -1115,7 +1115,7 @@ namespace ASD_CPP2C
         /// median of three. Example: count 80 gives eighth 10, so the samples are 10 elements
         /// apart.
         /// </summary>
-        internal unsafe static void apj(cv.DMatch* _First, cv.DMatch* _Mid, cv.DMatch* _Last, std.ce _Pred)
+        internal unsafe static void _Guess_median_unchecked(cv.DMatch* _First, cv.DMatch* _Mid, cv.DMatch* _Last, std.less_void _Pred)
         {
             int count;
             int eighth;
@@ -1128,56 +1128,56 @@ namespace ASD_CPP2C
                 eighth = count + 1 >> 3;
                 doubleStep = (eighth << 1) * 16;
                 step = eighth * 16;
-                apn(_First, (cv.DMatch*)((byte*)_First + step), (cv.DMatch*)((byte*)_First + doubleStep), _Pred);
-                apn((cv.DMatch*)((byte*)_Mid - step), _Mid, (cv.DMatch*)((byte*)_Mid + step), _Pred);
+                _Med3_unchecked(_First, (cv.DMatch*)((byte*)_First + step), (cv.DMatch*)((byte*)_First + doubleStep), _Pred);
+                _Med3_unchecked((cv.DMatch*)((byte*)_Mid - step), _Mid, (cv.DMatch*)((byte*)_Mid + step), _Pred);
                 lastStep = (cv.DMatch*)((byte*)_Last - step);
-                apn((cv.DMatch*)((byte*)_Last - doubleStep), lastStep, _Last, _Pred);
-                apn((cv.DMatch*)((byte*)_First + step), _Mid, lastStep, _Pred);
+                _Med3_unchecked((cv.DMatch*)((byte*)_Last - doubleStep), lastStep, _Last, _Pred);
+                _Med3_unchecked((cv.DMatch*)((byte*)_First + step), _Mid, lastStep, _Pred);
             }
             else
             {
-                apn(_First, _Mid, _Last, _Pred);
+                _Med3_unchecked(_First, _Mid, _Last, _Pred);
             }
         }
 
         /// <summary>
         /// The low 12 bits of the Mat flags hold the combined type (depth and channels).
         /// </summary>
-        internal unsafe static int apu(cv.Mat* self)
+        internal unsafe static int type(cv.Mat* self)
         {
             int result;
             result = *((int*)self + 0) & 0xfff;
             return result;
         }
 
-        internal unsafe static uint apv(cv.MatStep* self)
+        internal unsafe static uint ConvertToSize_t(cv.MatStep* self)
         {
             uint result;
             result = ((uint*)((byte*)self + 4))[0];
             return result;
         }
 
-        internal unsafe static void apx(cv.cl* self)
+        internal unsafe static void Destruct(cv.cl* self)
         {
             uint ptr;
             ptr = *((uint*)self + 1);
             if (ptr != 0)
             {
-                ahl(ptr);
+                _Decref(ptr);
             }
         }
 
-        internal unsafe static asdIpVec.CAsdIpVec* aqb(asdIpVec.CAsdIpVec* self)
+        internal unsafe static asdIpVec.CAsdIpVec* Construct(asdIpVec.CAsdIpVec* self)
         {
             *((int*)self + 0) = 0;
             return self;
         }
 
-        internal unsafe static void aqc(asdIpVec.CAsdIpVec* self)
+        internal unsafe static void Destruct(asdIpVec.CAsdIpVec* self)
         {
         }
 
-        internal static unsafe @std.dd* aqr(@std.dd* self, @std.dd* _Right)
+        internal static unsafe @std.vector_double* Assign(@std.vector_double* self, @std.vector_double* _Right)
         {
             double* _First;
             double* _Last;
@@ -1187,7 +1187,7 @@ namespace ASD_CPP2C
                 _0 = default(@std.forward_iterator_tag);
                 _First = (double*)((int*)_Right + 0)[0];
                 _Last = (double*)((int*)_Right + 1)[0];
-                arl(self, _First, _Last, _0);
+                _Assign_range(self, _First, _Last, _0);
             }
             return self;
         }
@@ -1196,7 +1196,7 @@ namespace ASD_CPP2C
         /// Resize for the double vector. Shrinking only moves last, since doubles need no
         /// destruction. Growing follows the same capacity split as for the cv.Mat vector.
         /// </summary>
-        internal static unsafe void arb(@std.dd* self, uint _Newsize, @std._Value_init_tag* _Val)
+        internal static unsafe void _Resize(@std.vector_double* self, uint _Newsize, @std._Value_init_tag* _Val)
         {
             uint count;
             int last;
@@ -1212,29 +1212,29 @@ namespace ASD_CPP2C
             {
                 if (_Newsize > (uint)(((int*)self + 2)[0] - first >> 3))
                 {
-                    ark(self, _Newsize, _Val);
+                    _Resize_reallocate(self, _Newsize, _Val);
                 }
                 else
                 {
-                    ((int*)self + 1)[0] = (int)arm((double*)last, _Newsize - count, (std.ee*)self);
+                    ((int*)self + 1)[0] = (int)_Uninitialized_value_construct_n((double*)last, _Newsize - count, (std.allocator_double*)self);
                 }
             }
         }
 
-        internal unsafe static void ard(@std.gp* self)
+        internal unsafe static void Destruct(@std._Tidy_guard_vector_double* self)
         {
             uint first;
             first = *((uint*)self + 0);
             if (first != 0)
             {
-                akn((std.dd*)first);
+                _Tidy((std.vector_double*)first);
             }
         }
 
         /// <summary>
         /// Same 1.5x growth rule for 8-byte elements, capped at 536870911.
         /// </summary>
-        internal unsafe static uint are(@std.cu* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(@std.vector_Point* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -1260,7 +1260,7 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal static unsafe @std.dg* arf(std.dg* self, std.dg* _Right)
+        internal static unsafe @std.vector_int* Assign(std.vector_int* self, std.vector_int* _Right)
         {
             int* _First;
             int* _Last;
@@ -1270,32 +1270,32 @@ namespace ASD_CPP2C
                 _0 = default(@std.forward_iterator_tag);
                 _First = (int*)((int*)_Right + 0)[0];
                 _Last = (int*)((int*)_Right + 1)[0];
-                ary(self, _First, _Last, _0);
+                _Assign_range(self, _First, _Last, _0);
             }
             return self;
         }
 
-        internal unsafe static void ari(std.dd* self, uint _Newcapacity)
+        internal unsafe static void _Buy_raw(std.vector_double* self, uint _Newcapacity)
         {
             double* result;
-            result = arj((std.ee*)self, _Newcapacity);
+            result = allocate((std.allocator_double*)self, _Newcapacity);
             *((int*)self + 0) = (int)result;
             *((int*)self + 1) = (int)result;
             *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 8);
         }
 
-        internal unsafe static double* arj(@std.ee* self, uint _Count)
+        internal unsafe static double* allocate(@std.allocator_double* self, uint _Count)
         {
             uint size;
             void* result;
             if (_Count > 536870911)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             size = _Count * 8;
             if (size >= 4096)
             {
-                result = aok(size);
+                result = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
@@ -1312,7 +1312,7 @@ namespace ASD_CPP2C
         /// Assigns a double range: it reallocates only if the new size exceeds capacity, then
         /// copies byte-wise with memmove and sets last. Old contents need no destruction.
         /// </summary>
-        internal unsafe static void arl(std.dd* self, double* _First, double* _Last, @std.forward_iterator_tag __unnamed002)
+        internal unsafe static void _Assign_range(std.vector_double* self, double* _First, double* _Last, @std.forward_iterator_tag __unnamed002)
         {
             uint byteCount;
             sbyte* first;
@@ -1322,7 +1322,7 @@ namespace ASD_CPP2C
             newSize = (uint)(length >> 3);
             if (newSize > (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 3))
             {
-                arr(self, newSize);
+                _Clear_and_reserve_geometric(self, newSize);
             }
             first = (sbyte*)((int*)self + 0)[0];
             byteCount = (uint)length;
@@ -1334,7 +1334,7 @@ namespace ASD_CPP2C
         /// Resize for the int vector: new elements are filled with *_Val rather than
         /// value-initialised.
         /// </summary>
-        internal unsafe static void arn(@std.dg* self, uint _Newsize, int* _Val)
+        internal unsafe static void _Resize(@std.vector_int* self, uint _Newsize, int* _Val)
         {
             uint count;
             int last;
@@ -1350,11 +1350,11 @@ namespace ASD_CPP2C
             {
                 if (_Newsize > (uint)(((int*)self + 2)[0] - first >> 2))
                 {
-                    arx(self, _Newsize, _Val);
+                    _Resize_reallocate(self, _Newsize, _Val);
                 }
                 else
                 {
-                    ((int*)self + 1)[0] = (int)asa((int*)last, _Newsize - count, _Val, (std.ef*)self);
+                    ((int*)self + 1)[0] = (int)_Uninitialized_fill_n((int*)last, _Newsize - count, _Val, (std.allocator_int*)self);
                 }
             }
         }
@@ -1362,7 +1362,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same 1.5x growth rule for 8-byte double elements, capped at 536870911.
         /// </summary>
-        internal unsafe static uint arq(@std.dd* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(@std.vector_double* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -1391,7 +1391,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same 1.5x growth rule for 4-byte int elements, capped at 1073741823.
         /// </summary>
-        internal unsafe static uint aru(@std.dg* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(@std.vector_int* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -1417,18 +1417,18 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static int* arv(@std.ef* self, uint _Count)
+        internal unsafe static int* allocate(@std.allocator_int* self, uint _Count)
         {
             uint size;
             void* result;
             if (_Count > 1073741823)
             {
-                agv();
+                _Throw_bad_array_new_length();
             }
             size = _Count * 4;
             if (size >= 4096)
             {
-                result = aok(size);
+                result = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
@@ -1441,7 +1441,7 @@ namespace ASD_CPP2C
             return (int*)result;
         }
 
-        internal unsafe static double* arw(double* _First, double* _Last, double* _Dest, @std.ee* _Al)
+        internal unsafe static double* _Uninitialized_move(double* _First, double* _Last, double* _Dest, @std.allocator_double* _Al)
         {
             int n;
             n = (int)((byte*)_Last - (byte*)_First);
@@ -1452,7 +1452,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same assignment as the double version, for int elements.
         /// </summary>
-        internal static unsafe void ary(std.dg* self, int* _First, int* _Last, @std.forward_iterator_tag __unnamed002)
+        internal static unsafe void _Assign_range(std.vector_int* self, int* _First, int* _Last, @std.forward_iterator_tag __unnamed002)
         {
             uint byteCount;
             sbyte* first;
@@ -1462,7 +1462,7 @@ namespace ASD_CPP2C
             newSize = (uint)(length >> 2);
             if (newSize > (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 2))
             {
-                asd(self, newSize);
+                _Clear_and_reserve_geometric(self, newSize);
             }
             first = (sbyte*)((int*)self + 0)[0];
             byteCount = (uint)length;
@@ -1470,7 +1470,7 @@ namespace ASD_CPP2C
             ((int*)self + 1)[0] = (int)(first + byteCount);
         }
 
-        internal unsafe static int* arz(int* _First, int* _Last, int* _Dest, @std.ef* _Al)
+        internal unsafe static int* _Uninitialized_move(int* _First, int* _Last, int* _Dest, @std.allocator_int* _Al)
         {
             int n;
             n = (int)((byte*)_Last - (byte*)_First);
@@ -1478,7 +1478,7 @@ namespace ASD_CPP2C
             return (int*)((byte*)_Dest + (n >> 2) * 4);
         }
 
-        internal unsafe static double* asb(double* _First, double* _Last, double* _Dest, @std.ee* _Al)
+        internal unsafe static double* _Uninitialized_copy(double* _First, double* _Last, double* _Dest, @std.allocator_double* _Al)
         {
             int n;
             n = (int)((byte*)_Last - (byte*)_First);
@@ -1486,14 +1486,14 @@ namespace ASD_CPP2C
             return (double*)((byte*)_Dest + (n >> 3) * 8);
         }
 
-        internal unsafe static void asc(@std.fb* self)
+        internal unsafe static void Destruct(@std.fb* self)
         {
         }
 
-        internal unsafe static void ase(@std.dg* self, uint _Newcapacity)
+        internal unsafe static void _Buy_raw(@std.vector_int* self, uint _Newcapacity)
         {
             int* result;
-            result = arv((std.ef*)self, _Newcapacity);
+            result = allocate((std.allocator_int*)self, _Newcapacity);
             *((int*)self + 0) = (int)result;
             *((int*)self + 1) = (int)result;
             *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 4);
@@ -1514,19 +1514,19 @@ namespace ASD_CPP2C
         }
 
         /// <summary>
-        /// Deleting destructor: asl runs the cleanup first, then the 192-byte object is freed. A
+        /// Deleting destructor: Destruct runs the cleanup first, then the 192-byte object is freed. A
         /// null pointer is ignored.
         /// </summary>
-        internal unsafe static void asi(CAutoCropDeskew* self)
+        internal unsafe static void DeletingDestruct(CAutoCropDeskew* self)
         {
             if (self != null)
             {
-                asl(self);
+                Destruct(self);
                 delete((void*)self, 192u);
             }
         }
 
-        internal unsafe static void asj(CAutoCropDeskew* self, int nRotate, int nMirror)
+        internal unsafe static void SetRotateMirror(CAutoCropDeskew* self, int nRotate, int nMirror)
         {
             *((int*)self + 12) = nRotate;
             *((int*)self + 13) = nMirror;
@@ -1536,7 +1536,7 @@ namespace ASD_CPP2C
         /// Reset: clears the method word and the rotate and mirror settings; it always reports
         /// success (1).
         /// </summary>
-        internal unsafe static short asm(CAutoCropDeskew* self)
+        internal unsafe static short Reset(CAutoCropDeskew* self)
         {
             *(short*)((byte*)self + 56) = 0;
             *((int*)self + 12) = 0;
@@ -1544,7 +1544,7 @@ namespace ASD_CPP2C
             return 1;
         }
 
-        internal unsafe static void asn(CAutoCropDeskew* self, ushort wMethod)
+        internal unsafe static void SetMethod(CAutoCropDeskew* self, ushort wMethod)
         {
             *(ushort*)((byte*)self + 56) = wMethod;
         }
@@ -1553,7 +1553,7 @@ namespace ASD_CPP2C
         /// Stores the auto-level settings: the fDmin and fDmax bounds, the minimum level range, and
         /// the method at int offset 15.
         /// </summary>
-        internal unsafe static void asp(CAutoCropDeskew* self, float fDmin, float fDmax, int nMinLevelRange, EAutoLevel uMethod_AutoLevel)
+        internal unsafe static void SetAutoLevel(CAutoCropDeskew* self, float fDmin, float fDmax, int nMinLevelRange, EAutoLevel uMethod_AutoLevel)
         {
             *((float*)self + 45) = fDmin;
             *((float*)self + 46) = fDmax;
@@ -1567,7 +1567,7 @@ namespace ASD_CPP2C
         /// + dy*cos + DstCY. Example: angle 90 moves offset (1,0) to (0,1). The result is written
         /// back through fPtx and fPty, and the return value is always 1.
         /// </summary>
-        internal unsafe static int atf(CAutoCropDeskew* self, float SrcCX, float SrcCY, float DstCX, float DstCY, float fAngle, float* fPtx, float* fPty)
+        internal unsafe static int RotatePoint(CAutoCropDeskew* self, float SrcCX, float SrcCY, float DstCX, float DstCY, float fAngle, float* fPtx, float* fPty)
         {
             double fX;
             double fY;
