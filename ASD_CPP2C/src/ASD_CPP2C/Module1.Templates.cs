@@ -80,7 +80,7 @@ namespace ASD_CPP2C
         {
         }
 
-        internal unsafe static void Destruct(@std.vector_Rect* self)
+        internal unsafe static void Destruct(std.vector_Rect* self)
         {
             _Tidy(self);
         }
@@ -90,7 +90,7 @@ namespace ASD_CPP2C
         /// current capacity ((end - first) &gt;&gt; 4), and a request above the 16-byte element
         /// limit goes to _Xlength_Vec4i before any reallocation.
         /// </summary>
-        internal unsafe static void reserve(@std.vector_Vec4i* self, uint _Newcapacity)
+        internal unsafe static void reserve(std.vector_Vec4i* self, uint _Newcapacity)
         {
             int first;
             first = *((int*)self + 0);
@@ -104,7 +104,7 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void Destruct(@std.vector_Vec4i* self)
+        internal unsafe static void Destruct(std.vector_Vec4i* self)
         {
             _Tidy(self);
         }
@@ -112,7 +112,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same reserve rule for 8-byte elements.
         /// </summary>
-        internal unsafe static void reserve(@std.vector_Point* self, uint _Newcapacity)
+        internal unsafe static void reserve(std.vector_Point* self, uint _Newcapacity)
         {
             int first;
             first = *((int*)self + 0);
@@ -126,17 +126,17 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void Destruct(@std.vector_Point* self)
+        internal unsafe static void Destruct(std.vector_Point* self)
         {
             _Tidy(self);
         }
 
-        internal unsafe static void Destruct(@std.vector_bc* self)
+        internal unsafe static void Destruct(std.vector_bc* self)
         {
             _Tidy(self);
         }
 
-        internal unsafe static void Destruct(@std.cy* self)
+        internal unsafe static void Destruct(std.cy* self)
         {
             _Tidy(self);
         }
@@ -145,7 +145,7 @@ namespace ASD_CPP2C
         /// Push-back: when last != end there is spare capacity and _Emplace_back_with_unused_capacity constructs in place; when
         /// the vector is full, _Emplace_reallocate reallocates and inserts at last.
         /// </summary>
-        internal unsafe static void push_back(@std.vector_basic_string_char* self, @std.basic_string_char* value)
+        internal unsafe static void push_back(std.vector_basic_string_char* self, std.basic_string_char* value)
         {
             uint last;
             last = (uint)*((int*)self + 1);
@@ -159,7 +159,7 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void Destruct(@std.vector_basic_string_char* self)
+        internal unsafe static void Destruct(std.vector_basic_string_char* self)
         {
             _Tidy(self);
         }
@@ -174,15 +174,15 @@ namespace ASD_CPP2C
         {
             sbyte* pnext;
             int result;
-            pnext = gptr((@std.basic_streambuf_char*)self);
-            if (pnext != null && (nuint)pnext > (nuint)eback((@std.basic_streambuf_char*)self))
+            pnext = gptr((std.basic_streambuf_char*)self);
+            if (pnext != null && (nuint)pnext > (nuint)eback((std.basic_streambuf_char*)self))
             {
                 if (-1 == _Meta || (sbyte)_Meta == pnext[-1] || (*((int*)self + 15) & 2) == 0)
                 {
-                    gbump((@std.basic_streambuf_char*)self, -1);
+                    gbump((std.basic_streambuf_char*)self, -1);
                     if (-1 != _Meta)
                     {
-                        *gptr((@std.basic_streambuf_char*)self) = (sbyte)_Meta;
+                        *gptr((std.basic_streambuf_char*)self) = (sbyte)_Meta;
                     }
                     // For an EOF put-back, 0 is returned rather than -1 so the caller does not
                     // read the result as a failure.
@@ -201,17 +201,17 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static void Destruct(@std.dc* self)
+        internal unsafe static void Destruct(std.dc* self)
         {
             _Tidy(self);
         }
 
-        internal unsafe static void Destruct(@std.vector_double* self)
+        internal unsafe static void Destruct(std.vector_double* self)
         {
             _Tidy(self);
         }
 
-        internal unsafe static void Destruct(@std.cr* self)
+        internal unsafe static void Destruct(std.cr* self)
         {
             _Tidy(self);
         }
@@ -219,7 +219,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same reserve rule for 16-byte DMatch elements.
         /// </summary>
-        internal unsafe static void reserve(@std.vector_DMatch* self, uint _Newcapacity)
+        internal unsafe static void reserve(std.vector_DMatch* self, uint _Newcapacity)
         {
             int first;
             first = *((int*)self + 0);
@@ -233,19 +233,19 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void Destruct(@std.vector_DMatch* self)
+        internal unsafe static void Destruct(std.vector_DMatch* self)
         {
             _Tidy(self);
         }
 
-        internal unsafe static cv.Mat* Subscript(@std.vector_Mat* self, uint _Pos)
+        internal unsafe static cv.Mat* Subscript(std.vector_Mat* self, uint _Pos)
         {
             cv.Mat* result;
             result = (cv.Mat*)((int)(_Pos * 56) + *((int*)self + 0));
             return result;
         }
 
-        internal unsafe static uint size(@std.vector_Mat* self)
+        internal unsafe static uint size(std.vector_Mat* self)
         {
             uint result;
             result = (uint)((*((int*)self + 1) - *((int*)self + 0)) / 56);
@@ -255,7 +255,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same reserve rule for 56-byte cv.Mat elements; capacity is measured in whole Mats.
         /// </summary>
-        internal unsafe static void reserve(@std.vector_Mat* self, uint _Newcapacity)
+        internal unsafe static void reserve(std.vector_Mat* self, uint _Newcapacity)
         {
             uint capacity;
             capacity = (uint)((*((int*)self + 2) - *((int*)self + 0)) / 56);
@@ -273,7 +273,7 @@ namespace ASD_CPP2C
         /// Push-back for the cv.Mat vector: with room left, the Mat is copy-constructed at last and
         /// last advances by one 56-byte element. When full, _Emplace_reallocate handles the grow-and-insert.
         /// </summary>
-        internal unsafe static void push_back(@std.vector_Mat* self, cv.Mat* value)
+        internal unsafe static void push_back(std.vector_Mat* self, cv.Mat* value)
         {
             cv.Mat** last;
             uint lastValue;
@@ -290,17 +290,17 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void Destruct(@std.vector_Mat* self)
+        internal unsafe static void Destruct(std.vector_Mat* self)
         {
             _Tidy(self);
         }
 
-        internal unsafe static void Destruct(@std.vector_uchar* self)
+        internal unsafe static void Destruct(std.vector_uchar* self)
         {
             _Tidy(self);
         }
 
-        internal unsafe static void Destruct(@std.vector_int* self)
+        internal unsafe static void Destruct(std.vector_int* self)
         {
             _Tidy(self);
         }
@@ -318,7 +318,7 @@ namespace ASD_CPP2C
         /// heap behind the first pointer. Below 16 they sit inline in the object's own 16-byte
         /// buffer.
         /// </summary>
-        internal unsafe static sbyte* c_str(@std.basic_string_char* self)
+        internal unsafe static sbyte* c_str(std.basic_string_char* self)
         {
             sbyte* result;
             result = (sbyte*)self;
@@ -397,7 +397,7 @@ namespace ASD_CPP2C
             return (std.allocator_DMatch*)self;
         }
 
-        internal unsafe static void _Destroy(@std.vector_DMatch* self, cv.DMatch* _First, cv.DMatch* _Last)
+        internal unsafe static void _Destroy(std.vector_DMatch* self, cv.DMatch* _First, cv.DMatch* _Last)
         {
         }
 
@@ -421,11 +421,11 @@ namespace ASD_CPP2C
         {
         }
 
-        internal unsafe static void _Destroy(@std.vector_Rect* self, cv.Rect* _First, cv.Rect* _Last)
+        internal unsafe static void _Destroy(std.vector_Rect* self, cv.Rect* _First, cv.Rect* _Last)
         {
         }
 
-        internal unsafe static @std.allocator_Vec4i* _Getal(@std.vector_Vec4i* self)
+        internal unsafe static std.allocator_Vec4i* _Getal(std.vector_Vec4i* self)
         {
             return (std.allocator_Vec4i*)self;
         }
@@ -436,7 +436,7 @@ namespace ASD_CPP2C
         /// path through _Allocate_manually_vector_aligned, smaller nonzero sizes take plain new, and zero yields null. Every
         /// sibling allocator below follows this same pattern with its own element size.
         /// </summary>
-        internal unsafe static cv.Vec4i* allocate(@std.allocator_Vec4i* self, uint _Count)
+        internal unsafe static cv.Vec4i* allocate(std.allocator_Vec4i* self, uint _Count)
         {
             uint size;
             void* result;
@@ -460,16 +460,16 @@ namespace ASD_CPP2C
             return (cv.Vec4i*)result;
         }
 
-        internal unsafe static std.allocator_Point* _Getal(@std.vector_Point* self)
+        internal unsafe static std.allocator_Point* _Getal(std.vector_Point* self)
         {
             return (std.allocator_Point*)self;
         }
 
-        internal unsafe static void _Destroy(@std.vector_Point* self, cv.Point* _First, cv.Point* _Last)
+        internal unsafe static void _Destroy(std.vector_Point* self, cv.Point* _First, cv.Point* _Last)
         {
         }
 
-        internal unsafe static cv.Point* allocate(@std.allocator_Point* self, uint _Count)
+        internal unsafe static cv.Point* allocate(std.allocator_Point* self, uint _Count)
         {
             uint size;
             void* result;
@@ -493,7 +493,7 @@ namespace ASD_CPP2C
             return (cv.Point*)result;
         }
 
-        internal static unsafe void _Destroy(@std.vector_bc* self, cv.bc* _First, cv.bc* _Last)
+        internal static unsafe void _Destroy(std.vector_bc* self, cv.bc* _First, cv.bc* _Last)
         {
         }
 
@@ -531,7 +531,7 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static @std.allocator_double* _Getal(@std.vector_double* self)
+        internal unsafe static std.allocator_double* _Getal(std.vector_double* self)
         {
             return (std.allocator_double*)self;
         }
@@ -611,7 +611,7 @@ namespace ASD_CPP2C
         {
         }
 
-        internal unsafe static uint max_size(@std.basic_string_char* self)
+        internal unsafe static uint max_size(std.basic_string_char* self)
         {
             return 2147483647u;
         }
@@ -668,7 +668,7 @@ namespace ASD_CPP2C
         /// Writes the string's size-limited data to the stream, so embedded zero bytes are written
         /// too, not cut off.
         /// </summary>
-        internal unsafe static @std.basic_ostream_char* Insert(@std.basic_ostream_char* _Ostr, @std.basic_string_char* _Str)
+        internal unsafe static std.basic_ostream_char* Insert(std.basic_ostream_char* _Ostr, std.basic_string_char* _Str)
         {
             uint _Size;
             sbyte* _Ptr;
@@ -682,7 +682,7 @@ namespace ASD_CPP2C
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool IsEqual(@std.basic_string_char* _Left, sbyte* _Right)
+        internal unsafe static bool IsEqual(std.basic_string_char* _Left, sbyte* _Right)
         {
             bool result;
             result = _Equal(_Left, _Right);
@@ -695,7 +695,7 @@ namespace ASD_CPP2C
         /// capacity reallocates through _Resize_reallocate; growing within capacity value-initialises the new tail
         /// in place.
         /// </summary>
-        internal unsafe static void _Resize(std.vector_Mat* self, uint _Newsize, @std._Value_init_tag* _Val)
+        internal unsafe static void _Resize(std.vector_Mat* self, uint _Newsize, std._Value_init_tag* _Val)
         {
             uint count;
             cv.Mat* newLast;
@@ -735,7 +735,7 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void construct(@std.allocator_Mat* __unnamed000, cv.Mat* _Ptr, cv.Mat* source)
+        internal unsafe static void construct(std.allocator_Mat* __unnamed000, cv.Mat* _Ptr, cv.Mat* source)
         {
             CopyConstruct(_Ptr, source);
         }
@@ -827,7 +827,7 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static std.basic_string_char* allocate(@std.allocator_basic_string_char* self, uint _Count)
+        internal unsafe static std.basic_string_char* allocate(std.allocator_basic_string_char* self, uint _Count)
         {
             uint size;
             void* result;
@@ -855,7 +855,7 @@ namespace ASD_CPP2C
         /// Same 1.5x growth rule for 16-byte elements, capped at 268435455 (0x0FFFFFFF, the largest
         /// count whose byte size fits in 32 bits).
         /// </summary>
-        internal unsafe static uint _Calculate_growth(@std.vector_DMatch* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(std.vector_DMatch* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -885,7 +885,7 @@ namespace ASD_CPP2C
         /// Same 1.5x growth rule for 56-byte cv.Mat elements, capped at 76695844 elements (about 4
         /// GB / 56).
         /// </summary>
-        internal unsafe static uint _Calculate_growth(@std.vector_Mat* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(std.vector_Mat* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -921,7 +921,7 @@ namespace ASD_CPP2C
         /// An empty string equals only an empty stored string.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool _Equal(@std.basic_string_char* self, sbyte* _Ptr)
+        internal unsafe static bool _Equal(std.basic_string_char* self, sbyte* _Ptr)
         {
             sbyte* end;
             sbyte* data;
@@ -966,7 +966,7 @@ namespace ASD_CPP2C
         /// so the vector is empty afterwards; any previous buffer has to be released before this
         /// call.
         /// </summary>
-        internal unsafe static void _Buy_raw(@std.vector_bc* self, uint _Newcapacity)
+        internal unsafe static void _Buy_raw(std.vector_bc* self, uint _Newcapacity)
         {
             cv.bc* result;
             result = allocate((std.allocator_bc*)self, _Newcapacity);
@@ -1002,7 +1002,7 @@ namespace ASD_CPP2C
             ((int*)end)[0] = (int)((byte*)result + (int)_Newcapacity);
         }
 
-        internal unsafe static cv.bc* allocate(@std.allocator_bc* self, uint _Count)
+        internal unsafe static cv.bc* allocate(std.allocator_bc* self, uint _Count)
         {
             uint size;
             void* result;
@@ -1073,7 +1073,7 @@ namespace ASD_CPP2C
             ((int*)self + 1)[0] = ((int*)self + 1)[0] + 16;
         }
 
-        internal unsafe static void Destruct(@std.ey* self)
+        internal unsafe static void Destruct(std.ey* self)
         {
         }
 
@@ -1081,7 +1081,7 @@ namespace ASD_CPP2C
         /// Move construction: the source's three pointers are zeroed so that destroying _Right
         /// afterwards frees nothing that self now owns.
         /// </summary>
-        internal unsafe static @std.vector_Point* MoveConstruct(@std.vector_Point* self, @std.vector_Point* _Right)
+        internal unsafe static std.vector_Point* MoveConstruct(std.vector_Point* self, std.vector_Point* _Right)
         {
             int first;
             int last;
@@ -1177,14 +1177,14 @@ namespace ASD_CPP2C
         {
         }
 
-        internal static unsafe @std.vector_double* Assign(@std.vector_double* self, @std.vector_double* _Right)
+        internal static unsafe std.vector_double* Assign(std.vector_double* self, std.vector_double* _Right)
         {
             double* _First;
             double* _Last;
-            @std.forward_iterator_tag _0;
+            std.forward_iterator_tag _0;
             if (self != _Right)
             {
-                _0 = default(@std.forward_iterator_tag);
+                _0 = default(std.forward_iterator_tag);
                 _First = (double*)((int*)_Right + 0)[0];
                 _Last = (double*)((int*)_Right + 1)[0];
                 _Assign_range(self, _First, _Last, _0);
@@ -1196,7 +1196,7 @@ namespace ASD_CPP2C
         /// Resize for the double vector. Shrinking only moves last, since doubles need no
         /// destruction. Growing follows the same capacity split as for the cv.Mat vector.
         /// </summary>
-        internal static unsafe void _Resize(@std.vector_double* self, uint _Newsize, @std._Value_init_tag* _Val)
+        internal static unsafe void _Resize(std.vector_double* self, uint _Newsize, std._Value_init_tag* _Val)
         {
             uint count;
             int last;
@@ -1221,7 +1221,7 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void Destruct(@std._Tidy_guard_vector_double* self)
+        internal unsafe static void Destruct(std._Tidy_guard_vector_double* self)
         {
             uint first;
             first = *((uint*)self + 0);
@@ -1234,7 +1234,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same 1.5x growth rule for 8-byte elements, capped at 536870911.
         /// </summary>
-        internal unsafe static uint _Calculate_growth(@std.vector_Point* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(std.vector_Point* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -1260,14 +1260,14 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal static unsafe @std.vector_int* Assign(std.vector_int* self, std.vector_int* _Right)
+        internal static unsafe std.vector_int* Assign(std.vector_int* self, std.vector_int* _Right)
         {
             int* _First;
             int* _Last;
-            @std.forward_iterator_tag _0;
+            std.forward_iterator_tag _0;
             if (self != _Right)
             {
-                _0 = default(@std.forward_iterator_tag);
+                _0 = default(std.forward_iterator_tag);
                 _First = (int*)((int*)_Right + 0)[0];
                 _Last = (int*)((int*)_Right + 1)[0];
                 _Assign_range(self, _First, _Last, _0);
@@ -1284,7 +1284,7 @@ namespace ASD_CPP2C
             *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 8);
         }
 
-        internal unsafe static double* allocate(@std.allocator_double* self, uint _Count)
+        internal unsafe static double* allocate(std.allocator_double* self, uint _Count)
         {
             uint size;
             void* result;
@@ -1312,7 +1312,7 @@ namespace ASD_CPP2C
         /// Assigns a double range: it reallocates only if the new size exceeds capacity, then
         /// copies byte-wise with memmove and sets last. Old contents need no destruction.
         /// </summary>
-        internal unsafe static void _Assign_range(std.vector_double* self, double* _First, double* _Last, @std.forward_iterator_tag __unnamed002)
+        internal unsafe static void _Assign_range(std.vector_double* self, double* _First, double* _Last, std.forward_iterator_tag __unnamed002)
         {
             uint byteCount;
             sbyte* first;
@@ -1334,7 +1334,7 @@ namespace ASD_CPP2C
         /// Resize for the int vector: new elements are filled with *_Val rather than
         /// value-initialised.
         /// </summary>
-        internal unsafe static void _Resize(@std.vector_int* self, uint _Newsize, int* _Val)
+        internal unsafe static void _Resize(std.vector_int* self, uint _Newsize, int* _Val)
         {
             uint count;
             int last;
@@ -1362,7 +1362,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same 1.5x growth rule for 8-byte double elements, capped at 536870911.
         /// </summary>
-        internal unsafe static uint _Calculate_growth(@std.vector_double* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(std.vector_double* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -1391,7 +1391,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same 1.5x growth rule for 4-byte int elements, capped at 1073741823.
         /// </summary>
-        internal unsafe static uint _Calculate_growth(@std.vector_int* self, uint _Newsize)
+        internal unsafe static uint _Calculate_growth(std.vector_int* self, uint _Newsize)
         {
             uint capacity;
             uint result;
@@ -1417,7 +1417,7 @@ namespace ASD_CPP2C
             return result;
         }
 
-        internal unsafe static int* allocate(@std.allocator_int* self, uint _Count)
+        internal unsafe static int* allocate(std.allocator_int* self, uint _Count)
         {
             uint size;
             void* result;
@@ -1441,7 +1441,7 @@ namespace ASD_CPP2C
             return (int*)result;
         }
 
-        internal unsafe static double* _Uninitialized_move(double* _First, double* _Last, double* _Dest, @std.allocator_double* _Al)
+        internal unsafe static double* _Uninitialized_move(double* _First, double* _Last, double* _Dest, std.allocator_double* _Al)
         {
             int n;
             n = (int)((byte*)_Last - (byte*)_First);
@@ -1452,7 +1452,7 @@ namespace ASD_CPP2C
         /// <summary>
         /// Same assignment as the double version, for int elements.
         /// </summary>
-        internal static unsafe void _Assign_range(std.vector_int* self, int* _First, int* _Last, @std.forward_iterator_tag __unnamed002)
+        internal static unsafe void _Assign_range(std.vector_int* self, int* _First, int* _Last, std.forward_iterator_tag __unnamed002)
         {
             uint byteCount;
             sbyte* first;
@@ -1470,7 +1470,7 @@ namespace ASD_CPP2C
             ((int*)self + 1)[0] = (int)(first + byteCount);
         }
 
-        internal unsafe static int* _Uninitialized_move(int* _First, int* _Last, int* _Dest, @std.allocator_int* _Al)
+        internal unsafe static int* _Uninitialized_move(int* _First, int* _Last, int* _Dest, std.allocator_int* _Al)
         {
             int n;
             n = (int)((byte*)_Last - (byte*)_First);
@@ -1478,7 +1478,7 @@ namespace ASD_CPP2C
             return (int*)((byte*)_Dest + (n >> 2) * 4);
         }
 
-        internal unsafe static double* _Uninitialized_copy(double* _First, double* _Last, double* _Dest, @std.allocator_double* _Al)
+        internal unsafe static double* _Uninitialized_copy(double* _First, double* _Last, double* _Dest, std.allocator_double* _Al)
         {
             int n;
             n = (int)((byte*)_Last - (byte*)_First);
@@ -1486,11 +1486,11 @@ namespace ASD_CPP2C
             return (double*)((byte*)_Dest + (n >> 3) * 8);
         }
 
-        internal unsafe static void Destruct(@std.fb* self)
+        internal unsafe static void Destruct(std.fb* self)
         {
         }
 
-        internal unsafe static void _Buy_raw(@std.vector_int* self, uint _Newcapacity)
+        internal unsafe static void _Buy_raw(std.vector_int* self, uint _Newcapacity)
         {
             int* result;
             result = allocate((std.allocator_int*)self, _Newcapacity);
