@@ -12,23 +12,22 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int Alloc(FileBufferW* buffer, char* szFilePath, ulong dwBufferSize, uint dwThresholdBufferSize)
 	{
-		bool flag = true;
 		*(long*)((nint)buffer + 2066) = 0L;
 		*(long*)((nint)buffer + 2074) = 0L;
-		int num;
+		int fileMode;
 		if (dwBufferSize > dwThresholdBufferSize)
 		{
-			num = 1;
+			fileMode = 1;
 		}
 		else
 		{
-			num = 0;
+			fileMode = 0;
 		}
-		*(int*)((nint)buffer + 2094) = num;
+		*(int*)((nint)buffer + 2094) = fileMode;
 		// File mode reuses an already open handle and mapping when the buffer is in file mode
 		// (kind 1 at offset 4) and the recorded size at offset 2082 is at least dwBufferSize, so
 		// growing the request, or coming back from memory mode, reopens the file.
-		if (num != 0)
+		if (fileMode != 0)
 		{
 			uint fileHandle = (uint)*(int*)((nint)buffer + 2054);
 			if (fileHandle != uint.MaxValue && *(int*)((nint)buffer + 2058) != 0 && *(short*)((nint)buffer + 4) == 1 && dwBufferSize <= (ulong)*(long*)((nint)buffer + 2082))
@@ -89,7 +88,7 @@ internal partial class Module1
 			*(long*)((nint)buffer + 2082) = (long)dwBufferSize;
 			// The cast to int limits memory mode to sizes below 2 GiB. This is one reason large
 			// requests belong on the file path.
-			if (MiiGlobalAlloc((MiiMemBuf*)((nint)buffer + 2098), (int)dwBufferSize) != flag)
+			if (!MiiGlobalAlloc((MiiMemBuf*)((nint)buffer + 2098), (int)dwBufferSize))
 			{
 				return 0;
 			}
@@ -276,21 +275,21 @@ internal partial class Module1
 		{
 			_Throw_bad_array_new_length();
 		}
-		uint num = _Count * 4u;
-		void* result;
-		if (num >= 4096u)
+		uint bytes = _Count * 4u;
+		void* memory;
+		if (bytes >= 4096u)
 		{
-			result = _Allocate_manually_vector_aligned(num);
+			memory = _Allocate_manually_vector_aligned(bytes);
 		}
-		else if (num != 0u)
+		else if (bytes != 0u)
 		{
-			result = @new(num);
+			memory = @new(bytes);
 		}
 		else
 		{
-			result = null;
+			memory = null;
 		}
-		return (CImgBlock**)result;
+		return (CImgBlock**)memory;
 	}
 
 	/// <summary>
@@ -299,9 +298,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CImgBlock** _Uninitialized_move(CImgBlock** _First, CImgBlock** _Last, CImgBlock** _Dest, std.allocator_CImgBlock_ptr* _Al)
 	{
-		int num = (int)((nint)_Last - (nint)_First);
-		memmove((void*)_Dest, (void*)_First, (uint)num);
-		return (CImgBlock**)((num >> 2) * 4 + (nint)_Dest);
+		int bytes = (int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, (uint)bytes);
+		return (CImgBlock**)((bytes >> 2) * 4 + (nint)_Dest);
 	}
 
 	internal static unsafe uint _Calculate_growth(std.vector_uint* vector, uint _Newsize)
@@ -326,28 +325,28 @@ internal partial class Module1
 		{
 			_Throw_bad_array_new_length();
 		}
-		uint num = _Count * 4u;
-		void* result;
-		if (num >= 4096u)
+		uint bytes = _Count * 4u;
+		void* memory;
+		if (bytes >= 4096u)
 		{
-			result = _Allocate_manually_vector_aligned(num);
+			memory = _Allocate_manually_vector_aligned(bytes);
 		}
-		else if (num != 0u)
+		else if (bytes != 0u)
 		{
-			result = @new(num);
+			memory = @new(bytes);
 		}
 		else
 		{
-			result = null;
+			memory = null;
 		}
-		return (uint*)result;
+		return (uint*)memory;
 	}
 
 	internal static unsafe uint* _Uninitialized_move(uint* _First, uint* _Last, uint* _Dest, std.allocator_uint* _Al)
 	{
-		int num = (int)((nint)_Last - (nint)_First);
-		memmove((void*)_Dest, (void*)_First, (uint)num);
-		return (uint*)((num >> 2) * 4 + (nint)_Dest);
+		int bytes = (int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, (uint)bytes);
+		return (uint*)((bytes >> 2) * 4 + (nint)_Dest);
 	}
 
 	/// <summary>
@@ -378,15 +377,15 @@ internal partial class Module1
 			GlobalUnlock((void*)vlHandle);
 			GlobalFree((void*)*(int*)pBuf);
 		}
-		void* ptr = GlobalAlloc(66u, (uint)nBufSize);
-		*(int*)pBuf = (int)ptr;
+		void* handle = GlobalAlloc(66u, (uint)nBufSize);
+		*(int*)pBuf = (int)handle;
 		// On failure the handle field is left at 0, and the pointer and size fields keep their old
 		// values.
-		if (ptr == null)
+		if (handle == null)
 		{
 			return false;
 		}
-		*(int*)((nint)pBuf + 4) = (int)GlobalLock(ptr);
+		*(int*)((nint)pBuf + 4) = (int)GlobalLock(handle);
 		*(int*)((nint)pBuf + 8) = nBufSize;
 		return true;
 	}
@@ -417,10 +416,10 @@ internal partial class Module1
 		{
 			GlobalFree((void*)oldHandle);
 		}
-		uint num = (uint)(h * rowBytes);
-		void* value = GlobalAlloc(66u, num);
-		*(int*)hImBuf = (int)value;
-		if (value == null)
+		uint bytes = (uint)(h * rowBytes);
+		void* handle = GlobalAlloc(66u, bytes);
+		*(int*)hImBuf = (int)handle;
+		if (handle == null)
 		{
 			return false;
 		}
@@ -428,9 +427,9 @@ internal partial class Module1
 		*(int*)((nint)ImBuf + 12) = h;
 		*(short*)ImBuf = (short)depth;
 		*(int*)((nint)ImBuf + 4) = rowBytes;
-		void* ptr = GlobalLock((void*)*(int*)hImBuf);
-		*(int*)((nint)ImBuf + 16) = (int)ptr;
-		*(int*)((nint)ImBuf + 24) = (int)((int)num + (nint)ptr);
+		void* data = GlobalLock((void*)*(int*)hImBuf);
+		*(int*)((nint)ImBuf + 16) = (int)data;
+		*(int*)((nint)ImBuf + 24) = (int)((int)bytes + (nint)data);
 		return true;
 	}
 
@@ -491,21 +490,21 @@ internal partial class Module1
 		{
 			_Throw_bad_array_new_length();
 		}
-		uint num = _Count * 2u;
-		void* result;
-		if (num >= 4096u)
+		uint bytes = _Count * 2u;
+		void* memory;
+		if (bytes >= 4096u)
 		{
-			result = _Allocate_manually_vector_aligned(num);
+			memory = _Allocate_manually_vector_aligned(bytes);
 		}
-		else if (num != 0u)
+		else if (bytes != 0u)
 		{
-			result = @new(num);
+			memory = @new(bytes);
 		}
 		else
 		{
-			result = null;
+			memory = null;
 		}
-		return (char*)result;
+		return (char*)memory;
 	}
 
 	/// <summary>
@@ -536,15 +535,15 @@ internal partial class Module1
 			}
 			while (_UVal > 4294967295ul);
 		}
-		uint value = (uint)_UVal;
+		uint remaining = (uint)_UVal;
 		do
 		{
 			_RNext--;
-			uint valueNext = value / 10u;
-			*_RNext = (sbyte)((int)value - (int)valueNext * 10 + 48);
-			value = valueNext;
+			uint remainingNext = remaining / 10u;
+			*_RNext = (sbyte)((int)remaining - (int)remainingNext * 10 + 48);
+			remaining = remainingNext;
 		}
-		while (value != 0u);
+		while (remaining != 0u);
 		return _RNext;
 	}
 
@@ -601,8 +600,7 @@ internal partial class Module1
 		uint processEnd = dwPrcH + (uint)*(int*)((nint)mask + 496);
 		*(int*)((nint)mask + 504) = (int)processEnd;
 		*(int*)((nint)mask + 508) = (int)(processEnd + dwPrcH);
-		short result = (short)AllocOutputBuffer(mask, dwWidth, wDepth);
-		return result;
+		return (short)AllocOutputBuffer(mask, dwWidth, wDepth);
 	}
 
 	internal static unsafe short SetUnsharpParam(CIpMask* mask, double dGain, int nDiffLimit)
@@ -733,12 +731,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int SetTemplate(CIpMatch* match, byte* lpImgSrc, int width, int height, int depth, int rowBytes)
 	{
-		int num = -1;
+		int status = -1;
 		if (CV_Imgbuf2Mat_8U(lpImgSrc, width, height, depth, rowBytes, (cv.Mat*)((nint)match + 72), true))
 		{
-			num = -num;
+			status = -status;
 		}
-		return num;
+		return status;
 	}
 
 	internal static unsafe int Match(CIpMatch* match, byte* lpImgSrc, int width, int height, int depth, int rowBytes)
@@ -846,21 +844,21 @@ internal partial class Module1
 		{
 			_Throw_bad_array_new_length();
 		}
-		uint num = _Count * 40u;
-		void* result;
-		if (num >= 4096u)
+		uint bytes = _Count * 40u;
+		void* memory;
+		if (bytes >= 4096u)
 		{
-			result = _Allocate_manually_vector_aligned(num);
+			memory = _Allocate_manually_vector_aligned(bytes);
 		}
-		else if (num != 0u)
+		else if (bytes != 0u)
 		{
-			result = @new(num);
+			memory = @new(bytes);
 		}
 		else
 		{
-			result = null;
+			memory = null;
 		}
-		return (std.tuple_bc_double_ae*)result;
+		return (std.tuple_bc_double_ae*)memory;
 	}
 
 	internal static unsafe void _Buy_raw(std.vector_Mat* vector, uint _Newcapacity)
@@ -1051,21 +1049,21 @@ internal partial class Module1
 		{
 			_Throw_bad_array_new_length();
 		}
-		uint num = _Count * 16u;
-		void* result;
-		if (num >= 4096u)
+		uint bytes = _Count * 16u;
+		void* memory;
+		if (bytes >= 4096u)
 		{
-			result = _Allocate_manually_vector_aligned(num);
+			memory = _Allocate_manually_vector_aligned(bytes);
 		}
-		else if (num != 0u)
+		else if (bytes != 0u)
 		{
-			result = @new(num);
+			memory = @new(bytes);
 		}
 		else
 		{
-			result = null;
+			memory = null;
 		}
-		return (cv.Rect*)result;
+		return (cv.Rect*)memory;
 	}
 
 	/// <summary>

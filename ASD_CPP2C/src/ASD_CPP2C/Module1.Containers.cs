@@ -503,7 +503,7 @@ namespace ASD_CPP2C
         /// Builds a 40-byte match result: the position at 0, the 16 extra bytes at 8, the score at
         /// 24 and zero at 32.
         /// </summary>
-        internal unsafe static void Construct(std.tuple_bc_double_ae* self, std._Exact_args_t __unnamed000, cv.bc* _Pos, double* _Score, c.ae* _Extra)
+        internal unsafe static void Construct(std.tuple_bc_double_ae* self, std._Exact_args_t _Tag, cv.bc* _Pos, double* _Score, c.ae* _Extra)
         {
             *((long*)self + 0) = *(long*)_Pos;
             *((long*)self + 1) = *((long*)_Extra + 0);

@@ -107,12 +107,12 @@ namespace ASD_CPP2C
         internal unsafe static void swap(std.basic_string_char* self, std.basic_string_char* _Right)
         {
             int i;
-            int value;
+            int temp;
             for (i = 0; i < 6; i++)
             {
-                value = ((int*)self + i)[0];
+                temp = ((int*)self + i)[0];
                 ((int*)self + i)[0] = ((int*)_Right + i)[0];
-                ((int*)_Right + i)[0] = value;
+                ((int*)_Right + i)[0] = temp;
             }
         }
 
@@ -120,7 +120,7 @@ namespace ASD_CPP2C
         /// First index at or after _Start_at where the _Needle_size characters of _Needle occur in
         /// the haystack; an empty needle is found at _Start_at. 0xFFFFFFFF when there is none.
         /// </summary>
-        internal unsafe static uint _Traits_find(char* _Haystack, uint _Hay_size, uint _Start_at, char* _Needle, uint _Needle_size, std.cc __unnamed005)
+        internal unsafe static uint _Traits_find(char* _Haystack, uint _Hay_size, uint _Start_at, char* _Needle, uint _Needle_size, std.cc _Tag)
         {
             uint i;
             uint j;

@@ -36,11 +36,11 @@ namespace ASD_CPP2C
         /// </summary>
         internal unsafe static void Destruct(cv.ck* self)
         {
-            uint ptr;
-            ptr = *((uint*)self + 1);
-            if (ptr != 0)
+            uint rep;
+            rep = *((uint*)self + 1);
+            if (rep != 0)
             {
-                _Decref(ptr);
+                _Decref(rep);
             }
         }
 
@@ -51,28 +51,26 @@ namespace ASD_CPP2C
 
         internal unsafe static int HasImage(CARP* self)
         {
-            int result;
-            result = HasImageData(self);
-            return result;
+            return HasImageData(self);
         }
 
         internal unsafe static void Destruct(cv.co* self)
         {
-            uint ptr;
-            ptr = *((uint*)self + 1);
-            if (ptr != 0)
+            uint rep;
+            rep = *((uint*)self + 1);
+            if (rep != 0)
             {
-                _Decref(ptr);
+                _Decref(rep);
             }
         }
 
         internal unsafe static void Destruct(cv.cp* self)
         {
-            uint ptr;
-            ptr = *((uint*)self + 1);
-            if (ptr != 0)
+            uint rep;
+            rep = *((uint*)self + 1);
+            if (rep != 0)
             {
-                _Decref(ptr);
+                _Decref(rep);
             }
         }
 
@@ -197,8 +195,7 @@ namespace ASD_CPP2C
                     return result;
                 }
             }
-            result = -1;
-            return result;
+            return -1;
         }
 
         internal unsafe static void Destruct(std.dc* self)
@@ -240,16 +237,12 @@ namespace ASD_CPP2C
 
         internal unsafe static cv.Mat* Subscript(std.vector_Mat* self, uint _Pos)
         {
-            cv.Mat* result;
-            result = (cv.Mat*)((int)(_Pos * 56) + *((int*)self + 0));
-            return result;
+            return (cv.Mat*)((int)(_Pos * 56) + *((int*)self + 0));
         }
 
         internal unsafe static uint size(std.vector_Mat* self)
         {
-            uint result;
-            result = (uint)((*((int*)self + 1) - *((int*)self + 0)) / 56);
-            return result;
+            return (uint)((*((int*)self + 1) - *((int*)self + 0)) / 56);
         }
 
         /// <summary>
@@ -320,13 +313,13 @@ namespace ASD_CPP2C
         /// </summary>
         internal unsafe static sbyte* c_str(std.basic_string_char* self)
         {
-            sbyte* result;
-            result = (sbyte*)self;
+            sbyte* data;
+            data = (sbyte*)self;
             if ((uint)((int*)self + 5)[0] >= 16)
             {
-                result = (sbyte*)*((int*)self + 0);
+                data = (sbyte*)*((int*)self + 0);
             }
-            return result;
+            return data;
         }
 
         /// <summary>
@@ -344,7 +337,7 @@ namespace ASD_CPP2C
                 {
                     end++;
                 }
-                while (((sbyte*)end)[0] != 0);
+                while (end[0] != 0);
             }
             length = (int)end - (int)_Ptr;
             return assign(self, _Ptr, (uint)length);
@@ -439,7 +432,7 @@ namespace ASD_CPP2C
         internal unsafe static cv.Vec4i* allocate(std.allocator_Vec4i* self, uint _Count)
         {
             uint size;
-            void* result;
+            void* block;
             if (_Count > 268435455)
             {
                 _Throw_bad_array_new_length();
@@ -447,17 +440,17 @@ namespace ASD_CPP2C
             size = _Count << 4;
             if (size >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(size);
+                block = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
-                result = @new(size);
+                block = @new(size);
             }
             else
             {
-                result = null;
+                block = null;
             }
-            return (cv.Vec4i*)result;
+            return (cv.Vec4i*)block;
         }
 
         internal unsafe static std.allocator_Point* _Getal(std.vector_Point* self)
@@ -472,7 +465,7 @@ namespace ASD_CPP2C
         internal unsafe static cv.Point* allocate(std.allocator_Point* self, uint _Count)
         {
             uint size;
-            void* result;
+            void* block;
             if (_Count > 536870911)
             {
                 _Throw_bad_array_new_length();
@@ -480,17 +473,17 @@ namespace ASD_CPP2C
             size = _Count << 3;
             if (size >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(size);
+                block = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
-                result = @new(size);
+                block = @new(size);
             }
             else
             {
-                result = null;
+                block = null;
             }
-            return (cv.Point*)result;
+            return (cv.Point*)block;
         }
 
         internal static unsafe void _Destroy(std.vector_bc* self, cv.bc* _First, cv.bc* _Last)
@@ -527,8 +520,7 @@ namespace ASD_CPP2C
             {
                 flags |= 16;
             }
-            result = flags;
-            return result;
+            return flags;
         }
 
         internal unsafe static std.allocator_double* _Getal(std.vector_double* self)
@@ -543,7 +535,7 @@ namespace ASD_CPP2C
         internal unsafe static cv.DMatch* allocate(std.allocator_DMatch* self, uint _Count)
         {
             uint size;
-            void* result;
+            void* block;
             if (_Count > 268435455)
             {
                 _Throw_bad_array_new_length();
@@ -551,17 +543,17 @@ namespace ASD_CPP2C
             size = _Count << 4;
             if (size >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(size);
+                block = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
-                result = @new(size);
+                block = @new(size);
             }
             else
             {
-                result = null;
+                block = null;
             }
-            return (cv.DMatch*)result;
+            return (cv.DMatch*)block;
         }
 
         internal static unsafe void _Destroy(std.vector_Mat* self, cv.Mat* _First, cv.Mat* _Last)
@@ -581,7 +573,7 @@ namespace ASD_CPP2C
         internal unsafe static cv.Mat* allocate(std.allocator_Mat* self, uint _Count)
         {
             uint size;
-            void* result;
+            void* block;
             if (_Count > 76695844)
             {
                 _Throw_bad_array_new_length();
@@ -589,17 +581,17 @@ namespace ASD_CPP2C
             size = _Count * 56;
             if (size >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(size);
+                block = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
-                result = @new(size);
+                block = @new(size);
             }
             else
             {
-                result = null;
+                block = null;
             }
-            return (cv.Mat*)result;
+            return (cv.Mat*)block;
         }
 
         internal unsafe static std.allocator_int* _Getal(std.vector_int* self)
@@ -684,9 +676,7 @@ namespace ASD_CPP2C
         [return: MarshalAs(UnmanagedType.U1)]
         internal unsafe static bool IsEqual(std.basic_string_char* _Left, sbyte* _Right)
         {
-            bool result;
-            result = _Equal(_Left, _Right);
-            return result;
+            return _Equal(_Left, _Right);
         }
 
         /// <summary>
@@ -735,7 +725,7 @@ namespace ASD_CPP2C
             }
         }
 
-        internal unsafe static void construct(std.allocator_Mat* __unnamed000, cv.Mat* _Ptr, cv.Mat* source)
+        internal unsafe static void construct(std.allocator_Mat* _Al, cv.Mat* _Ptr, cv.Mat* source)
         {
             CopyConstruct(_Ptr, source);
         }
@@ -775,21 +765,21 @@ namespace ASD_CPP2C
         /// </summary>
         internal unsafe static void Destruct(std._Tidy_guard_vector_uchar* self)
         {
-            uint first;
-            first = *((uint*)self + 0);
-            if (first != 0)
+            uint target;
+            target = *((uint*)self + 0);
+            if (target != 0)
             {
-                _Tidy((std.vector_uchar*)first);
+                _Tidy((std.vector_uchar*)target);
             }
         }
 
         internal unsafe static void Destruct(std._Tidy_guard_vector_bc* self)
         {
-            uint first;
-            first = *((uint*)self + 0);
-            if (first != 0)
+            uint target;
+            target = *((uint*)self + 0);
+            if (target != 0)
             {
-                _Tidy((std.vector_bc*)first);
+                _Tidy((std.vector_bc*)target);
             }
         }
 
@@ -802,7 +792,7 @@ namespace ASD_CPP2C
         internal static unsafe uint _Calculate_growth(std.vector_basic_string_char* self, uint _Newsize)
         {
             uint capacity;
-            uint result;
+            uint newCapacity;
             uint half;
             capacity = (uint)((((int*)self + 2)[0] - ((int*)self + 0)[0]) / 24);
             half = capacity >> 1;
@@ -813,24 +803,24 @@ namespace ASD_CPP2C
                 capacity = half + capacity;
                 if (capacity >= _Newsize)
                 {
-                    result = capacity;
+                    newCapacity = capacity;
                 }
                 else
                 {
-                    result = _Newsize;
+                    newCapacity = _Newsize;
                 }
             }
             else
             {
-                result = 178956970;
+                newCapacity = 178956970;
             }
-            return result;
+            return newCapacity;
         }
 
         internal unsafe static std.basic_string_char* allocate(std.allocator_basic_string_char* self, uint _Count)
         {
             uint size;
-            void* result;
+            void* block;
             if (_Count > 178956970)
             {
                 _Throw_bad_array_new_length();
@@ -838,17 +828,17 @@ namespace ASD_CPP2C
             size = _Count * 24;
             if (size >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(size);
+                block = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
-                result = @new(size);
+                block = @new(size);
             }
             else
             {
-                result = null;
+                block = null;
             }
-            return (std.basic_string_char*)result;
+            return (std.basic_string_char*)block;
         }
 
         /// <summary>
@@ -858,7 +848,7 @@ namespace ASD_CPP2C
         internal unsafe static uint _Calculate_growth(std.vector_DMatch* self, uint _Newsize)
         {
             uint capacity;
-            uint result;
+            uint newCapacity;
             uint half;
             capacity = (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 4);
             half = capacity >> 1;
@@ -867,18 +857,18 @@ namespace ASD_CPP2C
                 capacity += half;
                 if (capacity >= _Newsize)
                 {
-                    result = capacity;
+                    newCapacity = capacity;
                 }
                 else
                 {
-                    result = _Newsize;
+                    newCapacity = _Newsize;
                 }
             }
             else
             {
-                result = 268435455;
+                newCapacity = 268435455;
             }
-            return result;
+            return newCapacity;
         }
 
         /// <summary>
@@ -888,7 +878,7 @@ namespace ASD_CPP2C
         internal unsafe static uint _Calculate_growth(std.vector_Mat* self, uint _Newsize)
         {
             uint capacity;
-            uint result;
+            uint newCapacity;
             uint half;
             capacity = (uint)((((int*)self + 2)[0] - ((int*)self + 0)[0]) / 56);
             half = capacity >> 1;
@@ -897,18 +887,18 @@ namespace ASD_CPP2C
                 capacity = half + capacity;
                 if (capacity >= _Newsize)
                 {
-                    result = capacity;
+                    newCapacity = capacity;
                 }
                 else
                 {
-                    result = _Newsize;
+                    newCapacity = _Newsize;
                 }
             }
             else
             {
-                result = 76695844;
+                newCapacity = 76695844;
             }
-            return result;
+            return newCapacity;
         }
 
         internal unsafe static std.allocator_Mat* Construct(std.allocator_Mat* self)
@@ -928,7 +918,7 @@ namespace ASD_CPP2C
             uint size;
             uint length;
             uint i;
-            int result;
+            int equal;
             end = _Ptr;
             if (*_Ptr != 0)
             {
@@ -936,7 +926,7 @@ namespace ASD_CPP2C
                 {
                     end++;
                 }
-                while (((sbyte*)end)[0] != 0);
+                while (end[0] != 0);
             }
             length = (uint)((int)end - (int)_Ptr);
             data = (sbyte*)self;
@@ -945,20 +935,20 @@ namespace ASD_CPP2C
                 data = (sbyte*)*((int*)self + 0);
             }
             size = ((uint*)self + 4)[0];
-            result = 0;
+            equal = 0;
             if (size == length)
             {
-                result = 1;
+                equal = 1;
                 for (i = 0; i < size; i++)
                 {
                     if ((byte)data[i] != (byte)_Ptr[i])
                     {
-                        result = 0;
+                        equal = 0;
                         break;
                     }
                 }
             }
-            return (byte)result != 0;
+            return (byte)equal != 0;
         }
 
         /// <summary>
@@ -968,11 +958,11 @@ namespace ASD_CPP2C
         /// </summary>
         internal unsafe static void _Buy_raw(std.vector_bc* self, uint _Newcapacity)
         {
-            cv.bc* result;
-            result = allocate((std.allocator_bc*)self, _Newcapacity);
-            *((int*)self + 0) = (int)result;
-            *((int*)self + 1) = (int)result;
-            *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 8);
+            cv.bc* buffer;
+            buffer = allocate((std.allocator_bc*)self, _Newcapacity);
+            *((int*)self + 0) = (int)buffer;
+            *((int*)self + 1) = (int)buffer;
+            *((int*)self + 2) = (int)((byte*)buffer + _Newcapacity * 8);
         }
 
         /// <summary>
@@ -980,32 +970,32 @@ namespace ASD_CPP2C
         /// </summary>
         internal unsafe static void _Buy_raw(std.vector_uchar* self, uint _Newcapacity)
         {
-            void* result;
+            void* buffer;
             byte** last;
             nint end;
             last = (byte**)((byte*)self + 4);
             end = (nint)self + 8;
             if (_Newcapacity >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(_Newcapacity);
+                buffer = _Allocate_manually_vector_aligned(_Newcapacity);
             }
             else if (_Newcapacity != 0)
             {
-                result = @new(_Newcapacity);
+                buffer = @new(_Newcapacity);
             }
             else
             {
-                result = null;
+                buffer = null;
             }
-            *(int*)self = (int)result;
-            *(int*)last = (int)result;
-            ((int*)end)[0] = (int)((byte*)result + (int)_Newcapacity);
+            *(int*)self = (int)buffer;
+            *(int*)last = (int)buffer;
+            ((int*)end)[0] = (int)((byte*)buffer + (int)_Newcapacity);
         }
 
         internal unsafe static cv.bc* allocate(std.allocator_bc* self, uint _Count)
         {
             uint size;
-            void* result;
+            void* block;
             if (_Count > 536870911)
             {
                 _Throw_bad_array_new_length();
@@ -1013,17 +1003,17 @@ namespace ASD_CPP2C
             size = _Count * 8;
             if (size >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(size);
+                block = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
-                result = @new(size);
+                block = @new(size);
             }
             else
             {
-                result = null;
+                block = null;
             }
-            return (cv.bc*)result;
+            return (cv.bc*)block;
         }
 
         /// <summary>
@@ -1035,7 +1025,7 @@ namespace ASD_CPP2C
         internal unsafe static void* _Allocate_manually_vector_aligned(uint _Bytes)
         {
             uint blockSize;
-            byte* result;
+            byte* aligned;
             uint raw;
             // Adding 35 can wrap a uint; blockSize <= _Bytes catches that wrap, e.g. 0xFFFFFFF0 +
             // 35 wraps to 0x13, and routes it to _Throw_bad_array_new_length instead of allocating a tiny block.
@@ -1051,9 +1041,9 @@ namespace ASD_CPP2C
                 // that is 28 bytes above raw, which leaves room for the 4-byte back pointer at
                 // 0x101C. Adding 35 rather than 31 guarantees at least 4 bytes of gap in every
                 // case.
-                result = (byte*)(raw + 35 & 4294967264u);
-                *((int*)result - 1) = (int)raw;
-                return result;
+                aligned = (byte*)(raw + 35 & 4294967264u);
+                *((int*)aligned - 1) = (int)raw;
+                return aligned;
             }
             else
             {
@@ -1106,7 +1096,7 @@ namespace ASD_CPP2C
         {
             uint count;
             count = (uint)(int)((byte*)_Last - (byte*)_First);
-            return (cv.DMatch*)memmove((void*)((byte*)_Dest - count), (void*)_First, count);
+            return (cv.DMatch*)memmove((byte*)_Dest - count, _First, count);
         }
 
         /// <summary>
@@ -1145,25 +1135,21 @@ namespace ASD_CPP2C
         /// </summary>
         internal unsafe static int type(cv.Mat* self)
         {
-            int result;
-            result = *((int*)self + 0) & 0xfff;
-            return result;
+            return *((int*)self + 0) & 0xfff;
         }
 
         internal unsafe static uint ConvertToSize_t(cv.MatStep* self)
         {
-            uint result;
-            result = ((uint*)((byte*)self + 4))[0];
-            return result;
+            return ((uint*)((byte*)self + 4))[0];
         }
 
         internal unsafe static void Destruct(cv.cl* self)
         {
-            uint ptr;
-            ptr = *((uint*)self + 1);
-            if (ptr != 0)
+            uint rep;
+            rep = *((uint*)self + 1);
+            if (rep != 0)
             {
-                _Decref(ptr);
+                _Decref(rep);
             }
         }
 
@@ -1181,13 +1167,11 @@ namespace ASD_CPP2C
         {
             double* _First;
             double* _Last;
-            std.forward_iterator_tag _0;
             if (self != _Right)
             {
-                _0 = default(std.forward_iterator_tag);
                 _First = (double*)((int*)_Right + 0)[0];
                 _Last = (double*)((int*)_Right + 1)[0];
-                _Assign_range(self, _First, _Last, _0);
+                _Assign_range(self, _First, _Last, default(std.forward_iterator_tag));
             }
             return self;
         }
@@ -1223,11 +1207,11 @@ namespace ASD_CPP2C
 
         internal unsafe static void Destruct(std._Tidy_guard_vector_double* self)
         {
-            uint first;
-            first = *((uint*)self + 0);
-            if (first != 0)
+            uint target;
+            target = *((uint*)self + 0);
+            if (target != 0)
             {
-                _Tidy((std.vector_double*)first);
+                _Tidy((std.vector_double*)target);
             }
         }
 
@@ -1237,7 +1221,7 @@ namespace ASD_CPP2C
         internal unsafe static uint _Calculate_growth(std.vector_Point* self, uint _Newsize)
         {
             uint capacity;
-            uint result;
+            uint newCapacity;
             uint half;
             capacity = (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 3);
             half = capacity >> 1;
@@ -1246,48 +1230,46 @@ namespace ASD_CPP2C
                 capacity = half + capacity;
                 if (capacity >= _Newsize)
                 {
-                    result = capacity;
+                    newCapacity = capacity;
                 }
                 else
                 {
-                    result = _Newsize;
+                    newCapacity = _Newsize;
                 }
             }
             else
             {
-                result = 536870911;
+                newCapacity = 536870911;
             }
-            return result;
+            return newCapacity;
         }
 
         internal static unsafe std.vector_int* Assign(std.vector_int* self, std.vector_int* _Right)
         {
             int* _First;
             int* _Last;
-            std.forward_iterator_tag _0;
             if (self != _Right)
             {
-                _0 = default(std.forward_iterator_tag);
                 _First = (int*)((int*)_Right + 0)[0];
                 _Last = (int*)((int*)_Right + 1)[0];
-                _Assign_range(self, _First, _Last, _0);
+                _Assign_range(self, _First, _Last, default(std.forward_iterator_tag));
             }
             return self;
         }
 
         internal unsafe static void _Buy_raw(std.vector_double* self, uint _Newcapacity)
         {
-            double* result;
-            result = allocate((std.allocator_double*)self, _Newcapacity);
-            *((int*)self + 0) = (int)result;
-            *((int*)self + 1) = (int)result;
-            *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 8);
+            double* buffer;
+            buffer = allocate((std.allocator_double*)self, _Newcapacity);
+            *((int*)self + 0) = (int)buffer;
+            *((int*)self + 1) = (int)buffer;
+            *((int*)self + 2) = (int)((byte*)buffer + _Newcapacity * 8);
         }
 
         internal unsafe static double* allocate(std.allocator_double* self, uint _Count)
         {
             uint size;
-            void* result;
+            void* block;
             if (_Count > 536870911)
             {
                 _Throw_bad_array_new_length();
@@ -1295,24 +1277,24 @@ namespace ASD_CPP2C
             size = _Count * 8;
             if (size >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(size);
+                block = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
-                result = @new(size);
+                block = @new(size);
             }
             else
             {
-                result = null;
+                block = null;
             }
-            return (double*)result;
+            return (double*)block;
         }
 
         /// <summary>
         /// Assigns a double range: it reallocates only if the new size exceeds capacity, then
         /// copies byte-wise with memmove and sets last. Old contents need no destruction.
         /// </summary>
-        internal unsafe static void _Assign_range(std.vector_double* self, double* _First, double* _Last, std.forward_iterator_tag __unnamed002)
+        internal unsafe static void _Assign_range(std.vector_double* self, double* _First, double* _Last, std.forward_iterator_tag _Tag)
         {
             uint byteCount;
             sbyte* first;
@@ -1326,7 +1308,7 @@ namespace ASD_CPP2C
             }
             first = (sbyte*)((int*)self + 0)[0];
             byteCount = (uint)length;
-            memmove((void*)first, (void*)_First, byteCount);
+            memmove(first, _First, byteCount);
             ((int*)self + 1)[0] = (int)(first + byteCount);
         }
 
@@ -1365,7 +1347,7 @@ namespace ASD_CPP2C
         internal unsafe static uint _Calculate_growth(std.vector_double* self, uint _Newsize)
         {
             uint capacity;
-            uint result;
+            uint newCapacity;
             uint half;
             capacity = (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 3);
             half = capacity >> 1;
@@ -1374,18 +1356,18 @@ namespace ASD_CPP2C
                 capacity = half + capacity;
                 if (capacity >= _Newsize)
                 {
-                    result = capacity;
+                    newCapacity = capacity;
                 }
                 else
                 {
-                    result = _Newsize;
+                    newCapacity = _Newsize;
                 }
             }
             else
             {
-                result = 536870911;
+                newCapacity = 536870911;
             }
-            return result;
+            return newCapacity;
         }
 
         /// <summary>
@@ -1394,7 +1376,7 @@ namespace ASD_CPP2C
         internal unsafe static uint _Calculate_growth(std.vector_int* self, uint _Newsize)
         {
             uint capacity;
-            uint result;
+            uint newCapacity;
             uint half;
             capacity = (uint)(((int*)self + 2)[0] - ((int*)self + 0)[0] >> 2);
             half = capacity >> 1;
@@ -1403,24 +1385,24 @@ namespace ASD_CPP2C
                 capacity = half + capacity;
                 if (capacity >= _Newsize)
                 {
-                    result = capacity;
+                    newCapacity = capacity;
                 }
                 else
                 {
-                    result = _Newsize;
+                    newCapacity = _Newsize;
                 }
             }
             else
             {
-                result = 1073741823;
+                newCapacity = 1073741823;
             }
-            return result;
+            return newCapacity;
         }
 
         internal unsafe static int* allocate(std.allocator_int* self, uint _Count)
         {
             uint size;
-            void* result;
+            void* block;
             if (_Count > 1073741823)
             {
                 _Throw_bad_array_new_length();
@@ -1428,31 +1410,31 @@ namespace ASD_CPP2C
             size = _Count * 4;
             if (size >= 4096)
             {
-                result = _Allocate_manually_vector_aligned(size);
+                block = _Allocate_manually_vector_aligned(size);
             }
             else if (size != 0)
             {
-                result = @new(size);
+                block = @new(size);
             }
             else
             {
-                result = null;
+                block = null;
             }
-            return (int*)result;
+            return (int*)block;
         }
 
         internal unsafe static double* _Uninitialized_move(double* _First, double* _Last, double* _Dest, std.allocator_double* _Al)
         {
-            int n;
-            n = (int)((byte*)_Last - (byte*)_First);
-            memmove((void*)_Dest, (void*)_First, (uint)n);
-            return (double*)((byte*)_Dest + (n >> 3) * 8);
+            int byteCount;
+            byteCount = (int)((byte*)_Last - (byte*)_First);
+            memmove(_Dest, _First, (uint)byteCount);
+            return (double*)((byte*)_Dest + (byteCount >> 3) * 8);
         }
 
         /// <summary>
         /// Same assignment as the double version, for int elements.
         /// </summary>
-        internal static unsafe void _Assign_range(std.vector_int* self, int* _First, int* _Last, std.forward_iterator_tag __unnamed002)
+        internal static unsafe void _Assign_range(std.vector_int* self, int* _First, int* _Last, std.forward_iterator_tag _Tag)
         {
             uint byteCount;
             sbyte* first;
@@ -1466,24 +1448,24 @@ namespace ASD_CPP2C
             }
             first = (sbyte*)((int*)self + 0)[0];
             byteCount = (uint)length;
-            memmove((void*)first, (void*)_First, byteCount);
+            memmove(first, _First, byteCount);
             ((int*)self + 1)[0] = (int)(first + byteCount);
         }
 
         internal unsafe static int* _Uninitialized_move(int* _First, int* _Last, int* _Dest, std.allocator_int* _Al)
         {
-            int n;
-            n = (int)((byte*)_Last - (byte*)_First);
-            memmove((void*)_Dest, (void*)_First, (uint)n);
-            return (int*)((byte*)_Dest + (n >> 2) * 4);
+            int byteCount;
+            byteCount = (int)((byte*)_Last - (byte*)_First);
+            memmove(_Dest, _First, (uint)byteCount);
+            return (int*)((byte*)_Dest + (byteCount >> 2) * 4);
         }
 
         internal unsafe static double* _Uninitialized_copy(double* _First, double* _Last, double* _Dest, std.allocator_double* _Al)
         {
-            int n;
-            n = (int)((byte*)_Last - (byte*)_First);
-            memmove((void*)_Dest, (void*)_First, (uint)n);
-            return (double*)((byte*)_Dest + (n >> 3) * 8);
+            int byteCount;
+            byteCount = (int)((byte*)_Last - (byte*)_First);
+            memmove(_Dest, _First, (uint)byteCount);
+            return (double*)((byte*)_Dest + (byteCount >> 3) * 8);
         }
 
         internal unsafe static void Destruct(std.fb* self)
@@ -1492,14 +1474,14 @@ namespace ASD_CPP2C
 
         internal unsafe static void _Buy_raw(std.vector_int* self, uint _Newcapacity)
         {
-            int* result;
-            result = allocate((std.allocator_int*)self, _Newcapacity);
-            *((int*)self + 0) = (int)result;
-            *((int*)self + 1) = (int)result;
-            *((int*)self + 2) = (int)((byte*)result + _Newcapacity * 4);
+            int* buffer;
+            buffer = allocate((std.allocator_int*)self, _Newcapacity);
+            *((int*)self + 0) = (int)buffer;
+            *((int*)self + 1) = (int)buffer;
+            *((int*)self + 2) = (int)((byte*)buffer + _Newcapacity * 4);
         }
 
-        internal unsafe static void delete(void* A_0, void* A_1, f.__clr_placement_new_t A_2)
+        internal unsafe static void delete(void* _Block, void* _Where, f.__clr_placement_new_t _Tag)
         {
         }
 
@@ -1522,7 +1504,7 @@ namespace ASD_CPP2C
             if (self != null)
             {
                 Destruct(self);
-                delete((void*)self, 192u);
+                delete(self, 192u);
             }
         }
 
