@@ -552,9 +552,9 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal static unsafe int GetSkewAngle(CIpImgPrc* processor, byte* buffer1, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int nThresh, int bSave)
+	internal static unsafe int GetSkewAngle(CIpImgPrc* processor, byte* image, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int nThresh, int bSave)
 	{
-		return DetectSkewAngle(processor, buffer1, dwWidth, dwHeight, dwRowBytes, wDepth, fAng, bSave);
+		return DetectSkewAngle(processor, image, dwWidth, dwHeight, dwRowBytes, wDepth, fAng, bSave);
 	}
 
 	/// <summary>
@@ -772,19 +772,19 @@ internal partial class Module1
 	/// Constructs the element in place when spare capacity remains and advances the end pointer by
 	/// the 40-byte element size. Otherwise _Emplace_reallocate reallocates and inserts at the end.
 	/// </summary>
-	internal static unsafe void emplace_back(std.vector_tuple_bc_double_ae* vector, cv.bc* mat, double* score, c.ae* extra)
+	internal static unsafe void emplace_back(std.vector_tuple_bc_double_ae* vector, cv.bc* position, double* score, c.ae* extra)
 	{
 		int* lastSlot = (int*)((nint)vector + 4);
 		uint last = (uint)*lastSlot;
 		if ((int)last != *(int*)((nint)vector + 8))
 		{
 			std.tuple_bc_double_ae* element = (std.tuple_bc_double_ae*)*lastSlot;
-			Construct(element, default(std._Exact_args_t), mat, score, extra);
+			Construct(element, default(std._Exact_args_t), position, score, extra);
 			*lastSlot = *lastSlot + 40;
 		}
 		else
 		{
-			_Emplace_reallocate(vector, last, mat, score, extra);
+			_Emplace_reallocate(vector, last, position, score, extra);
 		}
 	}
 
@@ -813,12 +813,12 @@ internal partial class Module1
 		*(int*)((nint)_Right + 8) = 0;
 	}
 
-	internal static unsafe void Destruct(std._Tidy_guard_vector_Mat* vector)
+	internal static unsafe void Destruct(std._Tidy_guard_vector_Mat* guard)
 	{
-		uint first = (uint)*(int*)vector;
-		if (first != 0u)
+		uint target = (uint)*(int*)guard;
+		if (target != 0u)
 		{
-			_Tidy((std.vector_Mat*)first);
+			_Tidy((std.vector_Mat*)target);
 		}
 	}
 
@@ -1004,26 +1004,26 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe void push_back(std.vector_bc* set, cv.bc* _Val)
+	internal static unsafe void push_back(std.vector_bc* vector, cv.bc* _Val)
 	{
-		emplace_back(set, _Val);
+		emplace_back(vector, _Val);
 	}
 
-	internal static unsafe void Destruct(std._Tidy_guard_vector_tuple_bc_double_ae* vector)
+	internal static unsafe void Destruct(std._Tidy_guard_vector_tuple_bc_double_ae* guard)
 	{
-		uint first = (uint)*(int*)vector;
-		if (first != 0u)
+		uint target = (uint)*(int*)guard;
+		if (target != 0u)
 		{
-			_Tidy((std.vector_tuple_bc_double_ae*)first);
+			_Tidy((std.vector_tuple_bc_double_ae*)target);
 		}
 	}
 
-	internal static unsafe void Destruct(std._Tidy_guard_vector_Rect* vector)
+	internal static unsafe void Destruct(std._Tidy_guard_vector_Rect* guard)
 	{
-		uint first = (uint)*(int*)vector;
-		if (first != 0u)
+		uint target = (uint)*(int*)guard;
+		if (target != 0u)
 		{
-			_Tidy((std.vector_Rect*)first);
+			_Tidy((std.vector_Rect*)target);
 		}
 	}
 
