@@ -186,7 +186,7 @@ namespace ASD_CPP2C
         /// when lines fall to the right. Returns 0 for a page without ink or a depth other than 8, 24
         /// and 32.
         /// </summary>
-        internal unsafe static int DetectSkewAngle(CIpImgPrc* processor, byte* buffer1, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int bSave)
+        internal unsafe static int DetectSkewAngle(CIpImgPrc* processor, byte* image, uint dwWidth, uint dwHeight, uint dwRowBytes, ushort wDepth, float* fAng, int bSave)
         {
             int bpp;
             int gray;
@@ -212,7 +212,7 @@ namespace ASD_CPP2C
                     gray = 0;
                     for (int c = 0; c < bpp; c++)
                     {
-                        gray += buffer1[y * dwRowBytes + x * bpp + c];
+                        gray += image[y * dwRowBytes + x * bpp + c];
                     }
                     if (gray < 128 * bpp)
                     {
