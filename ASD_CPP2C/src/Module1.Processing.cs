@@ -1128,7 +1128,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe cv.RotatedRect* CopyConstruct(cv.RotatedRect* target, cv.RotatedRect* source)
+	internal static unsafe cv.ka* CopyConstruct(cv.ka* target, cv.ka* source)
 	{
 		*(int*)target = *(int*)source;
 		*(int*)((nint)target + 4) = *(int*)((nint)source + 4);

@@ -61,7 +61,7 @@ namespace cv
     internal struct Vec4d { }
     internal struct Matx41d { }
     internal struct gf { }
-    internal struct RotatedRect { }
+    internal struct ka { }
 }
 
 namespace std
